@@ -1,0 +1,215 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Surpass.ItemPorting.LawSchoolsHtml;
+
+internal class ItemResultExporter : HtmlExporter<ItemResult>
+{
+    private readonly bool _isItemSupported;
+
+    public ItemResultExporter(
+        ItemResult source,
+        ExportContext context
+    ) : base(source, context)
+    {
+        try
+        {
+            ResponseExporter = ItemResponseExporterFactory.Build(Source, context);
+            _isItemSupported = true;
+        }
+        catch
+        {
+            _isItemSupported = false;
+        }
+    }
+
+    [MemberNotNull(nameof(ResponseExporter))]
+    private bool IsItemSupported
+    {
+        [MemberNotNull(nameof(ResponseExporter))]
+        get => _isItemSupported;
+    }
+
+
+    private IExporter ResponseExporter { get; }
+
+    protected override IEnumerable<IExporter> GetSubExporters()
+    {
+        if (!IsItemSupported)
+        {
+            return [];
+        }
+
+        return [ResponseExporter];
+    }
+
+    protected override HtmlExportResult ExportOverride()
+    {
+        if (!IsItemSupported)
+        {
+            return ExportUnsupported();
+        }
+
+        return ExportSupported();
+    }
+
+    private string ExportItemHeader()
+    {
+        var header = $"{Source.DisplayNumber}.";
+        if (Settings.ShowItemGeneralInfo)
+        {
+            header += $" {Source.Name} | {Source.SurpassId} | {ExportItemType()}";
+        }
+
+        return $"<h3>{header}</h3>";
+    }
+
+    private HtmlExportResult ExportSupported()
+    {
+        var hasItemSetHtmlText = !string.IsNullOrWhiteSpace((string?)Source.ItemSetHtmlText);
+        var html =
+            /* language=html */
+            $$"""
+            <div class="item">
+                {{ExportItemHeader()}}
+
+                {{(
+                    hasItemSetHtmlText
+                        ? $$"""
+                            <div class="item-text">
+                                {{
+                                    Source.ItemSetHtmlText.RemoveOuterParagraphIfNoAttributes()
+                                }}
+                            </div>
+                            """
+                        : ""
+                )}}
+
+                <div class="item-text">
+                    {{Source.HtmlText.RemoveOuterParagraphIfNoAttributes()}}
+                </div>
+                
+                {{ResponseExporter.ExportResult.Html}}
+
+                {{(Settings.ShowAwardedMarks
+                    ? $"""<div class="score">Score: {GetAwardedMarkPlaceholder()}/{Source.AvailableMark}</div>"""
+                    : $"""<div class="score">Available score: {Source.AvailableMark}</div>"""
+                )}}
+            </div>
+            """;
+
+        var css = new List<string>(
+            [
+                /* language=css */
+                """
+                .item {
+                    margin-top: 40px;
+                    border-top: 2px solid #ccc;
+                    padding-top: 20px;
+                }
+                """,
+
+                /* language=css */
+                """
+                .item-text {
+                    margin: 10px 0;
+                }
+                """,
+
+                /* language=css */
+                """
+                .score {
+                    font-size: smaller;
+                    color: grey;
+                    margin-top: 20px;
+                }
+                """
+            ]
+        );
+
+        css.AddRange(ResponseExporter.ExportResult.Css);
+
+        return new HtmlExportResult(
+            html,
+            css,
+            ResponseExporter.ExportResult.Assets
+        );
+    }
+
+    private string GetAwardedMarkPlaceholder()
+    {
+        if (
+            Source.IsComputerMarking ||
+            (Source.IsAttempted && Source.Marker != null)
+        )
+        {
+            return $"{Source.AwardedMark}";
+        }
+
+        if (!Source.IsAttempted)
+        {
+            return "0";
+        }
+
+        return "_____";
+    }
+
+    private HtmlExportResult ExportUnsupported()
+    {
+        var html =
+            $"""
+            <div class="item">
+                {ExportItemHeader()}
+
+                <p>Item is not supported</p>
+            </div>
+            """;
+
+        string cssContent = """
+            .item {
+                margin-top: 40px;
+                border-top: 2px solid #ccc;
+                padding-top: 20px;
+            }
+            """;
+
+        return new HtmlExportResult(
+            html,
+            [cssContent],
+            []
+        );
+    }
+
+    private string ExportItemType()
+    {
+        return Source.ItemType switch
+        {
+            ItemTypeKey.Page => "Introduction Page",
+            ItemTypeKey.SimpleMultipleChoiceItem => "MCQ",
+            ItemTypeKey.ComplexMultipleChoiceItem => "MRQ",
+            ItemTypeKey.EitherOrItem => "Either/Or",
+            ItemTypeKey.NumericalEntryItem => "Numerical Entry",
+            ItemTypeKey.FillInTheBlankItem => "Fill in the Blank",
+            ItemTypeKey.ShortAnswerItem => "Short Answer",
+            ItemTypeKey.EssayItem => "Essay",
+            ItemTypeKey.SelectAllFromListItem => "Select from a List",
+            ItemTypeKey.InformationPage => "Information Page",
+            ItemTypeKey.FileAttachItem => "File Attach",
+            ItemTypeKey.MatchingItem => "Matching Boxes",
+            ItemTypeKey.DragAndDropItem => "Drag and Drop",
+            ItemTypeKey.EquationEntryItem => "Equation Entry",
+            ItemTypeKey.HotSpotItem => "Hotspot",
+            ItemTypeKey.TableEntry => "Table Entry",
+            ItemTypeKey.FinishPage => "Finish Page",
+            ItemTypeKey.Spreadsheet => "Spreadsheet",
+            ItemTypeKey.ItemSet => "Item Set",
+            ItemTypeKey.VoiceCaptureItem => "Voice Capture",
+            ItemTypeKey.CustomItem => "Custom Item",
+            ItemTypeKey.LikertItem => "Likert",
+            ItemTypeKey.TBSItem => "TBS Item",
+            ItemTypeKey.CQTItem => "CQT Item",
+            ItemTypeKey.FractionEntryItem => "Fraction Entry Item",
+            ItemTypeKey.CQTTable => "CQT Table",
+            _ => "Unknown Type"
+        };
+    }
+}

@@ -1,0 +1,12 @@
+namespace Surpass.Common.Wpf.Controls
+{
+    /// <summary>
+    /// None is the default value, so an unset mode shows no notice.
+    /// </summary>
+    public enum InfoModeEnum
+    {
+        None,
+        Warning,
+        Critical
+    }
+}

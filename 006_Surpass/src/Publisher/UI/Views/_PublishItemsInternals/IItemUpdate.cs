@@ -1,0 +1,11 @@
+namespace Surpass.Publisher.UI.Views._PublishItemsInternals;
+
+public interface IItemUpdate
+{
+    void UpdateIsSelected(bool value);
+
+    /// <summary>
+    /// The Try prefix lets an implementation leave IsScored unchanged.
+    /// </summary>
+    void TryUpdateIsScored(bool value);
+}

@@ -1,0 +1,21 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Xml.Serialization;
+using System.ComponentModel.DataAnnotations;
+
+namespace Surpass.Export.SyreRia.Serialization;
+
+#pragma warning disable CS1591
+/// <remarks/>
+[GeneratedCode("XmlSchemaClassGenerator", "2.0.732.0")]
+[Serializable]
+[DesignerCategory("code")]
+[DebuggerStepThrough]
+[XmlType(Namespace = "http://www.imsglobal.org/xsd/ims_qtiasiv1p2", TypeName = "response_naType")]
+[XmlRoot("response_na", Namespace = "http://www.imsglobal.org/xsd/ims_qtiasiv1p2")]
+public partial class Response_NaType
+{
+}

@@ -1,0 +1,29 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Xml.Serialization;
+using System.ComponentModel.DataAnnotations;
+
+namespace Surpass.Export.SyreRia.Serialization;
+
+#pragma warning disable CS1591
+/// <remarks/>
+[GeneratedCode("XmlSchemaClassGenerator", "2.0.732.0")]
+[Serializable]
+[DesignerCategory("code")]
+[DebuggerStepThrough]
+[XmlType(Namespace = "http://www.imsglobal.org/xsd/ims_qtiasiv1p2", TypeName = "sequence_parameterType")]
+[XmlRoot("sequence_parameter", Namespace = "http://www.imsglobal.org/xsd/ims_qtiasiv1p2")]
+public partial class Sequence_ParameterType
+{
+    /// <remarks/>
+    [XmlText]
+    public string Value { get; set; }
+
+    /// <remarks/>
+    [Required]
+    [XmlAttribute("pname")]
+    public string Pname { get; set; }
+}

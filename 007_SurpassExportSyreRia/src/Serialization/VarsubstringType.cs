@@ -1,0 +1,42 @@
+namespace Surpass.Export.SyreRia.Serialization;
+
+using System;
+using System.Xml.Serialization;
+using System.ComponentModel;
+using System.CodeDom.Compiler;
+using System.ComponentModel.DataAnnotations;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+
+[GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.732.0")]
+[SerializableAttribute()]
+[XmlTypeAttribute("varsubstringType", Namespace="http://www.imsglobal.org/xsd/ims_qtiasiv1p2")]
+[DebuggerStepThroughAttribute()]
+[DesignerCategoryAttribute("code")]
+[XmlRootAttribute("varsubstring", Namespace="http://www.imsglobal.org/xsd/ims_qtiasiv1p2")]
+public class VarsubstringType {
+    
+    [XmlIgnore()]
+    private VarsubstringTypeCase _case = VarsubstringTypeCase.No;
+    
+    [XmlText()]
+    public string Value { get; set; }
+    
+    [XmlAttributeAttribute("index")]
+    public string Index { [return: MaybeNull] get; [param: AllowNull] set; }
+    
+    [Required]
+    [XmlAttributeAttribute("respident")]
+    public string Respident { get; set; }
+    
+    [XmlAttributeAttribute("case")]
+    [DefaultValueAttribute(VarsubstringTypeCase.No)]
+    public VarsubstringTypeCase Case {
+        get {
+            return _case;
+        }
+        set {
+            _case = value;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Surpass.ItemPorting;
+
+public interface ISurpassApiTestResultProvider
+{
+	/// <summary>
+	/// Filter narrows which parts of the result are read for the keycode.
+	/// </summary>
+	Task<TestResult> GetTestResultAsync(string keycode, SurpassApiTestResultFilter filter, CancellationToken ct);
+}

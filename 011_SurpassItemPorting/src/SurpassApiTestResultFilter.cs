@@ -1,0 +1,6 @@
+namespace Surpass.ItemPorting;
+
+/// <summary>
+/// Both flags are passed unchanged to the by-keycode result query.
+/// </summary>
+public record SurpassApiTestResultFilter(bool LoadSections, bool SkipComputerMarkingItems);

@@ -1,0 +1,8 @@
+using Surpass.ItemPorting.Utility;
+
+namespace Surpass.ItemPorting.Packaging;
+
+/// <summary>
+/// Each generator normalizes FileExtension before checking it against its allowed list.
+/// </summary>
+public record ThumbnailSource(Stream FileContent, string FileExtension);

@@ -1,0 +1,12 @@
+using Surpass.Api.Abstractions;
+
+namespace Surpass.Api.Version2;
+
+public interface ISubjectApi
+{
+    /// <summary>
+    /// Looks up by int id, while items use long ids.
+    /// </summary>
+    Task<ApiV2Response<Version2.Subjects.SubjectReference>> GetAsync(
+        int id, CancellationToken cancellationToken);
+}

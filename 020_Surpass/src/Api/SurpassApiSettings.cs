@@ -1,0 +1,20 @@
+using System;
+
+namespace Surpass.Api
+{
+    public record SurpassApiSettings
+    {
+        private readonly TimeZoneInfo _serverTimeZone;
+
+        public SurpassApiSettings(string timeZoneId)
+        {
+            // An unknown or unavailable zone id falls back to UTC instead of throwing.
+            if (TimeZoneInfo.TryFindSystemTimeZoneById(timeZoneId, out var serverTimeZone))
+                _serverTimeZone = serverTimeZone;
+            else
+                _serverTimeZone = TimeZoneInfo.Utc;
+        }
+
+        public TimeZoneInfo ServerTimeZone => _serverTimeZone;
+    }
+}

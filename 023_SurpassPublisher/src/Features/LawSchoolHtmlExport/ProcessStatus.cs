@@ -1,0 +1,11 @@
+namespace Surpass.Publisher.Features.LawSchoolHtmlExport;
+
+/// <summary>
+/// Each stage moves from NotStarted to InProgress to Completed. Failure is flagged separately.
+/// </summary>
+public enum ProcessStatus
+{
+	NotStarted,
+	InProgress,
+	Completed
+}
