@@ -1,5 +1,3 @@
-using Surpass.Http;
-
 namespace Surpass.Publisher.UI;
 
 public class ReportViewService<T> : IReportViewService<T>

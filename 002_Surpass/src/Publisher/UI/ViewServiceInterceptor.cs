@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Reflection;
 using Castle.DynamicProxy;
 using Microsoft.Extensions.Logging;
-using Surpass.Http;
 using Surpass.Interceptors;
 using Surpass.Publisher.Exceptions;
 
