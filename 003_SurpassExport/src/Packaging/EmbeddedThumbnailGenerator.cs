@@ -19,9 +19,9 @@ namespace Surpass.Export.Packaging
         /// for the check done here.
         /// </summary>
         private readonly string[] _allowableExtensions;
-        private readonly EmbeddedResource _thumbnailResource;
+        private readonly Resources.EmbeddedResource _thumbnailResource;
 
-        public EmbeddedThumbnailGenerator(string[] allowableExtensions, EmbeddedResource thumbnailResource)
+        public EmbeddedThumbnailGenerator(string[] allowableExtensions, Resources.EmbeddedResource thumbnailResource)
         {
             _allowableExtensions = allowableExtensions;
             _thumbnailResource = thumbnailResource;

@@ -14,7 +14,7 @@ namespace Surpass.Export.Packaging
         //supported video formats
         private readonly string[] _allowableExtensions = { "mp4", "avi", "mov", "flv", "wmv", "mkv" };
         private const float _scaleFactorForWatermark = 4f;
-        private static readonly EmbeddedResource _watermarkResource = EmbeddedResources.VideoWatermark;
+        private static readonly Resources.EmbeddedResource _watermarkResource = EmbeddedResources.VideoWatermark;
 
         /// <summary>
         /// The temp file is removed only after every step succeeds; if a step throws, the file is

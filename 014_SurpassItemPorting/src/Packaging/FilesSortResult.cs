@@ -1,6 +1,4 @@
-using Surpass.ItemPorting.Options;
-
-namespace Surpass.ItemPorting.Packaging;
+namespace Surpass.Export.Packaging;
 
 /// <summary>
 /// Record equality compares the set and lookups by reference, not contents.

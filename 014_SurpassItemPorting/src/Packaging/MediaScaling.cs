@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.Packaging;
+namespace Surpass.Export.Packaging;
 
 public record MediaScaling : IMediaFileScaling
 {

@@ -1,6 +1,4 @@
-using Surpass.ItemPorting.Utility;
-
-namespace Surpass.ItemPorting.Packaging;
+namespace Surpass.Export.Packaging;
 
 /// <summary>
 /// Represents information about the progress of export package creation.

@@ -1,6 +1,4 @@
-using Surpass.ItemPorting.Utility;
-
-namespace Surpass.ItemPorting.Packaging;
+namespace Surpass.Export.Packaging;
 
 public record ThumbnailFile : FileEntry, IEquatable<ThumbnailFile>
 {

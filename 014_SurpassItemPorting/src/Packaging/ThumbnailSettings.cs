@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.Packaging;
+namespace Surpass.Export.Packaging;
 
 /// <summary>
 /// Width is not range-checked here, so zero or negative passes through.

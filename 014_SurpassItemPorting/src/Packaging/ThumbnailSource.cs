@@ -1,6 +1,4 @@
-using Surpass.ItemPorting.Utility;
-
-namespace Surpass.ItemPorting.Packaging;
+namespace Surpass.Export.Packaging;
 
 /// <summary>
 /// Each generator normalizes FileExtension before checking it against its allowed list.
