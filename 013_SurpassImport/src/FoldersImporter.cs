@@ -18,7 +18,7 @@ public class FoldersImporter(IFolderDataContext dataContext) : IFoldersImporter
     /// <returns>The identifier for the folder within Surpass.</returns>
     public async Task<long?> CreateFolder(string name, string subjectReference, long? parentFolderId = default, CancellationToken ct = default)
     {
-        Surpass.Api.Client.Models.Folder folder = await this._dataContext.CreateFolderAsync(name, subjectReference, parentFolderId, ct).ConfigureAwait(false);
+        PostResponseDto folder = await this._dataContext.CreateFolderAsync(name, subjectReference, parentFolderId, ct).ConfigureAwait(false);
         return folder.Id;
     }
 

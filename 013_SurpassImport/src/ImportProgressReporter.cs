@@ -37,7 +37,7 @@ namespace Surpass.Import
         }
 
         public void StartCreatingFolders() => Report = Report with { CreatingFolders = ProcessStatus.InProgress };
-        public void FinishCreatingFolders() => Report = Report with { CreatingFolders = ProcessStatus.Completed };
+        public void FinishCreatingFolders() => Report = Report with { CreatingFolders = ProcessStatus.Done };
         public void StartImportingMedia() => Report = Report with { ImportingMedia = ProcessStatus.InProgress, ImportingMediaPercent = 0 };
 
         public void MediaImported()
@@ -50,7 +50,7 @@ namespace Surpass.Import
         /// <summary>
         /// Forces 100 even if float steps summed to slightly under or over.
         /// </summary>
-        public void FinishImportingMedia() =>Report = Report with { ImportingMedia = ProcessStatus.Completed, ImportingMediaPercent = 100 };
+        public void FinishImportingMedia() =>Report = Report with { ImportingMedia = ProcessStatus.Done, ImportingMediaPercent = 100 };
         public void StartImportingItems() => Report = Report with { ImportingItems = ProcessStatus.InProgress, ImportingItemsPercent = 0 };
 
         public void ItemImported()
@@ -58,9 +58,9 @@ namespace Surpass.Import
             _itemPercentRaw += _percentPerItemImported;
             Report = Report with { ImportingItemsPercent = (int)Math.Round(_itemPercentRaw, MidpointRounding.AwayFromZero) };
         }
-        public void FinishImportingItems() => Report = Report with { ImportingItems = ProcessStatus.Completed, ImportingItemsPercent = 100 };
+        public void FinishImportingItems() => Report = Report with { ImportingItems = ProcessStatus.Done, ImportingItemsPercent = 100 };
         public void StartCreatingItemList() => Report = Report with { CreatingItemList = ProcessStatus.InProgress };
-        public void FinishCreatingItemList() => Report = Report with { CreatingItemList = ProcessStatus.Completed };
+        public void FinishCreatingItemList() => Report = Report with { CreatingItemList = ProcessStatus.Done };
 
         /// <summary>
         /// Only sets the flag; stage statuses keep whatever value they had when the import failed.

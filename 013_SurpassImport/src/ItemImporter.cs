@@ -1,6 +1,3 @@
-using Surpass.Common.Api;
-using Surpass.PortalApi.Items;
-using Surpass.PortalApi.Media;
 
 namespace Surpass.Import;
 

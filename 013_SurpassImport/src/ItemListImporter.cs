@@ -1,4 +1,3 @@
-using Surpass.PortalApi.Items;
 
 namespace Surpass.Import;
 

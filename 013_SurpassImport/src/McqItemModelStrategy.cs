@@ -1,4 +1,3 @@
-using Surpass.Import.Api;
 using SurpassApiSdk.DataContracts.Item;
 using SurpassApiSdk.DataContracts.Item.Details.Items;
 

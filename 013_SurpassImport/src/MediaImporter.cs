@@ -1,4 +1,3 @@
-using Surpass.PortalApi.Media;
 
 namespace Surpass.Import;
 

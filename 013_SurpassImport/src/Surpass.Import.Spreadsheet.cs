@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ModelType = Surpass.SurpassApi.DataTransferObjects.V1.Model;
+using ModelType = Surpass.Publisher.Features.SpreadsheetImport;
 
 namespace Surpass.Import
 {

@@ -1,4 +1,3 @@
-using Surpass.Common.Api;
 
 namespace Surpass.Import;
 

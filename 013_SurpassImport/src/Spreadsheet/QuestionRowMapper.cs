@@ -1,4 +1,5 @@
 using ClosedXML.Excel;
+using Surpass.ItemPorting;
 
 namespace Surpass.Import.Spreadsheet;
 

@@ -1,3 +1,4 @@
+using Surpass.Publisher.Features.SpreadsheetImport;
 using System.Globalization;
 
 namespace Surpass.Import.Spreadsheet;

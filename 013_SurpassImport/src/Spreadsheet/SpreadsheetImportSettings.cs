@@ -1,4 +1,4 @@
-using SurpassApiSdk.Models;
+using Surpass.Publisher.Features.SpreadsheetImport;
 using System.Collections.Concurrent;
 using System.Collections.Immutable;
 using System.ComponentModel.DataAnnotations;

@@ -2,7 +2,6 @@
  * Main entry point for import into Surpass database:
  * 1. Parse and validate memory package and spreadsheet contents
  */
-using Surpass.Common.Models;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Surpass.Import.Spreadsheet;

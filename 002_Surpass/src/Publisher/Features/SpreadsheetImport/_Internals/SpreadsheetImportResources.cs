@@ -1,4 +1,4 @@
-using Surpass.Publishers;
+using Surpass.Export.Resources;
 using System.Reflection;
 
 namespace Surpass.Publisher.Features.SpreadsheetImport._Internals;

@@ -92,7 +92,7 @@ public class SpreadsheetImportService : ISpreadsheetImportService
         return new SpreadsheetImportSettings
         {
             AddImportedItemsToList = settings.AddImportedItemsToList,
-            Subject = new Import.Subject
+            Subject = new Subject
             {
                 Id = settings.Subject.Id,
                 Name = settings.Subject.Name,

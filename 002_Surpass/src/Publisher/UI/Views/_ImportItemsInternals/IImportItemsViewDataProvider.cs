@@ -1,3 +1,4 @@
+using Surpass.Publisher.Features.SpreadsheetImport;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;

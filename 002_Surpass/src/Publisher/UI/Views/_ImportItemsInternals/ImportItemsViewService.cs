@@ -1,5 +1,6 @@
 #pragma warning disable SA1600
 using System.ComponentModel;
+using Surpass.Publisher.Features.SpreadsheetImport;
 
 namespace Surpass.Publisher.UI.Views._ImportItemsInternals;
 

@@ -1,0 +1,6 @@
+namespace Surpass.Import;
+
+public interface IItemListDataContext
+{
+    Task<PostResponseDto> CreateItemListAsync(ItemList itemList, CancellationToken ct);
+}

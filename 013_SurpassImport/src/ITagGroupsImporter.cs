@@ -1,0 +1,6 @@
+namespace Surpass.Import;
+
+public interface ITagGroupsImporter
+{
+    Task<TagsImportResult> ImportTagsAsync(long itemId, IEnumerable<TagGroup> groups, CancellationToken ct);
+}

@@ -1,0 +1,6 @@
+namespace Surpass.Import.Spreadsheet;
+
+public interface IItemValidatorFactory
+{
+    IItemValidator GetValidator(Type itemType);
+}

@@ -1,0 +1,6 @@
+namespace Surpass.Import.Spreadsheet;
+
+public interface IMediaValidator
+{
+    MediaValidationResult Validate(MediaMetadata media);
+}
