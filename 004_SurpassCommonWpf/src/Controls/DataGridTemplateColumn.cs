@@ -9,7 +9,7 @@ public class DataGridTemplateColumn : System.Windows.Controls.DataGridTemplateCo
     /// Only the ContentPresenter's own error template is cleared; the cell and the bound controls
     /// inside the template still show theirs.
     /// </summary>
-    protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
+    protected override FrameworkElement GenerateElement(System.Windows.Controls.DataGridCell cell, object dataItem)
     {
         ContentPresenter? contentPresentater = base.GenerateElement(cell, dataItem) as ContentPresenter;
 

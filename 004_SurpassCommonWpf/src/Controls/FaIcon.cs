@@ -4142,5 +4142,15 @@ namespace Surpass.Common.Wpf.Controls
         /// keep every existing value unchanged.
         /// </summary>
         [FaIcon(0x5a, FaFamily.Solid)] Z_Solid,
+
+        /// <summary>
+        /// The names the views give the solid chevrons: the same values, so either name finds its
+        /// attribute.
+        /// </summary>
+        [FaIcon(0xf078, FaFamily.Solid)] ChevronDown = ChevronDown_Solid,
+
+        [FaIcon(0xf077, FaFamily.Solid)] ChevronUp = ChevronUp_Solid,
+
+        [FaIcon(0xf054, FaFamily.Solid)] ChevronRight = ChevronRight_Solid,
     }
 }

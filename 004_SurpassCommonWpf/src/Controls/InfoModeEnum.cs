@@ -7,6 +7,9 @@ namespace Surpass.Common.Wpf.Controls
     {
         None,
         Warning,
-        Critical
+        Critical,
+        Success,
+        // The name the view models give Critical ("Critical Issues found").
+        Error = Critical
     }
 }

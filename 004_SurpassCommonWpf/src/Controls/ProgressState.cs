@@ -7,6 +7,11 @@ namespace Surpass.Common.Wpf.Controls
     {
         InProgress,
         Paused,
-        Completed
+        Completed,
+        Error,
+        // The names the view models give Completed and Error.
+        Success = Completed,
+        Done = Completed,
+        HasError = Error
     }
 }
