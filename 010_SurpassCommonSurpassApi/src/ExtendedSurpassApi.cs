@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Options;
+using Surpass.Api;
 using SurpassApiSdk.DataContracts.Item;
 using SurpassApiSdk.Exceptions;
 using System.Diagnostics.CodeAnalysis;

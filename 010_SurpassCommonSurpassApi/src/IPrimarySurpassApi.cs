@@ -9,6 +9,7 @@ using System.IO;
 using SurpassApiSdk.DataContracts.Item.Details;
 using SurpassApiSdk.DataContracts.ItemList;
 using SurpassApiSdk.DataContracts.Result;
+using ItemResource = SurpassApiSdk.DataContracts.Item.ItemResource;
 using SurpassApiSdk.DataContracts.Candidate;
 using SurpassApiSdk.DataContracts.Folder;
 

@@ -12,6 +12,7 @@ using SurpassApiSdk.DataContracts.ItemResponse;
 using SurpassApiSdk.DataContracts.Media;
 using SurpassApiSdk.DataContracts.Response;
 using SurpassApiSdk.DataContracts.Result;
+using ItemResource = SurpassApiSdk.DataContracts.Item.ItemResource;
 using SurpassApiSdk.Interfaces;
 
 namespace Surpass.Common.SurpassApi;

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Options;
+using Surpass.Api;
 using SurpassApiSdk;
 using SurpassApiSdk.Exceptions;
 using SurpassApiSdk.Interfaces;

@@ -1,6 +1,7 @@
 namespace Surpass.Common.SurpassApi;
 
 using Microsoft.Extensions.Options;
+using Surpass.Api;
 using System.Threading.Channels;
 
 /// <summary>

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting;
+namespace Surpass.Common.SurpassApi;
 
 using SurpassApiSdk.DataContracts.Item;
 
@@ -55,7 +55,7 @@ public record ItemOapiResource
     /// <summary>
     /// An array of tag group resources that the item is tagged with.
     /// </summary>
-    public IEnumerable<TagGroupOapiResource> TagGroups { get; init; } = Array.Empty<TagGroupOapiResource>();
+    public IEnumerable<ItemTagGroupOapiResource> TagGroups { get; init; } = Array.Empty<ItemTagGroupOapiResource>();
 
     /// <summary>
     /// The shared question text of the item.

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting;
+namespace Surpass.Common.SurpassApi;
 
 /// <summary>
 /// Wraps the item operation API representation of an item set.

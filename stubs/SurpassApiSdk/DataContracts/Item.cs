@@ -1,0 +1,151 @@
+// Stand-in for the server maker's SDK data contracts of an item (the API's Item resource): only
+// the members that the program reads or sets, under the JSON names the stand-in server sends.
+using System.Text.Json.Serialization;
+using SurpassApiSdk.DataContracts.Item.Details;
+using SurpassApiSdk.DataContracts.Item.Details.Items;
+using SurpassApiSdk.DataContracts.Tools;
+
+namespace SurpassApiSdk.DataContracts.Item
+{
+    public class ItemHrefResourceBase
+    {
+        public int? Id { get; set; }
+    }
+
+    public class ItemResource : ItemHrefResourceBase
+    {
+        public string PublishId { get; set; }
+        public int? ItemMajorVersion { get; set; }
+        public int? ItemVersion { get; set; }
+        public string Name { get; set; }
+        public string Citations { get; set; }
+        public ItemKind ItemType { get; set; }
+        public ItemPurposeKey ItemPurpose { get; set; }
+        public int Mark { get; set; }
+        public MarkingTypeKey MarkingType { get; set; }
+        public int? MarkingSchemeFileId { get; set; }
+        public List<MediaItemDetailResource> SourceMaterials { get; set; }
+        public List<MediaItemDetailResource> MediaItems { get; set; }
+        public List<MultimediaComponentResource> StemComponents { get; set; }
+        public List<SupportingContentComponentResource> SupportingContentComponents { get; set; }
+        public List<ItemToolResource> Tools { get; set; }
+        public ItemFeedbackResource GeneralFeedback { get; set; }
+        public ItemFeedbackResource CorrectFeedback { get; set; }
+        public ItemFeedbackResource IncorrectFeedback { get; set; }
+        public AssistiveMediaLinkedResource AssistiveMedia { get; set; }
+        public List<OptionQuestionResource> MultipleChoiceQuestions { get; set; }
+        public List<OptionQuestionResource> MultipleResponseQuestions { get; set; }
+        public List<OptionQuestionResource> EitherOrQuestions { get; set; }
+        public List<HotSpotQuestionResource> HotSpotQuestions { get; set; }
+        public List<QuestionResource> DragAndDropQuestions { get; set; }
+        public List<QuestionResource> ShortAnswerQuestions { get; set; }
+        public List<QuestionResource> EssayQuestions { get; set; }
+        public List<QuestionResource> NumericalEntryQuestions { get; set; }
+        public List<QuestionResource> FillInTheBlankQuestions { get; set; }
+        public List<QuestionResource> SelectFromAListQuestions { get; set; }
+        public List<QuestionResource> VoiceCaptureQuestions { get; set; }
+        public List<QuestionResource> LikertQuestions { get; set; }
+        public List<QuestionResource> FileAttachQuestions { get; set; }
+        public List<QuestionResource> MatchingBoxesQuestions { get; set; }
+        public List<QuestionResource> TbsQuestions { get; set; }
+    }
+
+    /// <summary>
+    /// What is posted to create an item.
+    /// </summary>
+    public class ItemInputResource
+    {
+        public string Name { get; set; }
+        public ItemSubjectResource Subject { get; set; }
+        public ItemFolderResource Folder { get; set; }
+        public int Mark { get; set; }
+        public ItemPurposeKey ItemPurpose { get; set; }
+        public double? SeedPValue { get; set; }
+        public int? SeedUsageCount { get; set; }
+        public List<ItemToolResource> Tools { get; set; }
+        public List<MediaItemDetailResource> MediaItems { get; set; }
+        public List<MediaItemDetailResource> SourceMaterials { get; set; }
+        public List<MultimediaComponentResource> StemComponents { get; set; }
+        public List<MultipleChoiceItemUpdateResource> MultipleChoiceQuestions { get; set; }
+    }
+
+    public class ItemSubjectResource
+    {
+        public int? Id { get; set; }
+        public string Reference { get; set; }
+    }
+
+    /// <summary>
+    /// Item kinds as the item resource reports them; a basic page has the default.
+    /// </summary>
+    public enum ItemKind
+    {
+        Passive,
+        Question,
+        Survey,
+        Custom,
+    }
+
+    public enum ItemPurposeKey
+    {
+        Unspecified,
+        Summative,
+        Formative,
+    }
+
+    public enum MarkingTypeKey
+    {
+        Computer,
+        Human,
+    }
+
+    /// <summary>
+    /// Item types by name, as the operations API sends them ("type").
+    /// </summary>
+    public enum ItemTypeKey
+    {
+        None,
+        INVALID,
+        TestTest,
+        MultipleChoice,
+        MultipleChoiceQuestion,
+        MultipleResponse,
+        MultipleResponseQuestion,
+        OptionsChoiceQuestion,
+        EitherOr,
+        EitherOrQuestion,
+        HotSpot,
+        DragAndDrop,
+        DragAndDropQuestion,
+        Essay,
+        EssayQuestion,
+        ShortAnswer,
+        ShortAnswerQuestion,
+        NumericalEntry,
+        NumericalEntryQuestion,
+        FillInTheBlank,
+        FillInTheBlankQuestion,
+        SelectFromAList,
+        SelectFromAListQuestion,
+        VoiceCapture,
+        VoiceCaptureQuestion,
+        Likert,
+        LikertQuestion,
+        FileAttach,
+        FileAttachQuestion,
+        MatchingBoxes,
+        MatchingBoxesQuestion,
+        TbsItem,
+        TbsQuestion,
+        Custom,
+        CustomItem,
+        ItemSet,
+        OApiItemSet,
+        Mst,
+        IntroductionPage,
+        InformationPage,
+        InformationSplashScreen,
+        FinishPage,
+        AssessmentSummary,
+    }
+}
