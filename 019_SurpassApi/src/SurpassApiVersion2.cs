@@ -3,6 +3,7 @@ using Surpass.Api.Version2.Centres;
 using Surpass.Api.Version2.CentreSubjectAssociations;
 using Surpass.Api.Version2.Results;
 using Surpass.Api.Version2.Tests;
+using Surpass.Api.Version2.Subjects;
 
 namespace Surpass.Api;
 

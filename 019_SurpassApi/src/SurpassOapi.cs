@@ -38,6 +38,6 @@ internal static class QueryHelper
     /// <summary>
     /// Names and values are URL-encoded separately, and an empty sequence yields an empty string.
     /// </summary>
-    public static string ToQueryString(IEnumerable<(string Name, string Value)> parameters) =>
+    public static string ToQueryString(this IEnumerable<(string Name, string Value)> parameters) =>
         string.Join("&", parameters.Select(p => $"{HttpUtility.UrlEncode(p.Name)}={HttpUtility.UrlEncode(p.Value)}"));
 }

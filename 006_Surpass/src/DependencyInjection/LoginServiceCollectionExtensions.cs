@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.Features.Login._Internals;
+using Surpass.Publisher.Features.SettingStorage;
 
 namespace Surpass.DependencyInjection;
 public static class LoginServiceCollectionExtensions
@@ -11,6 +12,9 @@ public static class LoginServiceCollectionExtensions
         services.AddTransient<ILoginService, LoginService>();
 
         services.AddTransient<ISurpassApiAccess, SurpassApiAccess>();
+
+        // The last address used, read and saved by the login view.
+        services.AddTransient<ISettingStorage, SettingStorage>();
 
         return services;
     }

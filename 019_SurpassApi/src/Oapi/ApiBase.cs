@@ -1,4 +1,5 @@
 using System.Net.Http;
+using Surpass.Api.Abstractions;
 
 namespace Surpass.Api.Oapi;
 
@@ -17,11 +18,11 @@ internal abstract class ApiBase
         Func<HttpClient, Task<HttpResponseMessage>> requestAsync,
         CancellationToken cancellationToken)
     {
-        var c = _clientFactory.Create();
+        var c = _clientFactory.CreateClient("oapi/");
 
-        // The limiter slot covers the request and the success check, and it is released before
-        // callers read the body.
-        using (await _rateLimiter.EnterAsync(cancellationToken).ConfigureAwait(false))
+        // The request waits for its turn at the rate limiter; the success check runs before callers
+        // read the body.
+        await _rateLimiter.WaitAsync(cancellationToken).ConfigureAwait(false);
         {
             var response = await requestAsync(c).ConfigureAwait(false);
             await response.EnsureIsApiResponseSuccessfulAsync().ConfigureAwait(false);

@@ -25,6 +25,6 @@ public interface IItemApi
     /// <param name="sorting">Sorting the result by</param>
     Task<OapiResultsResponse<Item>> GetAsync(int itemListId,
                int take, int skip,
-               (ItemSorting Sort, bool Desc)[] sorting,
+               (ItemSorting Order, bool Ascending)[] sorting,
                CancellationToken cancellationToken);
 }

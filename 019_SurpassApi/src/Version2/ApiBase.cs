@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Options;
+using Surpass.Api.Abstractions;
 using System;
 using System.Linq;
 using System.Net;
@@ -27,7 +28,7 @@ internal abstract class ApiBase
     {
         // A new client per request picks up the current authorization context, and it is disposed
         // when the method returns.
-        using var client = _clientFactory.CreateClient();
+        using var client = _clientFactory.CreateClient("api/v2/");
         // The client is built before pacing, so a missing login fails at once without using a
         // slot.
         await _rateLimiter.WaitAsync(cancellationToken).ConfigureAwait(false);

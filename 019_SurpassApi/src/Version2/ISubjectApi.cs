@@ -9,4 +9,10 @@ public interface ISubjectApi
     /// </summary>
     Task<ApiV2Response<Version2.Subjects.SubjectReference>> GetAsync(
         int id, CancellationToken cancellationToken);
+
+    /// <summary>
+    /// A page of subjects, optionally sorted.
+    /// </summary>
+    Task<ApiV2Response<Version2.Subjects.SubjectReference>> GetAsync(
+        Version2.Subjects.GetSubjectsQueryParams filter, CancellationToken cancellationToken = default);
 }

@@ -21,7 +21,7 @@ public record Subject
 
 public record ItemSet : Item
 {
-    public required Item[] Items
+    public Item[] Items
     {
         get; init;
     } = Array.Empty<Item>();
