@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace Surpass.ItemPorting;
+namespace Surpass.Export;
 
 /// <summary>
 /// Serialised as the EnumMember strings, so renaming members keeps stored values.

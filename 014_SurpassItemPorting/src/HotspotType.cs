@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting;
+namespace Surpass.Export;
 
 /// <summary>
 /// Values are implicit, with Rectangle as 0 and the default; reordering renumbers them.

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting;
+namespace Surpass.Export;
 
 public enum MarkingType
 {

@@ -1,6 +1,4 @@
-using Surpass.ItemPorting.Core.Models;
-
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Init-only values are fixed once built, while the zoom, hotkey, layout, tag and adaptive-test
@@ -22,7 +20,7 @@ public record ExportSettings {
     /// </summary>
     private readonly HtmlExportSettings html = new();
     
-    private readonly TargetPlatform targetPlatform = TargetPlatform.Http;
+    private readonly TargetPlatform targetPlatform = TargetPlatform.Browser;
 
     private readonly int targetViewWidth = 750;
 
@@ -182,10 +180,10 @@ public record ExportSettings {
     }
         
     /// <summary>
-    /// Only the Lockdown platform embeds media. Every other target, including the Http default,
+    /// Only the Desktop platform embeds media. Every other target, including the Browser default,
     /// resolves assets under MediaDeployerPath.
     /// </summary>
-    public bool EmbedMedia => TargetPlatform == TargetPlatform.Lockdown;
+    public bool EmbedMedia => TargetPlatform == TargetPlatform.Desktop;
         
     /// <summary>
     /// Path to asset folder relative to parent folder.

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Mutable, so a change shows in every ExportSettings copy sharing it.

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Groups starts as an empty array and Scaling as null. Both are fixed once the object is built.

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// All four properties are required, so every object initializer must set them; the fields have no

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Stored as given; Min is not checked against Max.

@@ -1,7 +1,6 @@
 using System.Text.Json;
 using Microsoft.Extensions.Logging;
 using Surpass.Export;
-using Surpass.Export.ExamsHtml;
 using Surpass.Export.SyreRia;
 using Surpass.Publisher.Features.Publish;
 
@@ -11,7 +10,7 @@ namespace Surpass.Publisher;
 /// Structured logging helpers. The placeholder names in each template become property names in
 /// structured log output, so renaming one changes what log queries see.
 /// </summary>
-internal static class LoggerExtensions
+internal static partial class LoggerExtensions
 {
 	public static void OperationCanceledError(this ILogger logger, string operation, Exception ex)
 	{
@@ -120,17 +119,6 @@ internal static class LoggerExtensions
 	public static void ExamsFetched(this ILogger logger, int count)
 	{
 		logger.LogInformation("Exams have been fetched: count={count}", count);
-	}
-
-	public static void ExamsFetchedAfterFiltering(this ILogger logger, IEnumerable<TestResult> results)
-	{
-		logger.LogInformation("Exams returned after filtering by local date: keycodes=[{keycodes}]", string.Join(", ", results.Select(x => x.Keycode)));
-	}
-
-	public static void StartingToExportExams(this ILogger logger, Surpass.Export.ExamsHtml.ExportSettings exportSettings)
-	{
-		string settings = JsonSerializer.Serialize(exportSettings, _serializerOptions);
-		logger.LogInformation("Starting to export exams to HTML with settings: {exportSettings}", settings);
 	}
 
 	public static void ExamsExported(this ILogger logger, IEnumerable<ItemExportReport> report)

@@ -1,4 +1,4 @@
-using Surpass.ItemPorting;
+using Surpass.Export;
 
 namespace Surpass.Publisher.Features.Publish;
 

@@ -1,5 +1,6 @@
 using Surpass.Export;
 using Surpass.Logging;
+using Surpass.Publisher.Features.Publish._Internals;
 using Surpass.Publisher.UI;
 
 namespace Surpass.Publisher.Features.Publish;

@@ -1,0 +1,8 @@
+namespace Surpass.Export.SyreRia;
+
+public enum TagExportMode
+{
+    IncludeAll,
+    Customise,
+    OmitAll
+}
