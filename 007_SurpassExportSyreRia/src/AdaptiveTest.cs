@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Surpass.Common.Guard;
 
 namespace Surpass.Export.SyreRia;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Surpass.Common.Guard;
 
 namespace Surpass.Export.SyreRia;
 

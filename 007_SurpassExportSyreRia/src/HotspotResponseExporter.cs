@@ -25,7 +25,7 @@ public class HotspotResponseExporter : IHotspotResponseExporter
         Response_LidType response = new()
         {
             Ident = item.PublishId + responseSuffix,
-            Rcardinality = Response_LidTypeRcardinality.single,
+            Rcardinality = Response_LidTypeRcardinality.Single,
             EvsanorHotspot = hotspot
         };
 

@@ -1,6 +1,6 @@
 using System.Xml;
 using Surpass.Export.Packaging;
-using Html = Surpass.Export.Html;
+using Surpass.Export.SyreRia.Serialization;
 using Serialization = Surpass.Export.SyreRia.Serialization;
 
 namespace Surpass.Export.SyreRia
@@ -9,7 +9,7 @@ namespace Surpass.Export.SyreRia
     {
         private readonly ExportSettings _settings;
         private readonly bool _keepTextStyles;
-        private readonly Html.HtmlAdapter _htmlAdapter;
+        private readonly HtmlAdapter _htmlAdapter;
 
         public HtmlExporter(ExportSettings settings, bool keepTextStyles)
         {
@@ -17,7 +17,7 @@ namespace Surpass.Export.SyreRia
             _keepTextStyles = keepTextStyles;
             // Text styles and paragraph margins are stripped only when settings ask for it and the
             // item does not keep its styles.
-            _htmlAdapter = new Html.HtmlAdapter(new Html.HtmlAdaptationSettings
+            _htmlAdapter = new HtmlAdapter(new HtmlAdaptationSettings
             {
                 TargetPlatform = _settings.TargetPlatform,
                 RemoveTextStyles = _settings.Html.RemoveTextStyles && !_keepTextStyles,

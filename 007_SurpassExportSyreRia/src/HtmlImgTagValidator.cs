@@ -57,7 +57,7 @@ public class HtmlImgTagValidator : IHtmlImgTagValidator
             // produce an Info note.
             if (!_allowedAttributes.Contains(attr.Name))
             {
-                errs = errs.Append(new ErrorMessage(ErrorLevel.Info, $"{componentName}: the attribute, \"{attr.Name}\" of tag \"<img>\" is not supported, it will be suppressed"));
+                errs = errs.Append(new ErrorMessage(ErrorLevel.Information, $"{componentName}: the attribute, \"{attr.Name}\" of tag \"<img>\" is not supported, it will be suppressed"));
             }
 
             // Align values are matched exactly and case-sensitively; "Top", "middle" or an empty

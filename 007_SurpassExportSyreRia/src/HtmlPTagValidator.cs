@@ -45,7 +45,7 @@ public static class HtmlPTagValidator
                 // produces only this LogError and no warning.
                 if (pWillBeConvertedToFlow && attribute.Value == "justify")
                 {
-                    yield return new ErrorMessage(ErrorLevel.LogError,
+                    yield return new ErrorMessage(ErrorLevel.Error,
                         $"{componentName}: the \"<p>\" tag with \"<img>\" inside will be converted; the attribute \"align\" has an unsupported value, \"{attribute.Value}\", it will be suppressed"
                         );
                 }
@@ -57,7 +57,7 @@ public static class HtmlPTagValidator
                 //adding a footnote that user has to verify formatting.
                 if (pWillBeConvertedToFlow)
                 {
-                    yield return new ErrorMessage(ErrorLevel.LogError,
+                    yield return new ErrorMessage(ErrorLevel.Error,
                         $"{componentName}: the \"<p>\" tag with \"<img>\" inside will be converted; \"tab_stops\" is an unsupported attribute, it will be suppressed");
                 }
                 else
@@ -155,7 +155,7 @@ public static class HtmlPTagValidator
         {
             if (!_tabstopAllowedValues.Contains(key))
             {
-                yield return new ErrorMessage(ErrorLevel.LogError,
+                yield return new ErrorMessage(ErrorLevel.Error,
                     $"{componentName}: the attribute \"tab_stop\" of tag, \"<p>\" has an unsupported value, \"{attributeValue}\", it will be suppressed");
             }
 
@@ -177,7 +177,7 @@ public static class HtmlPTagValidator
         {
             if (!_tabstopAlignmentAllowedValues.Contains(alignment.Trim()))
             {
-                yield return new ErrorMessage(ErrorLevel.LogError,
+                yield return new ErrorMessage(ErrorLevel.Error,
                     $"{componentName}: the attribute \"tab_stop\" of tag, \"<p>\" has an unsupported value, \"alignment: {value}\", it will be suppressed");
             }
         }
@@ -217,13 +217,13 @@ public static class HtmlPTagValidator
                 // otherwise only "pre-wrap" is accepted.
                 if (pWillBeConvertedToFlow == true)
                 {
-                    yield return new ErrorMessage(ErrorLevel.LogError,
+                    yield return new ErrorMessage(ErrorLevel.Error,
                         $"{componentName}: the \"<p>\" tag with \"<img>\" inside will be converted; " +
                         $"the attribute \"style\" has an unsupported parameter, \"white-space\", it will be suppressed");
                 }
                 else if (!_styleWhiteSpaceAllowedValues.Contains(value))
                 {
-                    yield return new ErrorMessage(ErrorLevel.LogError,
+                    yield return new ErrorMessage(ErrorLevel.Error,
                         $"{componentName}: the attribute \"style\" of tag, \"<p>\" has an unsupported value, \"white-space: {value}\", it will be suppressed");
                 }
             }
@@ -231,7 +231,7 @@ public static class HtmlPTagValidator
             //if it is text-indent with a negative value and p will be converted to flow
             if (key == "text-indent" && value.StartsWith('-') && pWillBeConvertedToFlow == true)
             {
-                yield return new ErrorMessage(ErrorLevel.LogError,
+                yield return new ErrorMessage(ErrorLevel.Error,
                     $"{componentName}: the \"<p>\" tag with \"<img>\" inside will be converted; " +
                     $"the attribute \"style\" has an unsupported parameter, \"text-indent\" with a negative value, it will be suppressed");
             }

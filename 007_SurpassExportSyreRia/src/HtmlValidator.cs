@@ -167,7 +167,7 @@ public class HtmlValidator : IHtmlValidator
 
             return new[]
             {
-                new ErrorMessage(ErrorLevel.LogError,
+                new ErrorMessage(ErrorLevel.Error,
                     warningMessage.ToString())
             };
         }
@@ -178,7 +178,7 @@ public class HtmlValidator : IHtmlValidator
         {
             return new[]
             {
-                new ErrorMessage(ErrorLevel.LogError,
+                new ErrorMessage(ErrorLevel.Error,
                     $"{componentName}: tag, \"<{tag.Name}>\" from MathMl is not supported for Browser Target Platform")
             };
         }
@@ -232,7 +232,7 @@ public class HtmlValidator : IHtmlValidator
         // Only direct children are checked; CDATA is reported only if HtmlAgilityPack parses it as
         // a comment node.
         if (tag.ChildNodes.Any(x => x.NodeType == HtmlNodeType.Comment))
-            yield return new ErrorMessage(ErrorLevel.LogError,
+            yield return new ErrorMessage(ErrorLevel.Error,
                 $"{componentName}: comments and CDATA will be suppressed");
     }
 }

@@ -1,4 +1,3 @@
-using Surpass.Common.Items;
 
 namespace Surpass.Export.SyreRia;
 

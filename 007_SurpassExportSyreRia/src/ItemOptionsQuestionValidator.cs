@@ -70,7 +70,7 @@ public class ItemOptionsQuestionValidator<T> : QuestionValidator<T> where T : Op
             errors = errors.Concat(ValidateMultimedia(multimediaComponent, settings.TargetPlatform, componentName));
 
         if (!string.IsNullOrEmpty(option.RationaleText))
-            errors = errors.Append(new ErrorMessage(ErrorLevel.LogError,
+            errors = errors.Append(new ErrorMessage(ErrorLevel.Error,
                 $"{componentName}: rationale text has not been exported"));
 
         return errors;
@@ -81,7 +81,7 @@ public class ItemOptionsQuestionValidator<T> : QuestionValidator<T> where T : Op
         // A null ratio becomes the enum default before the comparison; only the 20/80 and 80/20
         // layouts are reported.
         if (item.AnswerWidthRatio.GetValueOrDefault() == AnswerWidthRatio.e20and80 || item.AnswerWidthRatio.GetValueOrDefault() == AnswerWidthRatio.e80and20)
-            yield return new ErrorMessage(ErrorLevel.LogError,
+            yield return new ErrorMessage(ErrorLevel.Error,
                 $"Item settings: column layout proportion has not been exported");
     }
 }

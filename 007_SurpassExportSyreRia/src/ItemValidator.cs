@@ -1,5 +1,3 @@
-using Surpass.Common;
-using Surpass.Common.Items;
 using Surpass.Export.SyreRia.Serialization;
 using System.Diagnostics.CodeAnalysis;
 

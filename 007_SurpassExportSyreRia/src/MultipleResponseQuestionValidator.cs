@@ -1,4 +1,3 @@
-using Surpass.Common.Items.Questions;
 
 namespace Surpass.Export.SyreRia;
 

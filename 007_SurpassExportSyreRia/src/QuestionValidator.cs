@@ -1,5 +1,3 @@
-using Surpass.Common;
-using Surpass.Common.Items.Questions;
 
 namespace Surpass.Export.SyreRia;
 
@@ -51,7 +49,7 @@ public class QuestionValidator<T> : ItemValidator<T> where T : Question
 
         var context = "Item settings";
 
-        if (item.ItemPurpose != ItemPurpose.Default)
+        if (item.ItemPurpose != ItemPurpose.Unspecified)
         {
             validations = validations.Append(new ErrorMessage(ErrorLevel.Warning, $"{context}: item purpose has not been exported"));
         }
@@ -61,7 +59,7 @@ public class QuestionValidator<T> : ItemValidator<T> where T : Question
             validations = validations.Append(new ErrorMessage(ErrorLevel.Warning, $"{context}: marking scheme has not been exported"));
         }
 
-        if (item.MarkingType != MarkingType.Default)
+        if (item.MarkingType != MarkingType.Computer)
         {
             // Any marking type other than the default counts as human marking, and it is an error
             // because the marking cannot be carried over.

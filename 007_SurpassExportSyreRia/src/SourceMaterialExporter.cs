@@ -91,7 +91,7 @@ public class SourceMaterialExporter : ISourceMaterialExporter
             var resourceName = EmbeddedResources.SourceMaterialIconResolver.GetResourceName(mediaType);
             var assembly = EmbeddedResources.Assembly;
 
-            file = new EmbeddedResource(thumbnailPath,
+            file = new Packaging.EmbeddedResource(thumbnailPath,
                 assembly,
                 resourceName);
 

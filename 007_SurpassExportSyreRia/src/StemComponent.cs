@@ -1,4 +1,3 @@
-using Surpass.Common.Guard;
 using Surpass.Common.SurpassApi;
 
 namespace Surpass.Export.SyreRia;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Surpass.ItemPorting.SyreRia
+namespace Surpass.Export.SyreRia
 {
     public interface IItemOptionsExporter
     {

@@ -1,7 +1,7 @@
-namespace Surpass.ItemPorting.SyreRia
+namespace Surpass.Export.SyreRia
 {
     using System.Collections.Generic;
-    using Surpass.ItemPorting.Packaging;
+    using Surpass.Export.Packaging;
 
     /// <summary>
     /// Holds the context of the <see cref="ItemOption"/> being exported.

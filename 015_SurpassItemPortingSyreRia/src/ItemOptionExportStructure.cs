@@ -1,6 +1,6 @@
-using Surpass.ItemPorting.SyreRia.Serialization;
+using Surpass.Export.SyreRia.Serialization;
 
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Holds the parts built for one option. AssistiveMedia and Label stay null when nothing was

@@ -1,6 +1,6 @@
-using Surpass.ItemPorting.Packaging;
+using Surpass.Export.Packaging;
 
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 internal record ItemOptionsExportContext
 {

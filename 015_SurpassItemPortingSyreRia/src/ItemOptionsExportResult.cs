@@ -1,7 +1,7 @@
-using Surpass.ItemPorting.Packaging;
-using Surpass.ItemPorting.SyreRia.Serialization;
+using Surpass.Export.Packaging;
+using Surpass.Export.SyreRia.Serialization;
 
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Pairs one option's flow label with its assistive media file, which may be null.

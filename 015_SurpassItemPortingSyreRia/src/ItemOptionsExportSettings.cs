@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Record that represents the selected export item options settings (i.e. Randomise and Adding Labels)

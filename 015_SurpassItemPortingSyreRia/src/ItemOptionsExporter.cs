@@ -1,7 +1,7 @@
-using Surpass.ItemPorting.Packaging;
-using Surpass.ItemPorting.SyreRia.Serialization;
+using Surpass.Export.Packaging;
+using Surpass.Export.SyreRia.Serialization;
 
-namespace Surpass.ItemPorting.SyreRia;
+namespace Surpass.Export.SyreRia;
 
 /// <summary>
 /// Provides functionality for exporting the item options for selected item type(Multiple Choice Question) as an XML structure.
@@ -71,7 +71,7 @@ public class ItemOptionsExporter : IItemOptionsExporter
             {
                 Flow_Label = context.ItemOptions.Select(BuildItemOption).ToList(),
                 Maxnumber = context.Settings.MaxSelections.ToString(),
-                Shuffle = context.Settings.Randomise ? Render_ChoiceTypeShuffle.yes : Render_ChoiceTypeShuffle.no
+                Shuffle = context.Settings.Randomise ? Render_ChoiceTypeShuffle.Yes : Render_ChoiceTypeShuffle.No
             },
             Rcardinality = context.Settings.IsMultipleCardinality
                 ? Response_LidTypeRcardinality.Multiple
@@ -104,8 +104,8 @@ public class ItemOptionsExporter : IItemOptionsExporter
                         }
                     },
                     Rshuffle = context.Settings.ExclusiveOptionEnabled && context.ItemOption.ExclusiveOption
-                        ? Response_LabelTypeRshuffle.no
-                        : Response_LabelTypeRshuffle.yes
+                        ? Response_LabelTypeRshuffle.No
+                        : Response_LabelTypeRshuffle.Yes
                 }
             }
         };

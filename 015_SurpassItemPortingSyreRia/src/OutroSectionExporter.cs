@@ -1,8 +1,8 @@
-using Surpass.ItemPorting.SyreRia.Serialization;
+using Surpass.Export.SyreRia.Serialization;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Surpass.ItemPorting.SyreRia
+namespace Surpass.Export.SyreRia.SectionExport
 {
     internal class OutroSectionExporter
     {

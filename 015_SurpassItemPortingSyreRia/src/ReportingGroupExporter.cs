@@ -1,7 +1,7 @@
-using Surpass.ItemPorting.SyreRia.Serialization;
+using Surpass.Export.SyreRia.Serialization;
 using System.Collections.Generic;
 
-namespace Surpass.ItemPorting.SyreRia
+namespace Surpass.Export.SyreRia
 {
     public class ReportingGroupExporter
     {

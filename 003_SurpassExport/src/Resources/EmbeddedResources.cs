@@ -2,7 +2,7 @@ using System.Reflection;
 
 namespace Surpass.Export.Resources;
 
-internal class EmbeddedResources
+internal static partial class EmbeddedResources
 {
     private static readonly Assembly _assembly = typeof(EmbeddedResources).Assembly;
 

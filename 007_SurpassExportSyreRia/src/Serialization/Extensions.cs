@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Surpass.Common.Items;
 
 namespace Surpass.Export.SyreRia.Serialization;
 

@@ -190,7 +190,7 @@ public partial class Response_LidType {
     [System.Xml.Serialization.XmlElementAttribute("render_extension")]
     public Render_ExtensionType Render_Extension { get; set; }
 
-    [System.ComponentModel.DefaultValueAttribute(Response_LidTypeRcardinality.single)]
+    [System.ComponentModel.DefaultValueAttribute(Response_LidTypeRcardinality.Single)]
     [System.Xml.Serialization.XmlAttributeAttribute("rcardinality")]
     public Response_LidTypeRcardinality Rcardinality { get => _rcardinality; set => _rcardinality = value; }
 

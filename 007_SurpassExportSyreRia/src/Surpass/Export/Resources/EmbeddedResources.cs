@@ -2,11 +2,8 @@ using System.Reflection;
 
 namespace Surpass.Export.Resources;
 
-internal static class EmbeddedResources
+internal static partial class EmbeddedResources
 {
-    private static readonly Assembly _assembly = typeof(EmbeddedResources).Assembly;
-    private const string _root = $"{nameof(Surpass)}.{nameof(Export)}.{nameof(Resources)}";
-
     public static Assembly Assembly => _assembly;
 
     public static SourceMaterialIconResolver SourceMaterialIconResolver => new SourceMaterialIconResolver();

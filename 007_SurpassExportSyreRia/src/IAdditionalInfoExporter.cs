@@ -1,0 +1,6 @@
+namespace Surpass.Export.SyreRia;
+
+public interface IAdditionalInfoExporter
+{
+    AdditionalInfoExportResult Export(IHasAdditionalInfo source, ExportSettings settings, bool keepTextStyles);
+}

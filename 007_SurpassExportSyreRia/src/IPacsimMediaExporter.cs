@@ -1,0 +1,6 @@
+namespace Surpass.Export.SyreRia;
+
+public interface IPacsimMediaExporter
+{
+    PacsimMediaExportResult Export(IEnumerable<Media> medias, ExportSettings settings);
+}

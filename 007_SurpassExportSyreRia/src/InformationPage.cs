@@ -1,0 +1,5 @@
+namespace Surpass.Export.SyreRia;
+
+public record InformationPage : BasicPage
+{
+}

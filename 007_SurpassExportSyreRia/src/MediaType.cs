@@ -1,0 +1,10 @@
+namespace Surpass.Export.SyreRia;
+
+public enum MediaType
+{
+    Pdf,
+    Image,
+    Audio,
+    Video,
+    Spreadsheet
+}

@@ -1,0 +1,6 @@
+namespace Surpass.Export.SyreRia.Serialization;
+
+public interface IXmlSerializer
+{
+    MemoryStream Serialize(QuestestinteropType questestinterop);
+}

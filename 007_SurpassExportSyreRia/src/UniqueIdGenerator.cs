@@ -1,0 +1,6 @@
+namespace Surpass.Export.SyreRia;
+
+public class UniqueIdGenerator : IUniqueIdGenerator
+{
+    public string Generate() => Guid.NewGuid().ToString("N");
+}
