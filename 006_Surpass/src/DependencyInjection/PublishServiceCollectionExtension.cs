@@ -18,6 +18,8 @@ internal static class PublishServiceCollectionExtension
 
         AddSpreadsheetPublishing(services);
 
+        AddInDesignPublishing(services);
+
         return services;
     }
 
@@ -37,6 +39,13 @@ internal static class PublishServiceCollectionExtension
     private static IServiceCollection AddSpreadsheetPublishing(this IServiceCollection services)
     {
         services.AddTransient<IPublisher<SpreadsheetPublishSettings>, SpreadsheetPublisher>();
+
+        return services;
+    }
+
+    private static IServiceCollection AddInDesignPublishing(this IServiceCollection services)
+    {
+        services.AddTransient<IPublisher<InDesignPublishSettings>, InDesignPublisher>();
 
         return services;
     }

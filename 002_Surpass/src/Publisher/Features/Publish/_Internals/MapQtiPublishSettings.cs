@@ -20,7 +20,7 @@ public static class MapQtiPublishSettings
             {
                 RemoveTextStyles = settings.Html.RemoveTextStyles
             },
-            TargetPlatform = settings.TargetPlatform,
+            TargetPlatform = (Export.TargetPlatform)settings.TargetPlatform,
             TargetViewHeight = settings.DisplayResolution.Height,
             TargetViewWidth = settings.DisplayResolution.Width,
             ImageMaxHeight = settings.ImageMaxHeight,

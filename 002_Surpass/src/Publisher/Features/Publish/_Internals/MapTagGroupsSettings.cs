@@ -53,13 +53,14 @@ internal static class MapTagGroupsSettings
 
     /// <summary>
     /// The alias step runs only for Customise, because IncludeAll and OmitAll carry no group names.
-    /// The factory always receives the same TagGroupsSettings instance.
+    /// The factory then receives a copy with the aliases added, so the caller's settings keep their
+    /// names.
     /// </summary>
     private static T ToExportSetting<T>(TagGroupsSettings tagGroupOptions, System.Func<TagGroupsSettings, T> createSetting)
     {
         if (tagGroupOptions.ExportMode == TagExportMode.Customise)
         {
-            AddTagGroupsAliases(tagGroupOptions.GroupsNames);
+            tagGroupOptions = tagGroupOptions with { GroupsNames = AddTagGroupsAliases(tagGroupOptions.GroupsNames) };
         }
 
         return createSetting(tagGroupOptions);
@@ -69,7 +70,7 @@ internal static class MapTagGroupsSettings
     /// Each alias array is a set of spellings for one tag group. A group name counts when it equals
     /// one of the spellings exactly.
     /// </summary>
-    private static void AddTagGroupsAliases(System.Collections.Generic.IEnumerable<string> tagGroups)
+    private static System.Collections.Generic.IEnumerable<string> AddTagGroupsAliases(System.Collections.Generic.IEnumerable<string> tagGroups)
     {
         // Enumerable.Contains on a string array uses default string equality, which is ordinal and
         // case-sensitive, so "keywords" does not match "Keywords". An empty GroupsNames matches no
@@ -89,7 +90,7 @@ internal static class MapTagGroupsSettings
 
         // Distinct drops repeats, for example "Unit" given by the caller and "Unit" again from the
         // unit aliases.
-        tagGroups = tagGroups.Distinct();
+        return tagGroups.Distinct();
     }
 
     private static readonly string[] _keywordTagGroupAliases            = new[] { "Keywords", "Keyword" };
