@@ -1,0 +1,56 @@
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Surpass.Common.SurpassApi;
+using Surpass.DependencyInjection;
+using Surpass.Publisher;
+using Surpass.Publisher.Features.Login;
+
+namespace Surpass.Tests;
+
+/// <summary>
+/// The program's service registrations as PublisherApp.RegisterServices makes them, less the UI:
+/// the part that compiles in Surpass.Core (later jobs add their lines here as theirs compile).
+/// </summary>
+public static class ProgramServices
+{
+    private static readonly AppInfo AppInfo = new("Surpass Publisher", "1.0.0");
+
+    public static ServiceCollection Create()
+    {
+        var config = new ConfigurationBuilder().Build();
+        var services = new ServiceCollection();
+        services.AddSingleton<IConfiguration>(config);
+
+        // Stands for services.AddItemPorting(x => x.UseSurpassApiContentProviders(...)), which
+        // registers the same API services, until the export packaging registrations compile here.
+        services.UseSurpassApi(d =>
+        {
+            d.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
+            d.RequestsPerSecond = 5;
+        });
+
+        services
+            .AddSingleton(AppInfo)
+            .AddSurpassApi(x =>
+            {
+                x.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
+                x.RequestsPerSecond = 5;
+            })
+            .AddLoginFeature()
+            .AddLogging();
+
+        services.SetupInterceptors();
+        return services;
+    }
+
+    /// <summary>
+    /// The program's services, logged in to the stand-in server as its user.
+    /// </summary>
+    public static async Task<ServiceProvider> LoggedInAsync(StandInServer server)
+    {
+        var provider = Create().BuildServiceProvider(validateScopes: true);
+        await provider.GetRequiredService<ILoginService>()
+            .LoginAsync(server.Address.ToString(), server.UserName, server.Password);
+        return provider;
+    }
+}
