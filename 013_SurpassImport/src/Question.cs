@@ -1,4 +1,4 @@
-using Surpass.ItemPorting;
+using ItemPurpose = Surpass.Export.ItemPurpose;
 
 namespace Surpass.Import;
 

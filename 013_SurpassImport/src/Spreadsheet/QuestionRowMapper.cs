@@ -1,5 +1,5 @@
 using ClosedXML.Excel;
-using Surpass.ItemPorting;
+using ItemPurpose = Surpass.Export.ItemPurpose;
 
 namespace Surpass.Import.Spreadsheet;
 

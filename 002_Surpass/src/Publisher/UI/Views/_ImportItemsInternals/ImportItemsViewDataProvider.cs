@@ -1,3 +1,4 @@
+using Surpass.Publisher.Features.SpreadsheetImport;
 using Surpass.Api;
 using Surpass.Api.Version2;
 using Surpass.Api.Version2.Subjects;
