@@ -6,6 +6,7 @@ using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
 
 namespace Surpass.Tests;
@@ -45,7 +46,10 @@ public static class ProgramServices
             .AddSpreadsheetImportFeature()
             .AddLogging();
 
-        // The import report's part of AddImportItemsUI, whose file builds with the WPF project.
+        // The Core part of AddImportItemsUI (subjects and the import report), whose file builds with
+        // the WPF project.
+        services.AddTransient<IImportItemsViewDataProvider, ImportItemsViewDataProvider>();
+        services.AddTransient<IImportItemsViewService, ImportItemsViewService>();
         services.AddTransient<IReportViewService<ItemImportReport>, ReportViewService<ItemImportReport>>();
         services.AddTransient<IReportSerializer<ItemImportReport>, ItemImportReportCsvSerializer>();
 

@@ -7,6 +7,7 @@ using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.Features.SpreadsheetImport;
 using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
 
 namespace Surpass.Tests;
@@ -30,6 +31,16 @@ public sealed class SpreadsheetImportTests(StandInServer server) : IDisposable
     private readonly string _folder = Directory.CreateTempSubdirectory().FullName;
 
     public void Dispose() => Directory.Delete(_folder, recursive: true);
+
+    [Fact]
+    public async Task The_import_tab_lists_the_servers_subjects_by_name()
+    {
+        await using var services = await ProgramServices.LoggedInAsync(server);
+
+        var subjects = await services.GetRequiredService<IImportItemsViewService>().GetSubjectsAsync(default);
+
+        Assert.Equal(["10 GEO Geography", "20 LAW Law", "30 MATH Mathematics"], subjects.Select(x => $"{x.Id} {x.Reference} {x.Name}"));
+    }
 
     [Fact]
     public async Task A_zip_is_imported_into_folders_media_items_with_tags_and_an_item_list_and_reported_as_csv()

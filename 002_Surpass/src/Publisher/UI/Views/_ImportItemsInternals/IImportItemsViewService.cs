@@ -10,5 +10,5 @@ public interface IImportItemsViewService
     /// <summary>
     /// Same inputs and result type as IImportItemsViewDataProvider.GetSubjectsAsync.
     /// </summary>
-    Task<IEnumerable<Subject>> GetSubjectsAsync(CancellationToken ct);
+    Task<IEnumerable<Subject>> GetSubjectsAsync(CancellationToken ct = default);
 }
