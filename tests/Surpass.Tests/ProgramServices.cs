@@ -15,9 +15,9 @@ public static class ProgramServices
 {
     private static readonly AppInfo AppInfo = new("Surpass Publisher", "1.0.0");
 
-    public static ServiceCollection Create()
+    public static ServiceCollection Create(IConfiguration? config = null)
     {
-        var config = new ConfigurationBuilder().Build();
+        config ??= new ConfigurationBuilder().Build();
         var services = new ServiceCollection();
         services.AddSingleton<IConfiguration>(config);
 
@@ -37,6 +37,7 @@ public static class ProgramServices
                 x.RequestsPerSecond = 5;
             })
             .AddLoginFeature()
+            .AddAutoUpdateFeature(config, AppInfo)
             .AddLogging();
 
         services.SetupInterceptors();
