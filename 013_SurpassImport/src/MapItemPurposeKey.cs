@@ -1,3 +1,4 @@
+using ItemPurpose = Surpass.Export.ItemPurpose;
 using SurpassApiSdk.DataContracts.Item;
 
 namespace Surpass.Import;

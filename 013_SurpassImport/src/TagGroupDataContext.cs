@@ -17,15 +17,15 @@ public class TagGroupDataContext : ITagGroupDataContext
     public async Task<IEnumerable<TagGroup>> GetTagGroupsAsync(string subjectReference, CancellationToken ct)
     {
         // Only each group's name is carried over, with its values left null.
-        return (await _api.TagGroupApi.GetSubjectTagGroups(new SubjectReference(subjectReference)).ConfigureAwait(false))
+        return (await _api.TagGroupApi.GetTagGroupsAsync(subjectReference, ct).ConfigureAwait(false))
             .Select(x => new TagGroup(x.Name, null));
     }
 
     public async Task<ResponseDto> AddItemTagValuesAsync(long id, IEnumerable<TagGroup> groups, CancellationToken ct)
     {
-        var errors = await _api.TagGroupApi.AddItemTagValues(new(id), groups.Select(x => new TagGroupOapiResource(x.Name, new List<TagOapiResource>())).ToList()).ConfigureAwait(false);
-        // Success is true only when no errors come back; the errors are copied into the response
-        // either way.
-        return new ResponseDto(!errors.Any(), errors.Select(x => new ApiHttpErrorDto(x.ErrorCode, x.Description)).ToList());
+        // Each group goes with the values read from its column.
+        var errors = await _api.TagGroupApi.PutItemTagsAsync(id, new PutItemTagGroupsOapiResource { TagGroups = groups.Select(MapItemTagGroupOapiResource.From).ToList() }, ct).ConfigureAwait(false);
+        // No errors back means success; the errors are copied into the response.
+        return new ResponseDto { Errors = errors.Select(x => new ApiHttpErrorDto(x.ErrorCode, x.Description)).ToList() };
     }
 }
