@@ -1,8 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Surpass.Wpf.Controls;
+using Surpass.Common.Wpf.Controls;
 
-namespace Surpass.Publisher.App.UI.MainView
+namespace Surpass.Publisher.UI.Components
 {
     /// <summary>
     /// Header element for a NavigationTab; the template part the tab looks up by name and listens

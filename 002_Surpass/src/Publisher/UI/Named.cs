@@ -3,6 +3,19 @@ using System.Text;
 namespace Surpass.Publisher.UI;
 
 /// <summary>
+/// A value with the name that the screens show for it.
+/// </summary>
+public record Named(object Value, string Name)
+{
+	public static Named<T> From<T>(T value, string name) => new(value, name);
+
+	/// <summary>
+	/// Named by the value's Description attribute, for example a format or a platform.
+	/// </summary>
+	public static Named<T> FromDescription<T>(T value) where T : Enum => new(value, value.GetDescription());
+}
+
+/// <summary>
 /// Typed wrapper over Named. The value is stored in the base class as object, and the
 /// null-forgiving operator lets null values through.
 /// </summary>

@@ -62,4 +62,19 @@ public static class EnumerableExtensions
     /// <returns>An IEnumerable over IEnumerables</returns>
     public static IEnumerable<IEnumerable<T>> GroupAdjacent<T>(this IEnumerable<T> source, Func<T, bool> condition) =>
         source.GroupAdjacent((x, y) => condition(x) && condition(y));
+
+    /// <summary>
+    ///     Projects each element and puts the results into an array.
+    /// </summary>
+    public static TResult[] ToArray<T, TResult>(this IEnumerable<T> source, Func<T, TResult> selector) =>
+        source.Select(selector).ToArray();
+
+    /// <summary>
+    ///     Whether any two of the strings are equal under the given comparison.
+    /// </summary>
+    public static bool ContainsDuplicates(this IEnumerable<string> source, StringComparison comparison)
+    {
+        var seen = new HashSet<string>(StringComparer.FromComparison(comparison));
+        return source.Any(x => !seen.Add(x));
+    }
 }

@@ -9,7 +9,7 @@ internal class ItemTypeIconUriResolver
     /// <summary>
     /// Pack URI root, so the icons load from this assembly's embedded resources.
     /// </summary>
-    private const string _root = "pack://application:,,,/Surpass.Publisher.App;component/Resources/Images/ItemTypeIcons";
+    private const string _root = "pack://application:,,,/Surpass.Publisher;component/Resources/Images/ItemTypeIcons";
 
     /// <summary>
     /// GetIconUri never returns this; callers fall back to it themselves.
@@ -24,40 +24,40 @@ internal class ItemTypeIconUriResolver
     }
 
     /// <summary>
-    /// Every ItemType needs a case, or GetIconUri throws NotImplementedException. StaticTable and
-    /// Table share table.png.
+    /// Every ItemType needs a case, or GetIconUri throws NotImplementedException. TableEntry and
+    /// CqtTable share table.png.
     /// </summary>
     private static string GetFileName(ItemType itemType) =>
         itemType switch
         {
             ItemType.Essay => "essay.png",
-            ItemType.FileAttachment => "file_attach.png",
-            ItemType.StaticText => "info_page.png",
-            ItemType.Matching => "matching.png",
+            ItemType.FileAttach => "file_attach.png",
+            ItemType.InformationPage => "info_page.png",
+            ItemType.MatchingBoxes => "matching.png",
             ItemType.MultipleChoice => "mcq.png",
             ItemType.MultipleResponse => "mrq.png",
             ItemType.NumericalEntry => "numerical_entry.png",
-            ItemType.PlacementObjects => "drag_and_drop.png",
-            ItemType.Presentation => "intro_page.png",
-            ItemType.SelectFromList => "select_from_list.png",
+            ItemType.DragAndDrop => "drag_and_drop.png",
+            ItemType.IntroductionPage => "intro_page.png",
+            ItemType.SelectFromAList => "select_from_list.png",
             ItemType.ShortAnswer => "short_answer.png",
-            ItemType.SortAnswers => "either_or.png",
-            ItemType.StaticTable => "table.png",
+            ItemType.EitherOr => "either_or.png",
+            ItemType.TableEntry => "table.png",
             ItemType.HotSpot => "hotspot.png",
-            ItemType.Equation => "equation.png",
-            ItemType.Finish => "finish_page.png",
+            ItemType.EquationEntry => "equation.png",
+            ItemType.FinishPage => "finish_page.png",
             ItemType.VoiceCapture => "voice_capture.png",
             ItemType.EssaySurvey => "essay_survey.png",
             ItemType.ItemSet => "item_set.png",
-            ItemType.SurveyMultipleChoice => "mcq_survey.png",
-            ItemType.SurveyMultipleResponse => "mrq_survey.png",
+            ItemType.MultipleChoiceSurvey => "mcq_survey.png",
+            ItemType.MultipleResponseSurvey => "mrq_survey.png",
             ItemType.Likert => "likert.png",
-            ItemType.Tbs => "tbs.png",
-            ItemType.Custom => "custom.png",
-            ItemType.Cqt => "cqt.png",
-            ItemType.FractionItem => "fraction_item.png",
-            ItemType.SpreadsheetObject => "spreadsheet.png",
-            ItemType.Table => "table.png",
+            ItemType.TbsItem => "tbs.png",
+            ItemType.CustomItem => "custom.png",
+            ItemType.CqtItem => "cqt.png",
+            ItemType.FractionEntryItem => "fraction_item.png",
+            ItemType.Spreadsheet => "spreadsheet.png",
+            ItemType.CqtTable => "table.png",
 
             _ => throw new NotImplementedException(),
         };

@@ -1,13 +1,12 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Surpass.ItemPorting.PackageGenerator;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Surpass.Publisher.App.UI.MainView.PublishItemsTab
+namespace Surpass.Publisher.UI.Views._PublishItemsInternals
 {
     /// <summary>
     /// Counts items rather than rows: an item set counts as the number of items it holds, a single

@@ -1,6 +1,7 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Surpass.ItemPorting.PackageGenerator;
+using Surpass.Publisher.Features.Publish;
+using Surpass.Publisher.UI.Components;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,15 +11,15 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Surpass.Publisher.App.UI.MainView.PublishItemsTab
+namespace Surpass.Publisher.UI.Views._PublishItemsInternals
 {
     public class ItemListViewModel : ObservableObject, IHighlightedItemsBulkUpdate, IDisposable
     {
-        private readonly IPublishItemsTabService _viewService;
+        private readonly IPublishItemsViewService _viewService;
         private readonly IItemListLiveSearchService _listSearchService;
         private readonly IViewRouter _router;
 
-        public ItemListViewModel(IPublishItemsTabService viewService,
+        public ItemListViewModel(IPublishItemsViewService viewService,
                                  IItemListLiveSearchService listSearchService,
                                  IViewRouter router)
         {
@@ -323,7 +324,11 @@ namespace Surpass.Publisher.App.UI.MainView.PublishItemsTab
             // left out.
             var scoredItemIds = anyFlatItem.Where(x => x.IsScored == true).Select(x => x.Id).ToArray();
 
-            _router.ShowPublishItemsWizard(publishingItems, scoredItemIds);
+            // The references tell the publishers each item's type, so items that a format can't
+            // take are reported instead of fetched.
+            var itemReferences = selectedItems.Select(x => new ItemReference(x.Id, x.SurpassId, x.Type)).ToArray();
+
+            _router.ShowPublishItemsWizard(publishingItems, scoredItemIds, itemReferences);
         }
 
         public void Dispose()

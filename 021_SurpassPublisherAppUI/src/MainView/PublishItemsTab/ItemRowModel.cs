@@ -1,10 +1,9 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Surpass.Domain;
-using Surpass.ItemPorting.PackageGenerator;
 using System;
 
-namespace Surpass.Publisher.App.UI.MainView.PublishItemsTab
+namespace Surpass.Publisher.UI.Views._PublishItemsInternals
 {
     /// <summary>
     /// One row in the item grid; a row belonging to an item set has ItemSet set and cannot be

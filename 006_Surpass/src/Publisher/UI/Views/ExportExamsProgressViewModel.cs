@@ -59,16 +59,16 @@ public partial class ExportExamsProgressViewModel : ObservableValidator, IProgre
         // A failure stops the animation even while the phase still reports InProgress.
         this.Fetching.IsAnimationVisible = report.Fetching == ProcessStatus.InProgress && !report.ExportFailed;
         // Shown once the phase has any status ordered above None.
-        this.Exporting.IsVisible = report.Exporting > ProcessStatus.None;
+        this.Exporting.IsVisible = report.Exporting > ProcessStatus.NotStarted;
         this.Exporting.Status = report.Exporting switch
         {
             ProcessStatus.InProgress => "Exporting: In Progress",
-            ProcessStatus.Done => "Exporting: Done",
+            ProcessStatus.Completed => "Exporting: Done",
             _ => string.Empty,
         };
         this.Exporting.IsAnimationVisible = report.Exporting == ProcessStatus.InProgress && !report.ExportFailed;
-        this.Packaging.IsVisible = report.Packaging > ProcessStatus.None;
-        this.Packaging.Status = report.Packaging == ProcessStatus.None
+        this.Packaging.IsVisible = report.Packaging > ProcessStatus.NotStarted;
+        this.Packaging.Status = report.Packaging == ProcessStatus.NotStarted
             ? string.Empty
             : $"Packaged: {report.PackagingPercent}%";
         this.Packaging.IsAnimationVisible = report.Packaging == ProcessStatus.InProgress && !report.ExportFailed;
@@ -79,9 +79,9 @@ public partial class ExportExamsProgressViewModel : ObservableValidator, IProgre
         // Requires all three phases Done and no failure, so Complete and Error are never visible
         // together.
         var done = !exportFailed
-            && report.Fetching == ProcessStatus.Done
-            && report.Exporting == ProcessStatus.Done
-            && report.Packaging == ProcessStatus.Done;
+            && report.Fetching == ProcessStatus.Completed
+            && report.Exporting == ProcessStatus.Completed
+            && report.Packaging == ProcessStatus.Completed;
         this.Complete.IsVisible = done;
 
         // Exporting has no percent, so the bar averages the other two with integer division: 80

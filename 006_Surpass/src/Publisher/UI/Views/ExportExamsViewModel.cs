@@ -109,7 +109,24 @@ CSV must contain 2 columns:
         TestForms = new TestFormSelectorModel(router);
     }
 
-    public int SelectedFilteringModeIndex => _selectedFilteringModeIndex;
+    public int SelectedFilteringModeIndex
+    {
+        get => _selectedFilteringModeIndex;
+        set
+        {
+            SetProperty(ref _selectedFilteringModeIndex, value);
+            OnPropertyChanged(nameof(IsKeycodesFiltersVisible));
+            OnPropertyChanged(nameof(IsDateRangeFiltersVisible));
+
+            // The centres, the head of the selector chain, load the first time the exam-session
+            // filters are shown.
+            if (IsDateRangeFiltersVisible && !_isCentreFiltersLoadingTriggered)
+            {
+                _isCentreFiltersLoadingTriggered = true;
+                Centres.StartLoading(_service.GetCentresAsync);
+            }
+        }
+    }
 
     public bool IsKeycodesFiltersVisible => SelectedFilteringModeIndex == 0;
     public bool IsDateRangeFiltersVisible => SelectedFilteringModeIndex == 1;

@@ -2,8 +2,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using Surpass.DependencyInjection;
-using Surpass.DependencyInjection.Extensions;
-using Surpass.Publisher.Features.Navigation;
 using System.Windows.Controls;
 
 namespace Surpass.Publisher.UI.Views;

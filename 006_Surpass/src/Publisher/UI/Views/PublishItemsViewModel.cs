@@ -102,13 +102,13 @@ public class PublishItemsViewModel : ObservableObject
 
 	public TextSuggestionsSource SearchSuggestions { get; }
 
-	private async Task<Batch<string>> LoadSearchSuggestions(string? text, int skip, CancellationToken cancellationToken)
+	private async Task<Common.Wpf.Batch<string>> LoadSearchSuggestions(string? text, int skip, CancellationToken cancellationToken)
 	{
 		// Blank text gives an empty batch with a total of 0 and no service call.
 		if (string.IsNullOrWhiteSpace(text))
 			return new(Enumerable.Empty<string>(), 0);
 
 		var (items, totalCount) = await _searchService.GetSearchSuggestionsAsync(text, skip, cancellationToken);
-		return new Batch<string>(items, totalCount);
+		return new Common.Wpf.Batch<string>(items, totalCount);
 	}
 }

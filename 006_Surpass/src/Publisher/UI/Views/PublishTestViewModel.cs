@@ -7,7 +7,6 @@ using Surpass.Common.Wpf;
 using Surpass.Common.Wpf.Controls;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Surpass.Publisher.Features.PublishTest;
 using Surpass.Publisher.UI.Components;
 
 namespace Surpass.Publisher.UI.Views;

@@ -8,6 +8,7 @@ using Surpass.Api.Version2.ItemLists;
 
 using ItemListApi = Surpass.Api.Version2.ItemLists.ItemList;
 using ItemApi = Surpass.Api.Version2.ItemLists.Item;
+using Surpass.Publisher.Exceptions;
 
 namespace Surpass.Publisher.UI.Components._ItemListLiveSearchInternals;
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Surpass.Publisher.Exceptions;
 
 namespace Surpass.Publisher.UI.Components._ItemListLiveSearchInternals;
 

@@ -11,7 +11,7 @@ internal static class MapItemDto
     /// or this throws.
     /// </summary>
     public static ItemDto From(Api.Oapi.Items.Item item)
-        => item is ItemSet itemSet ? MapItemSetDto.From(itemSet) : new ItemDto()
+        => item is Api.Oapi.Items.ItemSet itemSet ? MapItemSetDto.From(itemSet) : new ItemDto()
         {
             Id = item.Id,
             SurpassId = item.Reference,
@@ -20,7 +20,7 @@ internal static class MapItemDto
             Name = item.Name,
             Subject = MapSubject.From(item.Subject),
             TagGroups = item.TagGroups
-                .Select(x => MapTagGroup.From(x, tagIsValidForSyreRiaTestAssignment: false))
+                .Select(x => MapTagGroup.From(x, isItemSet: false))
                 .ToArray(),
         };
 }

@@ -10,7 +10,7 @@ internal static class MapItemSetDto
     /// Item sets carry only the tag values flagged as item-set tags; each contained item is mapped
     /// on its own through MapItemDto.
     /// </summary>
-    public static ItemSetDto From(ItemSet itemSet) =>
+    public static ItemSetDto From(Api.Oapi.Items.ItemSet itemSet) =>
         new ItemSetDto
         {
             Id = itemSet.Id,

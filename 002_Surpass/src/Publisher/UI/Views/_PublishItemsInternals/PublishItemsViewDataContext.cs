@@ -25,11 +25,11 @@ public class PublishItemsViewDataContext : IPublishItemsViewDataContext
             .ToArray();
     }
 
-    private async Task<IEnumerable<Item>> GetOapiItemsAsync(IEnumerable<long> itemIds, CancellationToken cancellationToken)
+    private async Task<IEnumerable<Api.Oapi.Items.Item>> GetOapiItemsAsync(IEnumerable<long> itemIds, CancellationToken cancellationToken)
     {
         // Keyed by id, so an id returned twice is stored once; the loop ends only when every
         // requested id has an entry.
-        var items = new Dictionary<long, Item>(itemIds.Count());
+        var items = new Dictionary<long, Api.Oapi.Items.Item>(itemIds.Count());
 
         // We need this "while" loop because 'GetAsync' only returns
         // up to 50 items and, also, this won't return item sets' items.
@@ -59,7 +59,7 @@ public class PublishItemsViewDataContext : IPublishItemsViewDataContext
         return itemIds.Select(id => items[id]);
     }
 
-    private async Task<ItemSet> GetItemSetAsync(long itemSetId, CancellationToken cancellationToken)
+    private async Task<Api.Oapi.Items.ItemSet> GetItemSetAsync(long itemSetId, CancellationToken cancellationToken)
     {
         var res = (await _oapi.Items
             .GetAsync(itemSetId, cancellationToken)
@@ -67,12 +67,12 @@ public class PublishItemsViewDataContext : IPublishItemsViewDataContext
             .Response;
 
         // Anything other than an item set fails fast rather than being cast.
-        if((res is ItemSet) is false)
+        if((res is Api.Oapi.Items.ItemSet) is false)
         {
             throw new ArgumentException($"Requested item with id '{itemSetId}' is not an item set");
         }
 
-        var itemSet = (ItemSet)res;
+        var itemSet = (Api.Oapi.Items.ItemSet)res;
         var items = await GetOapiItemsAsync(itemSet.Items.Select(x => x.Id), cancellationToken).ConfigureAwait(false);
 
         return itemSet with { Items = [.. items] };

@@ -22,7 +22,7 @@ namespace Surpass.Publisher.UI.Views._ExportExamsInternals
 
             // The file is required only for the anonymised style. Every other style passes even
             // with an empty path.
-            if (instance.SelectedCandidateDetailsStyle.Value == CandidateDetailsStyle.Anonymised
+            if (instance.SelectedCandidateDetailsStyle.Value == CandidateDetailsStyle.FullyAnonymous
                 && string.IsNullOrEmpty(anonymCsv))
             {
                 return new ValidationResult(ErrorMessage);
