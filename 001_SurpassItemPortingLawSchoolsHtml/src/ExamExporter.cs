@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using JetBrains.Annotations;
-using Surpass.ItemPorting.Packaging;
+using Surpass.Export.Packaging;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml
+namespace Surpass.Export.ExamsHtml
 {
     /// <summary>
     /// Exports test results into a package of HTML documents, an exam session

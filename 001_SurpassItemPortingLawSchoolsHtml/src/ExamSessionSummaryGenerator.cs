@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using JetBrains.Annotations;
-using Surpass.ItemPorting.Packaging;
+using Surpass.Export.Packaging;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml
+namespace Surpass.Export.ExamsHtml
 {
     /// <summary>
     /// Writes one row per test in input order, so a candidate with several tests appears several

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.LawSchoolsHtml
+namespace Surpass.Export.ExamsHtml
 {
     /// <summary>
     /// Contains the settings and top-level properties that are needed for the export.

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;
+using CandidateDetailsStyle = Surpass.Publisher.Features.ScriptsHtmlExport.CandidateDetailsStyle;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml
+namespace Surpass.Export.ExamsHtml
 {
     /// <summary>
     /// Represents the anonymisation code for a candidate.

@@ -1,9 +1,9 @@
-using Surpass.ItemPorting.Packaging;
+using Surpass.Export.Packaging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml
+namespace Surpass.Export.ExamsHtml
 {
     internal static class ExporterExtensions
     {

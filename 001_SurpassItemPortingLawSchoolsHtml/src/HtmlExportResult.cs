@@ -1,6 +1,6 @@
-using Surpass.ItemPorting.Packaging;
+using Surpass.Export.Packaging;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml;
+namespace Surpass.Export.ExamsHtml;
 
 internal record HtmlExportResult(
     HtmlString Html,

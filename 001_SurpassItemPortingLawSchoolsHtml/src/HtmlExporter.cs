@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using JetBrains.Annotations;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml
+namespace Surpass.Export.ExamsHtml
 {
     /// <summary>
     /// Exporters form a tree. The whole tree is validated before anything is exported, and children

@@ -1,6 +1,6 @@
 using HtmlAgilityPack;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml;
+namespace Surpass.Export.ExamsHtml;
 
 internal static class HtmlUtils
 {

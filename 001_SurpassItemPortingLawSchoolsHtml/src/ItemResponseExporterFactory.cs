@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.LawSchoolsHtml
+namespace Surpass.Export.ExamsHtml
 {
     /// <summary>
     /// Picks the response exporter that matches the runtime type of an item result.

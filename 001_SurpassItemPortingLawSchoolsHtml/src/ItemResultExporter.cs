@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
+using SurpassApiSdk.DataContracts.Item;
 
-namespace Surpass.ItemPorting.LawSchoolsHtml;
+namespace Surpass.Export.ExamsHtml;
 
 internal class ItemResultExporter : HtmlExporter<ItemResult>
 {
@@ -183,29 +184,29 @@ internal class ItemResultExporter : HtmlExporter<ItemResult>
     {
         return Source.ItemType switch
         {
-            ItemTypeKey.Page => "Introduction Page",
-            ItemTypeKey.SimpleMultipleChoiceItem => "MCQ",
-            ItemTypeKey.ComplexMultipleChoiceItem => "MRQ",
-            ItemTypeKey.EitherOrItem => "Either/Or",
-            ItemTypeKey.NumericalEntryItem => "Numerical Entry",
-            ItemTypeKey.FillInTheBlankItem => "Fill in the Blank",
-            ItemTypeKey.ShortAnswerItem => "Short Answer",
-            ItemTypeKey.EssayItem => "Essay",
-            ItemTypeKey.SelectAllFromListItem => "Select from a List",
+            ItemTypeKey.IntroductionPage => "Introduction Page",
+            ItemTypeKey.MultipleChoice => "MCQ",
+            ItemTypeKey.MultipleResponse => "MRQ",
+            ItemTypeKey.EitherOr => "Either/Or",
+            ItemTypeKey.NumericalEntry => "Numerical Entry",
+            ItemTypeKey.FillInTheBlank => "Fill in the Blank",
+            ItemTypeKey.ShortAnswer => "Short Answer",
+            ItemTypeKey.Essay => "Essay",
+            ItemTypeKey.SelectFromAList => "Select from a List",
             ItemTypeKey.InformationPage => "Information Page",
-            ItemTypeKey.FileAttachItem => "File Attach",
-            ItemTypeKey.MatchingItem => "Matching Boxes",
-            ItemTypeKey.DragAndDropItem => "Drag and Drop",
+            ItemTypeKey.FileAttach => "File Attach",
+            ItemTypeKey.MatchingBoxes => "Matching Boxes",
+            ItemTypeKey.DragAndDrop => "Drag and Drop",
             ItemTypeKey.EquationEntryItem => "Equation Entry",
-            ItemTypeKey.HotSpotItem => "Hotspot",
+            ItemTypeKey.HotSpot => "Hotspot",
             ItemTypeKey.TableEntry => "Table Entry",
             ItemTypeKey.FinishPage => "Finish Page",
             ItemTypeKey.Spreadsheet => "Spreadsheet",
             ItemTypeKey.ItemSet => "Item Set",
-            ItemTypeKey.VoiceCaptureItem => "Voice Capture",
+            ItemTypeKey.VoiceCapture => "Voice Capture",
             ItemTypeKey.CustomItem => "Custom Item",
-            ItemTypeKey.LikertItem => "Likert",
-            ItemTypeKey.TBSItem => "TBS Item",
+            ItemTypeKey.Likert => "Likert",
+            ItemTypeKey.TbsItem => "TBS Item",
             ItemTypeKey.CQTItem => "CQT Item",
             ItemTypeKey.FractionEntryItem => "Fraction Entry Item",
             ItemTypeKey.CQTTable => "CQT Table",

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.LawSchoolsHtml;
+namespace Surpass.Export.ExamsHtml;
 
 internal abstract class OptionsChoiceQuestionResponseExporter : HtmlExporter<OptionsChoiceQuestionResult>
 {

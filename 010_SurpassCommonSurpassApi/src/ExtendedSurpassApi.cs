@@ -152,7 +152,8 @@ public class ExtendedSurpassApi : IExtendedSurpassApi
         {
             ItemTypeKey.OptionsChoiceQuestion or
             ItemTypeKey.MultipleChoiceQuestion or
-            ItemTypeKey.MultipleResponseQuestion =>
+            ItemTypeKey.MultipleResponseQuestion or
+            ItemTypeKey.EitherOrQuestion =>
                 await ReadJsonOptions<OptionsChoiceQuestionOapiResource>(content),
 
             ItemTypeKey.ItemSet =>

@@ -1,7 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Surpass.ItemPorting;
+namespace Surpass.Export.ExamsHtml;
 
 public interface ISurpassApiTestResultProvider
 {

@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting;
+namespace Surpass.Export.ExamsHtml;
 
 /// <summary>
 /// Both flags are passed unchanged to the by-keycode result query.

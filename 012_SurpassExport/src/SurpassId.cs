@@ -3,10 +3,10 @@ namespace Surpass.Export;
 internal static class SurpassId
 {
     /// <summary>
-    /// Splits on 'P' into learner id then assignment id; a missing 'P' or non-numeric part throws
-    /// rather than returning a partial result.
+    /// Splits an item's reference on 'P' into subject id then item id; a missing 'P' or
+    /// non-numeric part throws rather than returning a partial result.
     /// </summary>
-    public static (long LearnerId, long AssignmentId) Parse(string surpassId)
+    public static (long SubjectId, long Id) Parse(string surpassId)
     {
         string[] ids = surpassId.Split('P');
 

@@ -2,6 +2,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
+using Surpass.Export.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 
@@ -21,12 +22,17 @@ public static class ProgramServices
         var services = new ServiceCollection();
         services.AddSingleton<IConfiguration>(config);
 
-        // Stands for services.AddItemPorting(x => x.UseSurpassApiContentProviders(...)), which
-        // registers the same API services, until the export packaging registrations compile here.
-        services.UseSurpassApi(d =>
+        services.AddItemPorting(x =>
         {
-            d.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
-            d.RequestsPerSecond = 5;
+            x.UseSurpassApiContentProviders(d =>
+            {
+                d.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
+                d.RequestsPerSecond = 5;
+            });
+
+            x.UseScriptExport();
+            x.UseOpenCvVideoThumbnailGenerator();
+            x.UseZipArchiver();
         });
 
         services
@@ -37,6 +43,7 @@ public static class ProgramServices
                 x.RequestsPerSecond = 5;
             })
             .AddLoginFeature()
+            .AddScriptsHtmlExportFeature()
             .AddLogging();
 
         services.SetupInterceptors();

@@ -29,16 +29,13 @@ public class FileAttachQuestionFileContentProvider : FileContentProvider<FileAtt
         }
 
         {
-            var responses = await _apisFactory.CreateItemResponsesApi()
-                .GetResponseByKeyAsync(file.ExamKeycode, ct)
+            var response = await _apisFactory.CreateItemResponsesApi()
+                .GetItemResponseByKeycodeAsync(file.ExamKeycode, file.ItemSurpassId, ct)
                 .ConfigureAwait(false);
-            // One API call returns all attachments of the exam, so every file of the item is
+            // One API call returns all attachments of the item, so every file of the item is
             // cached by its position. The requested index is then read back from the cache.
-            var files = responses
-                .ResponseData
+            var files = new[] { response }
                 .Where(r => r.ResourceKey == ItemResponseResourceKey.FILEATTACHQUESTIONTYPERESOURCE)
-                .SelectMany(r => r.ItemResponses.Where(ir => ir.ItemSurpassId == file.ItemSurpassId))
-                .SelectMany(i => i.Details)
                 .Select(d => d.Resource)
                 .Cast<ItemResponseFileAttachQuestionTypeResource>()
                 .SelectMany(fa => fa.Files)

@@ -1,11 +1,12 @@
 using Microsoft.Extensions.DependencyInjection.Extensions;
+using Surpass.Api;
 using Surpass.Common.SurpassApi;
 using Surpass.Export.ExamsHtml;
 using System;
 
 namespace Surpass.Export.DependencyInjection;
 
-public static class DataProvidersRegistrations
+public static partial class DataProvidersRegistrations
 {
     /// <summary>
     /// Uses the default Surpass API options unchanged.

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using CandidateDetailsStyle = Surpass.Publisher.Features.ScriptsHtmlExport.CandidateDetailsStyle;
 
 namespace Surpass.Export.ExamsHtml;
 

@@ -3,6 +3,7 @@ using Surpass.Export.Packaging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CandidateDetailsStyle = Surpass.Publisher.Features.ScriptsHtmlExport.CandidateDetailsStyle;
 
 namespace Surpass.Export.ExamsHtml;
 

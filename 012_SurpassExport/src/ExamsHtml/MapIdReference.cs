@@ -1,3 +1,4 @@
+using Surpass.Api.Version2;
 using SurpassApiSdk.DataContracts.Base;
 
 namespace Surpass.Export.ExamsHtml;

@@ -1,4 +1,5 @@
 using SurpassApiSdk.DataContracts.Base;
+using ItemTypeKey = SurpassApiSdk.DataContracts.Item.ItemTypeKey;
 using SurpassApiSdk.DataContracts.ItemResponse;
 using SurpassApiSdk.DataContracts.Result;
 using Surpass.Common.SurpassApi;

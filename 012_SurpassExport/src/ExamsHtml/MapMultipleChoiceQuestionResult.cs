@@ -20,7 +20,7 @@ internal class MapMultipleChoiceQuestionResult : MapItemResult
 
         return MapBase<MultipleChoiceQuestionResult>(apiV2Item, oapiItem, index) with
         {
-            MarkType = apiMultipleChoiceResource.MarkType,
+            MarkType = Enum.Parse<MultipleChoiceQuestionMarkType>(apiMultipleChoiceResource.MarkType),
             Options = [.. apiOptions.OrderBy(x => x.Label)
                                   .Zip(oapiOptions.OrderBy(x => x.Label))
                                   .Select(x => MapItemResponseOption.FromResource(x.First, x.Second))],

@@ -15,7 +15,7 @@ internal class MapMultipleResponseQuestionResult : MapItemResult
         var apiOptions = apiResponse.OptionList;
         var apiOapiOptions = oapiOptionsChoice.AnswerOptions;
 
-        var result = MapBase<MultipleResponseQuestionResult>(apiV2Item, oapiItem, index) with { MarkType = apiResponse.MarkType };
+        var result = MapBase<MultipleResponseQuestionResult>(apiV2Item, oapiItem, index) with { MarkType = Enum.Parse<MultipleResponseQuestionMarkType>(apiResponse.MarkType) };
 
         // Both option lists are sorted by label and zipped, so each response option pairs with the
         // definition of the same label; extra options on the longer side are dropped.

@@ -16,25 +16,19 @@ public class SurpassApiTestResultProvider : ISurpassApiTestResultProvider
 
     public async Task<TestResult> GetTestResultAsync(string keycode, SurpassApiTestResultFilter? filter, CancellationToken ct)
     {
-        // Backslashes are escaped before quotes so the quote escapes are not doubled; this keeps
-        // the keycode a single string literal in the filter expression.
-        var escapedKeycode = keycode?.Replace("\\", "\\\\").Replace("\"", "\\\"");
-
-        var response = await _api.Api2.Results.GetByExpressionAsync(
-            filter: $"Keycode == \"{escapedKeycode}\"",
-            expand: new List<string> { ResultExpandAssociation.Sections, ResultExpandAssociation.Test, ResultExpandAssociation.TestForm, ResultExpandAssociation.Candidate },
-            ct: ct).ConfigureAwait(false);
+        // The result comes with its sections, test, test form and candidate.
+        var response = await _api.Result.GetResultByKeycodeAsync(keycode, true, ct).ConfigureAwait(false);
 
         // SingleOrDefault also throws if more than one result matches the keycode.
-        var apiV2TestResult = response.SingleOrDefault() ?? throw new Exception($"Test result with keycode \"{keycode}\" was not found");
+        var apiV2TestResult = response.Response.SingleOrDefault() ?? throw new Exception($"Test result with keycode \"{keycode}\" was not found");
         
         var apiV2Candidate = apiV2TestResult.Candidate ?? throw new Exception($"Candidate was not included in test result with keycode \"{keycode}\"");
 
         var apiV2Items = apiV2TestResult.Sections.SelectMany(x => x.Items);
 
-        // Any non-null filter, whatever its content, excludes items whose marking type is "0" from
-        // the definition fetch.
-        if (filter is not null)
+        // Skipping computer marking items leaves those whose marking type is "0" out of the
+        // definition fetch.
+        if (filter?.SkipComputerMarkingItems == true)
         {
             apiV2Items = apiV2Items.Where(x => x.MarkingType != "0");
         }
@@ -57,7 +51,7 @@ public class SurpassApiTestResultProvider : ISurpassApiTestResultProvider
         {
             var itemId = SurpassId.Parse(apiV2Item.SurpassReference).Id;
 
-            var result = (await _api.Oapi.Items.GetAsync(itemId, ct: ct).ConfigureAwait(false)).ThrowOnErrorElseGetResult();
+            var result = await _api.Oapi.GetItemAsync(itemId, ct).ConfigureAwait(false);
             
             oapiResults.Add(result);
         }

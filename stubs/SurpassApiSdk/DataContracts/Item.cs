@@ -151,5 +151,11 @@ namespace SurpassApiSdk.DataContracts.Item
         InformationPage,
         InformationSplashScreen = InformationPage,
         FinishPage,
+        EquationEntryItem,
+        TableEntry,
+        Spreadsheet,
+        CQTItem,
+        FractionEntryItem,
+        CQTTable,
     }
 }

@@ -62,4 +62,13 @@ public static class EnumerableExtensions
     /// <returns>An IEnumerable over IEnumerables</returns>
     public static IEnumerable<IEnumerable<T>> GroupAdjacent<T>(this IEnumerable<T> source, Func<T, bool> condition) =>
         source.GroupAdjacent((x, y) => condition(x) && condition(y));
+
+    /// <summary>
+    ///     Tells whether any two strings of the source are equal under the given comparison.
+    /// </summary>
+    public static bool ContainsDuplicates(this IEnumerable<string> source, StringComparison comparison)
+    {
+        var seen = new HashSet<string>(StringComparer.FromComparison(comparison));
+        return source.Any(x => !seen.Add(x));
+    }
 }

@@ -2,11 +2,8 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using Surpass.Common.SurpassApi;
 using Surpass.Export.AdobeInDesign;
-using Surpass.Export.Core;
-using Surpass.Export.Core.Models;
 using Surpass.Export.ExamsHtml;
 using Surpass.Export.SyreRia;
-using Surpass.Publisher.AppSettings;
 using Surpass.Publisher.Features.ScriptsHtmlExport._Internals;
 using SurpassApiSdk;
 

@@ -2,7 +2,7 @@ using SurpassApiSdk.Exceptions;
 using Surpass.Api;
 using Surpass.Api.Version2;
 using Surpass.Api.Version2.Results;
-using Surpass.Export.Exceptions;
+using NotFoundException = Surpass.Export.Exceptions.NotFoundException;
 using Surpass.Export.ExamsHtml;
 
 namespace Surpass.Publisher.Features.ScriptsHtmlExport._Internals;
