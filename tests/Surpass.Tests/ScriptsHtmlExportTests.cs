@@ -30,13 +30,6 @@ public class ScriptsHtmlExportTests(StandInServer server) : IDisposable
         return zip.Entries.ToDictionary(x => x.FullName, x => new StreamReader(x.Open(), Encoding.Latin1).ReadToEnd());
     }
 
-    private string Csv(string name, string content)
-    {
-        string path = Path.Combine(_folder, name);
-        File.WriteAllText(path, content);
-        return path;
-    }
-
     private static string[] Lines(string csv) => csv.Split('\n').Select(x => x.TrimEnd('\r')).ToArray();
 
     [Fact]
@@ -56,7 +49,8 @@ public class ScriptsHtmlExportTests(StandInServer server) : IDisposable
         Assert.Equal(["sep=,", "Keycode,First Name,Last Name,Candidate Ref", "KEY0001,Ada,Lovelace,CAND-001", "KEY0002,Alan,Turing,CAND-002"],
             Lines(zip["Exam_session_summary.csv"]));
 
-        string codes = Csv("codes.csv", "sep=,\r\nCandidateRef,AnonymisationCode\r\nCAND-001,Anon/1\r\nCAND-002,Anon-2");
+        string codes = Path.Combine(_folder, "codes.csv");
+        File.WriteAllText(codes, "sep=,\r\nCandidateRef,AnonymisationCode\r\nCAND-001,Anon/1\r\nCAND-002,Anon-2");
         zip = await ExportAsync(x => x.ExportExamsAsync(["KEY0001", "KEY0002"], Settings("each.zip", CandidateDetailsStyle.FullyAnonymous, codes, false), progress, default), "each.zip");
 
         Assert.Equal(["Anon-2.html", "Anon_1.html", "Anonymisation_codes.csv", "Exam_session_summary.csv", "files/Anon_1/Anon_1_1_5_case-map.png"], zip.Keys.Order(StringComparer.Ordinal));
@@ -79,7 +73,7 @@ public class ScriptsHtmlExportTests(StandInServer server) : IDisposable
     }
 
     [Fact]
-    public async Task An_unknown_keycode_or_a_candidate_without_a_code_stops_the_export()
+    public async Task An_unknown_keycode_or_a_candidate_without_a_code_in_the_template_stops_the_export()
     {
         await using var services = await ProgramServices.LoggedInAsync(server);
         using var scope = services.CreateScope();
@@ -89,7 +83,10 @@ public class ScriptsHtmlExportTests(StandInServer server) : IDisposable
         var notFound = await Assert.ThrowsAsync<AppException>(() => export.ExportExamsAsync(["KEY0001", "NO-SUCH-KEY"], Settings("unknown.zip"), progress, default));
         Assert.Equal((AppErrorCode.NotFound, "Test with keycode NO-SUCH-KEY is not found"), (notFound.ErrorCode, notFound.Message));
 
-        string codes = Csv("codes.csv", "CandidateRef,AnonymisationCode\r\nCAND-001,A1");
+        // The downloaded template with a code for the first candidate only.
+        string codes = Path.Combine(_folder, "codes.csv");
+        await export.DownloadAnonymisationCodesFileTemplateAsync(codes, default);
+        File.AppendAllText(codes, "\r\nCAND-001,A1");
         var error = await Assert.ThrowsAsync<MissingAnonymisationCodeException>(() => export.ExportExamsAsync(["KEY0001", "KEY0002"],
             Settings("missing.zip", CandidateDetailsStyle.FullyAnonymous, codes), progress, default));
         Assert.Equal(["CAND-002"], error.MissingCandidateRefs);
