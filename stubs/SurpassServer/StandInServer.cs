@@ -30,6 +30,8 @@ public static class StandInServer
         builder.WebHost.UseUrls(urls);
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
         var store = new Store(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data"));
+        // Registered so that a host running the server in-process can read what was posted.
+        builder.Services.AddSingleton(store);
 
         var app = builder.Build();
         var gate = new SemaphoreSlim(1);

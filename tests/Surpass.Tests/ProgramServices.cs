@@ -3,8 +3,12 @@ using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
 using Surpass.Export.DependencyInjection;
+using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
+using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Views._ImportItemsInternals;
+using Surpass.Publisher.UI.Views._ImportReportInternals;
 
 namespace Surpass.Tests;
 
@@ -16,9 +20,9 @@ public static class ProgramServices
 {
     private static readonly AppInfo AppInfo = new("Surpass Publisher", "1.0.0");
 
-    public static ServiceCollection Create()
+    public static ServiceCollection Create(IConfiguration? config = null)
     {
-        var config = new ConfigurationBuilder().Build();
+        config ??= new ConfigurationBuilder().Build();
         var services = new ServiceCollection();
         services.AddSingleton<IConfiguration>(config);
 
@@ -33,6 +37,7 @@ public static class ProgramServices
             x.UseScriptExport();
             x.UseOpenCvVideoThumbnailGenerator();
             x.UseZipArchiver();
+            x.Services.UseSpreadsheetImport();
         });
 
         services
@@ -43,8 +48,17 @@ public static class ProgramServices
                 x.RequestsPerSecond = 5;
             })
             .AddLoginFeature()
+            .AddAutoUpdateFeature(config, AppInfo)
             .AddScriptsHtmlExportFeature()
+            .AddSpreadsheetImportFeature()
             .AddLogging();
+
+        // The Core part of AddImportItemsUI (subjects and the import report), whose file builds with
+        // the WPF project.
+        services.AddTransient<IImportItemsViewDataProvider, ImportItemsViewDataProvider>();
+        services.AddTransient<IImportItemsViewService, ImportItemsViewService>();
+        services.AddTransient<IReportViewService<ItemImportReport>, ReportViewService<ItemImportReport>>();
+        services.AddTransient<IReportSerializer<ItemImportReport>, ItemImportReportCsvSerializer>();
 
         services.SetupInterceptors();
         return services;

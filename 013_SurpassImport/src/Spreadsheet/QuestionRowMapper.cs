@@ -1,4 +1,5 @@
 using ClosedXML.Excel;
+using ItemPurpose = Surpass.Export.ItemPurpose;
 
 namespace Surpass.Import.Spreadsheet;
 

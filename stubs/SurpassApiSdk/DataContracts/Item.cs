@@ -58,7 +58,7 @@ namespace SurpassApiSdk.DataContracts.Item
         public string Name { get; set; }
         public ItemSubjectResource Subject { get; set; }
         public ItemFolderResource Folder { get; set; }
-        public int Mark { get; set; }
+        public int? Mark { get; set; }
         public ItemPurposeKey ItemPurpose { get; set; }
         public double? SeedPValue { get; set; }
         public int? SeedUsageCount { get; set; }
