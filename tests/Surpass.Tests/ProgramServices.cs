@@ -7,6 +7,7 @@ using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Views._ExportExamsInternals;
 using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
 
@@ -52,6 +53,11 @@ public static class ProgramServices
             .AddScriptsHtmlExportFeature()
             .AddSpreadsheetImportFeature()
             .AddLogging();
+
+        // The Core part of AddExportExamsUI (the exam session's lookups), whose file builds with the
+        // WPF project.
+        services.AddTransient<IExportExamsViewDataProvider, ExportExamsViewDataProvider>();
+        services.AddTransient<IExportExamsViewService, ExportExamsViewService>();
 
         // The Core part of AddImportItemsUI (subjects and the import report), whose file builds with
         // the WPF project.

@@ -3,6 +3,7 @@ using System.Text;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.ScriptsHtmlExport;
+using Surpass.Publisher.UI.Views._ExportExamsInternals;
 
 namespace Surpass.Tests;
 
@@ -62,8 +63,17 @@ public class ScriptsHtmlExportTests(StandInServer server) : IDisposable
     }
 
     [Fact]
-    public async Task Exports_the_exams_of_a_test_form_submitted_between_two_dates()
+    public async Task Exports_the_exams_of_a_test_form_chosen_by_centre_subject_and_test_submitted_between_two_dates()
     {
+        await using (var services = await ProgramServices.LoggedInAsync(server))
+        {
+            var session = services.GetRequiredService<IExportExamsViewService>();
+            Assert.Equal(["CENTRE-01", "CENTRE-02"], (await session.GetCentresAsync(default)).Select(x => x.Reference));
+            Assert.Equal([10, 20], (await session.GetSubjectsAsync(300, default)).Select(x => x.Id));
+            Assert.Equal([400], (await session.GetTestsAsync(20, default)).Select(x => x.Id));
+            Assert.Equal([410, 411], (await session.GetTestFormsAsync(400, default)).Select(x => x.Id));
+        }
+
         var zip = await ExportAsync(x => x.ExportExamsAsync(new DateOnly(2024, 5, 10), new DateOnly(2024, 5, 10), 410,
             Settings("session.zip", CandidateDetailsStyle.PartiallyAnonymous), new Progress<ExportProgress>(), default), "session.zip");
 
