@@ -1,5 +1,3 @@
-using SurpassApiSdk.Items;
-
 namespace Surpass.Export.Spreadsheet;
 
 public record BackgroundImage

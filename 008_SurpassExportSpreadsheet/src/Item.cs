@@ -1,6 +1,4 @@
 using SurpassApiSdk;
-using SurpassApiSdk.Items;
-using SurpassApiSdk.Items.Response;
 
 namespace Surpass.Export.Spreadsheet;
 

@@ -4,7 +4,7 @@ internal static class MapAnswerWidthRatio
 {
     public static AnswerWidthRatio FromKey(SurpassApiSdk.DataContracts.Item.Enums.AnswerWidthRatio ratioKey)
     {
-        // The key converts implicitly to AnswerWidthRatio, so no value is remapped here.
-        return ratioKey;
+        // The key is cast to AnswerWidthRatio, so each member keeps its number.
+        return (AnswerWidthRatio)ratioKey;
     }
 }

@@ -38,11 +38,12 @@ internal static class MapBasicPageWithAdditionalInfo
     public static T DetailsFromResource<T>(T target, BasicPageResource resource)
         where T : BasicPage, IHasAdditionalInfo
     {
-        // A record "with" through the base type still copies the runtime type T, so the cast holds
-        // and target itself is not modified.
-        var t = (T)((BasicPage)target with { });
-        t.AdditionalHtmlText = resource.AdditionalHtmlText;
-        t.AdditionalMathMl = resource.AdditionalMathMl;
-        return t;
+        // The two members are init-only, so they are set by a "with" copy of the runtime type T;
+        // target itself is not modified.
+        return target with
+        {
+            AdditionalHtmlText = resource.AdditionalHtmlText,
+            AdditionalMathMl = resource.AdditionalMathMl
+        };
     }
 }

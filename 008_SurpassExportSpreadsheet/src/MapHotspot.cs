@@ -19,7 +19,7 @@ internal static class MapHotspot
             HotspotZonePoints = r.HotSpotZonePoints.Select(MapHotspotZonePoint.FromResource).ToArray(),
             BackgroundImage = r.BackgroundImage is null
                 ? null
-                : MapBackgroundImage.FromResource(r.BackgroundImage, mediaMetadata[r.BackgroundImage.MediaItem.Id!.Value])
+                : MapBackgroundImage.FromResource(r.BackgroundImage, mediaMetadata[r.BackgroundImage.MediaItem.Id])
         };
     }
 }

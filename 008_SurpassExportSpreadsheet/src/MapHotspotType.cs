@@ -5,10 +5,10 @@ namespace Surpass.Export.Spreadsheet;
 internal static class MapHotspotType
 {
     /// <summary>
-    /// The key converts implicitly to HotspotType, so no value is remapped here.
+    /// The key is cast to HotspotType, so each member keeps its number.
     /// </summary>
     public static HotspotType FromKey(HotSpotType key)
     {
-        return key;
+        return (HotspotType)key;
     }
 }

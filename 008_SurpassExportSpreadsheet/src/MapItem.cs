@@ -27,10 +27,10 @@ public static class MapItem
             Citations = resource.Citations,
             Subject = subject,
             SourceMaterials = itemSet is null
-                ? resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id!.Value])).ToArray()
-                : resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id!.Value])).Except(itemSet.SourceMaterials).ToArray(),
+                ? resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id])).ToArray()
+                : resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id])).Except(itemSet.SourceMaterials).ToArray(),
             StemComponents = resource.StemComponents.Select(x => MapStemComponent.FromResource(x, mediaMetadata)).ToArray(),
-            MediaItems = resource.MediaItems?.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id!.Value])).ToArray() ?? [],
+            MediaItems = resource.MediaItems?.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id])).ToArray() ?? [],
             Tools = resource.Tools?.Select(MapItemTool.FromResource).ToArray() ?? [],
             TagGroups = tagsResource?.Select(x => MapTagGroup.FromResource(x, false)).Where(x => x is not null)!.Select(x => x!) ?? [],
             EnemyItems = enemies ?? [],

@@ -12,7 +12,7 @@ internal static class MapItemBase
     {
         return new Item
         {
-            Id = resource.Id,
+            Id = resource.Id!.Value,
             PublishId = resource.Id.ToString()
         };
     }

@@ -5,10 +5,10 @@ namespace Surpass.Export.Spreadsheet;
 internal static class MapItemPurpose
 {
     /// <summary>
-    /// The key converts implicitly to ItemPurpose, so no value is remapped here.
+    /// The key is cast to ItemPurpose, so each member keeps its number.
     /// </summary>
     public static ItemPurpose FromKey(ItemPurposeKey key)
     {
-        return key;
+        return (ItemPurpose)key;
     }
 }

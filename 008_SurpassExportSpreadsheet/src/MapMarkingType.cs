@@ -5,10 +5,10 @@ namespace Surpass.Export.Spreadsheet;
 internal static class MapMarkingType
 {
     /// <summary>
-    /// The key converts implicitly to MarkingType, so no value is remapped here.
+    /// The key is cast to MarkingType, so each member keeps its number.
     /// </summary>
     public static MarkingType FromKey(MarkingTypeKey markingType)
     {
-        return markingType;
+        return (MarkingType)markingType;
     }
 }

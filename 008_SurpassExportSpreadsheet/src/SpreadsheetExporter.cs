@@ -47,9 +47,9 @@ public class SpreadsheetExporter : SpreadsheetExporterBase, ISpreadsheetExporter
             return new RowsExportResult(Array.Empty<Row>(), Array.Empty<ItemExportReport>());
         }
 
-        // Tags are gathered from all flattened items without the tag-mode filter, unlike content
-        // export.
-        var flattenedItems = FlatItemSets(items, applyTagExportModeFilter: false);
+        // Tags are gathered from the items of the sets, not from the sets themselves, unlike
+        // content export.
+        var flattenedItems = FlatItemSets(items, includeItemSets: false);
 
         if (settings.TagGroups.ExportMode == TagExportMode.Customise)
         {
@@ -154,8 +154,8 @@ public class SpreadsheetExporter : SpreadsheetExporterBase, ISpreadsheetExporter
 
     private RowsExportResult ExportItemsContent(IEnumerable<Item> items, ExportSettings settings)
     {
-        // Unlike tag export, the tag-mode filter is applied here.
-        var flattenedItems = FlatItemSets(items, applyTagExportModeFilter: true);
+        // Unlike tag export, each item set gets a row of its own, before its items.
+        var flattenedItems = FlatItemSets(items, includeItemSets: true);
 
         List<ItemRow> rows = new();
         List<ItemExportReport> itemReports = new();

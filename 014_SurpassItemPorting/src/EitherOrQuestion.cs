@@ -1,7 +1,7 @@
 using HtmlAgilityPack;
 
 
-namespace Surpass.ItemPorting;
+namespace Surpass.Export.Spreadsheet;
 
 /// <summary>
 /// Derives from OptionsChoiceQuestion, not Question, so it keeps that base's members.

@@ -1,7 +1,7 @@
 using HtmlAgilityPack;
 
 
-namespace Surpass.ItemPorting;
+namespace Surpass.Export.Spreadsheet;
 
 public record MatchingBoxesQuestion : Question
 {

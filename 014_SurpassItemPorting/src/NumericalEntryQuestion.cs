@@ -1,6 +1,6 @@
 #pragma warning disable IDE1006 // {PropertyName} naming
 #pragma warning disable CA1707 // (datamodels)
-namespace Surpass.ItemPorting;
+namespace Surpass.Export.Spreadsheet;
 /// <summary>
 /// Adds no members, so record equality and printing come from Question's fields.
 /// </summary>

@@ -1,8 +1,9 @@
 using System.Linq;
 
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
-public class McqModelToRowExporter : OptionsChoiceQuestionModelToRowExporter<MultipleChoiceQuestion, RowMcq, ResponseData>
+public class McqModelToRowExporter<TRow> : OptionsChoiceQuestionModelToRowExporter<MultipleChoiceQuestion, TRow, ResponseData>
+  where TRow : RowMcq, new()
 {
   private readonly IMcqCorrectAnswerProvider _mcqCorrectAnswerProvider;
 
@@ -10,10 +11,11 @@ public class McqModelToRowExporter : OptionsChoiceQuestionModelToRowExporter<Mul
     IMultimediaComponentFormatter multimediaComponentFormatter,
     IEnemyItemsFormatter enemyItemsFormatter,
     IMcqCorrectAnswerProvider mcqCorrectAnswerProvider,
-    ISourceMaterialFormatter sourceMaterialFormatter)
-    : base(multimediaComponentFormatter, enemyItemsFormatter, sourceMaterialFormatter) => _mcqCorrectAnswerProvider = mcqCorrectAnswerProvider;
+    ISourceMaterialFormatter sourceMaterialFormatter,
+    IToolFormatter toolFormatter)
+    : base(multimediaComponentFormatter, enemyItemsFormatter, sourceMaterialFormatter, toolFormatter) => _mcqCorrectAnswerProvider = mcqCorrectAnswerProvider;
 
-  public override RowMcq Export(MultipleChoiceQuestion model)
+  public override TRow Export(MultipleChoiceQuestion model)
   {
     // Options are ordered by id so the correct-answer lookup and the response columns see the same
     // sequence, independent of the order stored on the model.

@@ -1,16 +1,18 @@
 using System.Linq;
 
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
-public class MrqModelToRowExporter : OptionsChoiceQuestionModelToRowExporter<MultipleResponseQuestion, RowMrq, ResponseDataMrq>
+public class MrqModelToRowExporter<TRow> : OptionsChoiceQuestionModelToRowExporter<MultipleResponseQuestion, TRow, ResponseDataMrq>
+  where TRow : RowMrq, new()
 {
   public MrqModelToRowExporter(
     IMultimediaComponentFormatter multimediaComponentFormatter,
     IEnemyItemsFormatter enemyItemsFormatter,
-    ISourceMaterialFormatter sourceMaterialFormatter)
-    : base(multimediaComponentFormatter, enemyItemsFormatter, sourceMaterialFormatter) { }
+    ISourceMaterialFormatter sourceMaterialFormatter,
+    IToolFormatter toolFormatter)
+    : base(multimediaComponentFormatter, enemyItemsFormatter, sourceMaterialFormatter, toolFormatter) { }
 
-  public override RowMrq Export(MultipleResponseQuestion model)
+  public override TRow Export(MultipleResponseQuestion model)
   {
     // Sorting by id keeps response columns in a stable order across exports of the same question.
     var sortedOptions = model.Options.OrderBy(x => x.Id).ToList();

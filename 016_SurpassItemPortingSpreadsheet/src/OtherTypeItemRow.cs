@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
 /// <summary>
 /// Creates a row for an item of any other type

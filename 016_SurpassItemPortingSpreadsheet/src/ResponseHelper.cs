@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
 /// <summary>
 ///     Offers helper methods for preparing a spreadsheet for export.

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
 /// <summary>
 ///     Stores the information of one row in a spreadsheet page.

@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
 /// <summary>
 ///     Stores the question information, which the writer will convert into columns and store with the <see cref="Row" />

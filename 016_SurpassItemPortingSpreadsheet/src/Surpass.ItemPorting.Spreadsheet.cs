@@ -1,4 +1,4 @@
-namespace Surpass.ItemPorting.Spreadsheet
+namespace Surpass.Export.Spreadsheet
 {
     /// <summary>
     /// Equality compares the Id and Name values, as for any record, so two instances built from the

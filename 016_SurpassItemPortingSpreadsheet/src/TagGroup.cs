@@ -1,19 +1,19 @@
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
 /// <summary>
 ///     Stores the information of a <see cref="Surpass.ItemPorting.TagGroup" />
 /// </summary>
-public record TagGroup
+public record TagRowTagGroup
 {
     /// <inheritdoc />
     protected virtual Type EqualityContract
     {
         get
         {
-            return typeof(TagGroup);
+            return typeof(TagRowTagGroup);
         }
     }
 
@@ -45,7 +45,7 @@ public record TagGroup
     public override string ToString()
     {
         StringBuilder stringBuilder = new StringBuilder();
-        stringBuilder.Append("TagGroup");
+        stringBuilder.Append("TagRowTagGroup");
         stringBuilder.Append(" { ");
         if (PrintMembers(stringBuilder))
         {
@@ -73,12 +73,12 @@ public record TagGroup
     public override int GetHashCode()
     {
         // Uses the same members as Equals. TagsRow.TagValues relies on this, because it looks up
-        // values by TagGroup key.
+        // values by TagRowTagGroup key.
         return (((EqualityComparer<Type>.Default.GetHashCode(EqualityContract) * -1521134295) + EqualityComparer<string>.Default.GetHashCode(Name)) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(SubjectName)) * -1521134295 + EqualityComparer<bool>.Default.GetHashCode(IsFromItemSet);
     }
 
     /// <inheritdoc />
-    public virtual bool Equals(TagGroup? other)
+    public virtual bool Equals(TagRowTagGroup? other)
     {
         if ((object)this == other)
         {
@@ -93,7 +93,7 @@ public record TagGroup
     ///     Copies the data from an original instance to a new one.
     /// </summary>
     /// <param name="original">The original data</param>
-    protected TagGroup(TagGroup original)
+    protected TagRowTagGroup(TagRowTagGroup original)
     {
         Name = original.Name;
         SubjectName = original.SubjectName;
@@ -101,7 +101,7 @@ public record TagGroup
     }
 
     /// <inheritdoc />
-    public TagGroup()
+    public TagRowTagGroup()
     {
         // Starting with empty strings means a group created without initialisers still has
         // non-null names for hashing and printing.

@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace Surpass.ItemPorting.Spreadsheet;
+namespace Surpass.Export.Spreadsheet;
 
 /// <summary>
 ///     Stores the <see cref="TagValue" />s of a <see cref="Item" /> to be exported into the tags spreadsheet page.
@@ -57,7 +57,7 @@ public record TagsRow : Row, IEquatable<TagsRow>
     /// <summary>
     ///     All the tag groups of the items belonging to this tags row's set, including this one.
     /// </summary>
-    public TagGroup[] AllTagGroups
+    public TagRowTagGroup[] AllTagGroups
     {
         get; set;
     } = [];
@@ -65,10 +65,10 @@ public record TagsRow : Row, IEquatable<TagsRow>
     /// <summary>
     ///     Stores the values of the tags, so the key here is the tag group it belongs to.
     /// </summary>
-    public IReadOnlyDictionary<TagGroup, string[]> TagValues
+    public IReadOnlyDictionary<TagRowTagGroup, string[]> TagValues
     {
         get; init;
-    } = new Dictionary<TagGroup, string[]>();
+    } = new Dictionary<TagRowTagGroup, string[]>();
 
     /// <inheritdoc />
     public override IEnumerable<string> GetHeaders()
@@ -156,7 +156,7 @@ public record TagsRow : Row, IEquatable<TagsRow>
     {
         // AllTagGroups and TagValues hash by reference under the default comparers, so rows
         // holding equal contents in different instances hash differently.
-        return (((((base.GetHashCode() * -1521134295 + EqualityComparer<string>.Default.GetHashCode(SubjectName)) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PublishId)) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ItemName)) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Score)) * -1521134295 + EqualityComparer<TagGroup[]>.Default.GetHashCode(AllTagGroups)) * -1521134295 + EqualityComparer<IReadOnlyDictionary<TagGroup, string[]>>.Default.GetHashCode(TagValues);
+        return (((((base.GetHashCode() * -1521134295 + EqualityComparer<string>.Default.GetHashCode(SubjectName)) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PublishId)) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ItemName)) * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Score)) * -1521134295 + EqualityComparer<TagRowTagGroup[]>.Default.GetHashCode(AllTagGroups)) * -1521134295 + EqualityComparer<IReadOnlyDictionary<TagRowTagGroup, string[]>>.Default.GetHashCode(TagValues);
     }
 
     /// <inheritdoc />
@@ -168,7 +168,7 @@ public record TagsRow : Row, IEquatable<TagsRow>
         }
 
         // AllTagGroups and TagValues compare by reference here, not by their contents.
-        return (object)other != null && base.Equals((Row)other) && EqualityComparer<string>.Default.Equals(SubjectName, other.SubjectName) && EqualityComparer<string>.Default.Equals(PublishId, other.PublishId) && EqualityComparer<string>.Default.Equals(ItemName, other.ItemName) && EqualityComparer<string>.Default.Equals(Score, other.Score) && EqualityComparer<TagGroup[]>.Default.Equals(AllTagGroups, other.AllTagGroups) && EqualityComparer<IReadOnlyDictionary<TagGroup, string[]>>.Default.Equals(TagValues, other.TagValues);
+        return (object)other != null && base.Equals((Row)other) && EqualityComparer<string>.Default.Equals(SubjectName, other.SubjectName) && EqualityComparer<string>.Default.Equals(PublishId, other.PublishId) && EqualityComparer<string>.Default.Equals(ItemName, other.ItemName) && EqualityComparer<string>.Default.Equals(Score, other.Score) && EqualityComparer<TagRowTagGroup[]>.Default.Equals(AllTagGroups, other.AllTagGroups) && EqualityComparer<IReadOnlyDictionary<TagRowTagGroup, string[]>>.Default.Equals(TagValues, other.TagValues);
     }
 
     /// <inheritdoc />

@@ -13,7 +13,7 @@ internal static class DictionaryExtensions
     /// <typeparam name="TValue">A <c>Dictionary</c> Value Type.</typeparam>
     /// <param name="dictionaries">A list of <c>Dictionaries</c>.</param>
     /// <returns>A single dictionary with the merged entries of its arguments.</returns>
-    public static IReadOnlyDictionary<TKey, TValue> Merge<TKey, TValue>(params IDictionary<TKey, TValue>[] dictionaries)
+    public static IReadOnlyDictionary<TKey, TValue> Merge<TKey, TValue>(this IDictionary<TKey, TValue>[] dictionaries)
     {
         // The lookup keeps values in source order, so First is the value from the earliest
         // dictionary: {a:1} and {a:2, b:3} give {a:1, b:3}. No dictionaries at all gives an empty

@@ -3,7 +3,7 @@ namespace Surpass.Publisher.Features.Publish._Internals;
 internal static class MapSpreadsheetItemContentSettings
 {
     /// <summary>
-    /// Composite turns on both the name and the id columns. Name turns on only the name, Ident only
+    /// Composite turns on both the name and the id columns. Name turns on only the name, Id only
     /// the id, and any other value turns on neither.
     /// </summary>
     public static Export.Spreadsheet.ExportSettings ToExportSettings(this ItemContent settings)
@@ -11,7 +11,7 @@ internal static class MapSpreadsheetItemContentSettings
         return new Export.Spreadsheet.ExportSettings
         {
             IsNameIncluded = settings.ItemIdentifier == ItemIdentifierType.Name || settings.ItemIdentifier == ItemIdentifierType.Composite,
-            IsIdIncluded = settings.ItemIdentifier == ItemIdentifierType.Ident || settings.ItemIdentifier == ItemIdentifierType.Composite,
+            IsIdIncluded = settings.ItemIdentifier == ItemIdentifierType.Id || settings.ItemIdentifier == ItemIdentifierType.Composite,
             IsSubjectRefIncluded = settings.IsSubjectRefIncluded,
             IsScoreIncluded = settings.IsScoreIncluded,
             IsScoreSettingsIncluded = settings.IsScoreSettingsIncluded,

@@ -1,0 +1,6 @@
+namespace Surpass.Export.Spreadsheet;
+
+public record AssistiveMedia
+{
+    public long Id { get; init; }
+}

@@ -1,0 +1,14 @@
+namespace Surpass.Export.Spreadsheet;
+
+public record MultipleResponseQuestion : OptionsChoiceQuestion
+{
+    public string? TableOptionsHtml { get; init; }
+
+    public bool AddLabelsToOptions { get; init; }
+
+    public bool PartialMarks { get; init; }
+
+    public int? MaxSelections { get; init; }
+
+    public bool? ExclusiveOptionEnabled { get; init; }
+}

@@ -1,0 +1,6 @@
+namespace Surpass.Export.Spreadsheet;
+
+public record RowMcq : RowOptionsChoiceQuestion<ResponseData>
+{
+    public override string PageName => "MCQ";
+}

@@ -1,0 +1,3 @@
+namespace Surpass.Export.Spreadsheet;
+
+public record StemComponent : MultimediaComponent;

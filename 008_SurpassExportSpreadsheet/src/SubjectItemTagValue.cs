@@ -1,0 +1,6 @@
+namespace Surpass.Export.Spreadsheet;
+
+public record SubjectItemTagValue
+{
+    public long Id { get; init; }
+}
