@@ -59,7 +59,7 @@ public sealed class Views(Store store)
                     ["id"] = Store.Id(Objects(group["values"]).First(x => (string?)x["value"] == (string?)value)),
                     ["value"] = (string?)value,
                     ["isItemSetTag"] = isItemSetTag,
-                    ["collection"] = new JsonObject { ["id"] = Store.Id(group), ["collectionGroup"] = new JsonObject { ["id"] = (long)group["subjectId"]! } },
+                    ["collection"] = Objects(group["values"]).First(x => (string?)x["value"] == (string?)value)["collection"]?.DeepClone(),
                 })),
             };
         }).ToList();
