@@ -3,8 +3,12 @@ using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
 using Surpass.Export.DependencyInjection;
+using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
+using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Views._ImportItemsInternals;
+using Surpass.Publisher.UI.Views._ImportReportInternals;
 
 namespace Surpass.Tests;
 
@@ -35,6 +39,7 @@ public static class ProgramServices
             x.UseSpreadsheetExport();
             x.UseOpenCvVideoThumbnailGenerator();
             x.UseZipArchiver();
+            x.Services.UseSpreadsheetImport();
         });
 
         services
@@ -46,7 +51,15 @@ public static class ProgramServices
             })
             .AddLoginFeature()
             .AddAutoUpdateFeature(config, AppInfo)
+            .AddSpreadsheetImportFeature()
             .AddLogging();
+
+        // The Core part of AddImportItemsUI (subjects and the import report), whose file builds with
+        // the WPF project.
+        services.AddTransient<IImportItemsViewDataProvider, ImportItemsViewDataProvider>();
+        services.AddTransient<IImportItemsViewService, ImportItemsViewService>();
+        services.AddTransient<IReportViewService<ItemImportReport>, ReportViewService<ItemImportReport>>();
+        services.AddTransient<IReportSerializer<ItemImportReport>, ItemImportReportCsvSerializer>();
 
         services.SetupInterceptors();
         return services;

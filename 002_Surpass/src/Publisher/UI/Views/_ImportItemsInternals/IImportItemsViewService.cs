@@ -1,3 +1,4 @@
+using Surpass.Publisher.Features.SpreadsheetImport;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -9,5 +10,5 @@ public interface IImportItemsViewService
     /// <summary>
     /// Same inputs and result type as IImportItemsViewDataProvider.GetSubjectsAsync.
     /// </summary>
-    Task<IEnumerable<Subject>> GetSubjectsAsync(CancellationToken ct);
+    Task<IEnumerable<Subject>> GetSubjectsAsync(CancellationToken ct = default);
 }

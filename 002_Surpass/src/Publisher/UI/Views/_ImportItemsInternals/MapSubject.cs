@@ -1,3 +1,4 @@
+using Surpass.Publisher.Features.SpreadsheetImport;
 using Surpass.Api.Version2.Subjects;
 
 namespace Surpass.Publisher.UI.Views._ImportItemsInternals;
