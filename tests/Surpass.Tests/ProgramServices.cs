@@ -35,6 +35,7 @@ public static class ProgramServices
                 d.RequestsPerSecond = 5;
             });
 
+            x.UseSpreadsheetExport();
             x.UseScriptExport();
             x.UseOpenCvVideoThumbnailGenerator();
             x.UseZipArchiver();
