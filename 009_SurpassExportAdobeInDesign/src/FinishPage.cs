@@ -7,8 +7,8 @@ namespace Surpass.Export.AdobeInDesign;
 /// </summary>
 public record FinishPage : BasicPage, IHasAdditionalInfo
 {
-	public string AdditionalHtmlText { get; init; } = string.Empty;
-	public string AdditionalMathMl { get; init; } = string.Empty;
+	public string AdditionalHtmlText { get; set; } = string.Empty;
+	public string AdditionalMathMl { get; set; } = string.Empty;
 
 	protected override bool PrintMembers(StringBuilder builder)
 	{

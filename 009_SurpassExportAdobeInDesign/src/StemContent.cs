@@ -65,3 +65,10 @@ public sealed class UnorderedListXml : InlineContent
     [XmlElement("listItem")]
     public List<ListItemXml> Items { get; set; } = new();
 }
+
+/// <summary>
+/// A block of stem, option or shared content: a text paragraph run list or a media reference.
+/// </summary>
+public abstract class StemContent
+{
+}

@@ -56,7 +56,7 @@ public class ViewRouter : IViewRouter, IExportExamsProgressDialog
         var lifetimeScope = _factory.CreateLifetimeScope();
 
         var vm = _factory.Create<PublishWizardViewModel>(lifetimeScope);
-        vm.InitializeToPublishItems(items, scoredItemsIds, itemsReferences, "", PublishFormat.ItemList);
+        vm.InitializeToPublishItems(items, scoredItemsIds, itemsReferences, "", PublishFormat.SyreRiaQtiItems);
 
         var parentWindow = GetParentWindow();
         var wizardWindow = CreateWindow<PublishWizardWindow>(lifetimeScope, parentWindow, vm);

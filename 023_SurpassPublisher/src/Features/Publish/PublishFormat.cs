@@ -14,5 +14,8 @@ public enum PublishFormat
 	SyreRiaQtiAdaptiveTest,
 	
 	[Description("Spreadsheet")]
-	Spreadsheet
+	Spreadsheet,
+
+	[Description("Adobe InDesign")]
+	AdobeInDesign
 }

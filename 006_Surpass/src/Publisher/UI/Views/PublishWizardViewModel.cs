@@ -57,7 +57,7 @@ public class PublishWizardViewModel : ObservableObject, IDisposable
         IEnumerable<long> scoredItemsIds, 
         IEnumerable<ItemReference> itemsReferences,
         string packageFilePath = "",
-        PublishFormat format = PublishFormat.Native)
+        PublishFormat format = PublishFormat.SyreRiaQtiItems)
     {
         _PublishWizardInternals.StepsCollection stepsCollection = _stepsFactory.BuildItemsPublishSteps(
             format: format,

@@ -25,7 +25,7 @@ public class StepsFactory(IServiceProvider services) : IStepsFactory
     )
     {
         // Passed to the first step so the user can switch format from inside the wizard.
-        var supportedFormats = new[] { PublishFormat.Qti, PublishFormat.Spreadsheet, PublishFormat.AdobeInDesign };
+        var supportedFormats = new[] { PublishFormat.SyreRiaQtiItems, PublishFormat.Spreadsheet, PublishFormat.AdobeInDesign };
         var itemIds = items.Select(x => x.Id).ToArray();
         var router = services.GetRequiredService<IViewRouter>();
         var publishService = services.GetRequiredService<IPublishService>();
@@ -51,7 +51,7 @@ public class StepsFactory(IServiceProvider services) : IStepsFactory
                 );
             // The tag and reporting-group steps share one snapshot, so the tag groups are fetched
             // once for both.
-            case PublishFormat.Qti:
+            case PublishFormat.SyreRiaQtiItems:
                 var syreRiaExportOptions = services.GetRequiredService<IOptions<SyreRiaExportOptions>>();
                 var qtiSettings = new QtiItemsPublishSettings
                 {

@@ -1,0 +1,3 @@
+namespace Surpass.Export.AdobeInDesign;
+
+public class ExporterNotFoundException(Type itemType) : Exception($"No exporter is registered for items of type {itemType.Name}");

@@ -1,0 +1,6 @@
+namespace Surpass.Export.AdobeInDesign;
+
+public interface IHtmlValidator
+{
+    IEnumerable<ErrorMessage> Validate(string html);
+}

@@ -1,0 +1,6 @@
+namespace Surpass.Export.AdobeInDesign;
+
+public interface IItemOptionsExporter
+{
+    AnswerOptionsXml Export(IEnumerable<ItemOption> options, ExportContext ctx, bool addLabels);
+}

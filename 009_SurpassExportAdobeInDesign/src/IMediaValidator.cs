@@ -1,0 +1,6 @@
+namespace Surpass.Export.AdobeInDesign;
+
+public interface IMediaValidator
+{
+    IEnumerable<ErrorMessage> Validate(Media media);
+}

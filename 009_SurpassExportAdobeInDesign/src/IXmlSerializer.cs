@@ -1,0 +1,6 @@
+namespace Surpass.Export.AdobeInDesign;
+
+public interface IXmlSerializer
+{
+    string Serialize(RootXml xml);
+}
