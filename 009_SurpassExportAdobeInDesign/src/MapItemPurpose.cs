@@ -6,7 +6,7 @@ namespace Surpass.Export.AdobeInDesign;
 internal class MapItemPurpose
 {
     /// <summary>
-    /// No value mapping happens here; the key converts implicitly to ItemPurpose.
+    /// A plain numeric cast: both enums keep the same underlying values.
     /// </summary>
-    public static ItemPurpose FromKey(ItemPurposeKey key) => key;
+    public static ItemPurpose FromKey(ItemPurposeKey key) => (ItemPurpose)key;
 }

@@ -6,7 +6,7 @@ namespace Surpass.Export.AdobeInDesign;
 internal class MapMarkingType
 {
     /// <summary>
-    /// No value mapping happens here; the key converts implicitly to MarkingType.
+    /// A plain numeric cast: both enums keep the same underlying values.
     /// </summary>
-    public static MarkingType FromKey(MarkingTypeKey markingType) => markingType;
+    public static MarkingType FromKey(MarkingTypeKey markingType) => (MarkingType)markingType;
 }

@@ -70,32 +70,17 @@ namespace Surpass.Export.AdobeInDesign
             long itemSetId,
             CancellationToken cancellationToken)
         {
-            // Items and SourceMaterials must be included: the caller reads Items for the item IDs,
-            // and the media metadata reads SourceMaterials.
-            var apiItemSet = await api.Oapi.ItemSets
-                .GetAsync(
-                    itemSetId,
-                    opt => opt.Include("Items", "SourceMaterials"),
-                    cancellationToken)
+            // The operations API sends the set with its items, media and stem; the version comes
+            // from its own request.
+            var apiItemSet = (ItemSetOapiResource)await api.Oapi
+                .GetItemAsync(itemSetId, cancellationToken)
                 .ConfigureAwait(false);
 
-            var apiItemSetResource = await api.Sapi.Items
-                .GetResourceAsync(itemSetId, cancellationToken)
-                .ConfigureAwait(false);
+            var version = await api.Oapi.GetItemVersionAsync(itemSetId, cancellationToken).ConfigureAwait(false);
 
-            var itemSetHtml = await api.Sapi.XpandIt.GetItemBreakDownAsync(itemSetId, cancellationToken).ConfigureAwait(false);
+            var mediaMetadata = await GetMediaMetadataAsync(api, apiItemSet, cancellationToken).ConfigureAwait(false);
 
-            // Id, Title and Type come from the resource call, the HTML forms come from the
-            // breakdown, and the media come from the set loaded above.
-            var itemSet = new ItemSet()
-            {
-                Id = apiItemSetResource.Id,
-                MediaMetadata = await GetMediaMetadataAsync(api, apiItemSet, cancellationToken).ConfigureAwait(false),
-                Title = apiItemSetResource.Title,
-                TitleHtml = itemSetHtml.Title,
-                Type = apiItemSetResource.Type,
-                TypeHtml = itemSetHtml.Type,
-            };
+            var itemSet = MapItemSet.FromResource(apiItemSet, version!, mediaMetadata);
 
             return (apiItemSet, itemSet);
         }
@@ -129,121 +114,20 @@ namespace Surpass.Export.AdobeInDesign
             ItemSet? itemSet,
             CancellationToken cancellationToken)
         {
-            var item = await api.Sapi.XpandIt.GetItemAsync(id, cancellationToken).ConfigureAwait(false);
+            var item = await api.Primary.GetItemAsync(id, cancellationToken).ConfigureAwait(false);
 
-            var itemHtml = await api.Sapi.XpandIt.GetItemBreakDownAsync(id, cancellationToken).ConfigureAwait(false);
+            var mediaMetadata = await GetMediaMetadataAsync(api, item, cancellationToken).ConfigureAwait(false);
 
-            // The page number comes from the first entry flagged IsFirst; First throws
-            // InvalidOperationException when no entry is flagged, which fails the whole item.
-            var page = await api.Sapi.Items.PutBasicPageAsync(
-                    item.Items.First(x => x.IsFirst == true).PageOrSectionNum,
-                    1,
-                    id,
-                    cancellationToken)
-                .ConfigureAwait(false);
-
-            // Optional references such as skill, area, content type, creator, feedback area and
-            // reading effort become null when the source value is missing. Component sizes fall
-            // back to the medium's standard length and width when no explicit height or width is
-            // set.
-            return new Item()
+            // A basic page carries no question; its page type and additional text come from the
+            // basic page resource.
+            if (BasicPageChecker.IsBasicPage(item))
             {
-                #region Basic
+                var page = await api.Primary.GetBasicPageAsync(id, cancellationToken).ConfigureAwait(false);
 
-                ItemSetId = itemSet?.Id,
-                Id = item.Id,
-                MediaMetadata = await GetMediaMetadataAsync(api, item, cancellationToken).ConfigureAwait(false),
-                PageHtml = new HtmlString(page.HtmlContent),
-                Position = item.Position.PositionNum,
-                Title = item.Title,
-                TitleHtml = itemHtml.Title,
-                Type = item.Type,
-                TypeHtml = itemHtml.Type,
+                return MapBasicPage.FromResource(item, page, mediaMetadata, itemSet);
+            }
 
-                #endregion
-
-                #region Common metrics
-
-                AudienceMeasureCodes = item.AudienceMeasureCodes.ToArray(),
-                AudiencePersonalDescription = item.AudiencePersonalDescription,
-                AverageDifficulty = item.AverageDifficulty,
-                Cohorts = item.Cohorts.ToArray(),
-                CreationDate = item.CreationDate,
-                SkillId = (item.Skill == null) ? null : new IdReference
-                {
-                    Id = item.Skill.Id,
-                    Reference = item.Skill.InternalReference,
-                },
-                SkillName = item.Skill?.Name,
-                StemComponents = item.StemComponents.Select(x => new MultimediaComponent
-                {
-                    Id = x.Media.Id,
-                    ItemEntityId = x.MediaItemEntityId,
-                    Position = x.Position,
-                    Length = x.Height ?? x.Media.StandardLength,
-                    Width = x.Width ?? x.Media.StandardWidth,
-                    Type = x.MediaType,
-                })
-                .ToArray(),
-                SubAreaId = (item.Level1Area == null) ? null : new IdNameReference
-                {
-                    Id = item.Level1Area.Id,
-                    Name = item.Level1Area.Name,
-                    Reference = item.Level1Area.InternalReference,
-                },
-                UseDate = item.UseDate,
-
-                #endregion
-
-                #region Enhancement
-
-                ContentTypeId = (item.ContentType == null) ? null : new IdReference
-                {
-                    Id = item.ContentType.Id,
-                    Reference = item.ContentType.InternalReference,
-                },
-                CreatorId = (item.ItemAuthors.FirstOrDefault()?.Author is not AuthorResource author ) ? null : new IdReference
-                {
-                    Id = author.Id,
-                    Reference = author.InternalReference,
-                },
-                ExternalEntityIds = item.EntityMaps
-                    .Where(x => (x.Entity != null))
-                    .Select(x => x.Entity!.ExternalEntityId)
-                    .ToArray(),
-                FeedbackAreaId = (item.FeedbackArea == null) ? null : new IdNameReference
-                {
-                    Id = item.FeedbackArea.Id,
-                    Name = item.FeedbackArea.Name,
-                    Reference = item.FeedbackArea.InternalReference,
-                },
-                ImportantTopicsAdditonalEducationalNotes = item.ImportantTopicsAdditonalEducationalNotes,
-                LessonNote = item.LessonNote,
-                NeedForPrecisionScore = item.NeedForPrecisionScore,
-                PrimaryReferenceSources = item.PrimaryReferenceSources.Select(x => x.Name).ToArray(),
-                QuestionRequest = item.QuestionRequest,
-                ReadingEffortIndicatorId = (item.ReadingEffortIndicator == null) ? null : new IdNameReference
-                {
-                    Id = item.ReadingEffortIndicator.Id,
-                    Name = item.ReadingEffortIndicator.Name,
-                    Reference = item.ReadingEffortIndicator.InternalReference,
-                },
-                SecondaryReferenceSources = item.SecondaryReferenceSources.Select(x => x.Name).ToArray(),
-                SupportingContentComponents = item.SupportingContentComponents.Select(x => new MultimediaComponent
-                {
-                    Id = x.Media.Id,
-                    ItemEntityId = x.MediaItemEntityId,
-                    Position = x.Position,
-                    Length = x.Height ?? x.Media.StandardLength,
-                    Width = x.Width ?? x.Media.StandardWidth,
-                    Type = x.MediaType,
-                })
-                .ToArray(),
-                UseDateComment = item.UseDateComment,
-                UseDateNote = item.UseDateNote,
-
-                #endregion
-            };
+            return MapQuestion.FromResource(item, mediaMetadata, itemSet);
         }
 
         private static async Task<Dictionary<long, MediaMetadata>> GetMediaMetadataAsync(SurpassApis api, ItemResource item, CancellationToken cancellationToken)
@@ -326,7 +210,7 @@ namespace Surpass.Export.AdobeInDesign
         }
 
         /// <summary>
-        /// Costs one request per medium, and only the alt text is kept.
+        /// Costs one request per medium, and only the name and file extension are kept.
         /// </summary>
         private static async Task<MediaMetadata> GetMediaMetadataAsync(
             SurpassApis api,
@@ -335,12 +219,9 @@ namespace Surpass.Export.AdobeInDesign
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            var medium = await api.Sapi.Media.GetPropertiesAsync(mediaId, cancellationToken).ConfigureAwait(false);
+            var medium = await api.Primary.GetMediaAsync(mediaId, cancellationToken).ConfigureAwait(false);
 
-            return new()
-            {
-                AltText = medium.AltText,
-            };
+            return MapMediaMetadata.FromResource(medium);
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ using Surpass.Export.AdobeInDesign;
 
 namespace Surpass.Export.DependencyInjection;
 
-public static class DataProvidersRegistrations
+public static partial class DataProvidersRegistrations
 {
     /// <summary>
     /// Uses the default API options by passing a no-op configure action.
