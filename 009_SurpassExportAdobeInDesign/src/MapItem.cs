@@ -17,15 +17,15 @@ public class MapItem
             Name = resource.Name,
             Citations = resource.Citations,
             SourceMaterials = itemSet == null
-                ? resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id!.Value])).ToArray()
-                : resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id!.Value]))
+                ? resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id])).ToArray()
+                : resource.SourceMaterials.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id]))
                     .Except(itemSet.SourceMaterials).ToArray(),
             StemComponents = resource.StemComponents
                 .Select(x => MapStemComponent.FromResource(x, mediaMetadata)).ToArray(),
             SupportingContent = resource.SupportingContentComponents
                 ?.Select(x => MapStemComponent.FromResource(x, mediaMetadata))
                 .ToArray() ?? [],
-            MediaItems = resource.MediaItems?.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id!.Value]))
+            MediaItems = resource.MediaItems?.Select(x => MapMedia.FromResource(x, mediaMetadata[x.Id]))
                 .ToArray() ?? [],
             ItemSet = itemSet
         };

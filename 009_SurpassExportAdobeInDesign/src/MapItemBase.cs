@@ -10,7 +10,7 @@ internal class MapItemBase
         // Only the id is carried. PublishId is the id as text, e.g. 42 gives "42".
         return new Item
         {
-            Id = resource.Id,
+            Id = resource.Id!.Value,
             PublishId = $"{resource.Id}"
         };
     }

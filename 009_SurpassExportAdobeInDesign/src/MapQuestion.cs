@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Surpass.Common.Extensions;
 using SurpassApiSdk.DataContracts.Item;
 
 namespace Surpass.Export.AdobeInDesign;

@@ -90,6 +90,11 @@ internal static partial class LoggerExtensions
 		logger.LogInformation("Starting to export items and tags to Spreadsheet format");
 	}
 
+	public static void StartingToExportToAdobeInDesign(this ILogger logger)
+	{
+		logger.LogInformation("Starting to export items to Adobe InDesign format");
+	}
+
 	public static void ItemsExported(this ILogger logger)
 	{
 		logger.LogInformation("Items have been exported");

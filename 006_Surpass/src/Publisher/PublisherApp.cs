@@ -123,6 +123,7 @@ public partial class PublisherApp : Application
 
                 x.UseSyreRiaExport();
                 x.UseSpreadsheetExport();
+                x.UseInDesignDocumentExport();
                 x.UseScriptExport();
                 x.UseOpenCvVideoThumbnailGenerator();
                 x.UseZipArchiver();

@@ -102,10 +102,10 @@ namespace SurpassApiSdk.DataContracts.Item.Details
         public OptionListResource<ItemOptionResource> OptionList { get; set; }
         public AnswerWidthRatio? AnswerWidthRatio { get; set; }
         public bool? Randomise { get; set; }
-        public bool AddLabelsToOptions { get; set; }
+        public bool? AddLabelsToOptions { get; set; }
         public string TableOptionsHtml { get; set; }
         public int? MaxSelections { get; set; }
-        public bool PartialMarks { get; set; }
+        public bool? PartialMarks { get; set; }
         public bool ExclusiveOptionEnabled { get; set; }
     }
 

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
+using Surpass.Api;
 using Surpass.Common.SurpassApi;
 using Surpass.Export;
 using Surpass.Export.AdobeInDesign;
