@@ -2,6 +2,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
+using Surpass.Export.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 
@@ -27,6 +28,13 @@ public static class ProgramServices
         {
             d.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
             d.RequestsPerSecond = 5;
+        });
+
+        // PublisherApp.RegisterServices's AddItemPorting block, with the lines that compile here.
+        services.AddItemPorting(x =>
+        {
+            x.UseInDesignDocumentExport();
+            x.UseZipArchiver();
         });
 
         services
