@@ -33,7 +33,7 @@ public class MediaDataContext : IMediaDataContext
             Html = !isHtml ? null : await ReadHtmlAsync(media, ct).ConfigureAwait(false),
         };
 
-        var post = await _api.Media.PostAsync(inputResource, subjectReference).ConfigureAwait(false);
+        var post = await _api.Media.PostMediaAsync(inputResource, ct).ConfigureAwait(false);
 
         return new PostResponseDto
         {

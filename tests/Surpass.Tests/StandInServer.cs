@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Surpass.Tests;
 
@@ -23,6 +24,11 @@ public sealed class StandInServer : IAsyncLifetime
     public string UserName => "publisher";
 
     public string Password => "Publish-2024";
+
+    /// <summary>
+    /// What the server holds now, with what the tests have posted.
+    /// </summary>
+    public SurpassServer.Store Store => _app!.Services.GetRequiredService<SurpassServer.Store>();
 
     public async Task InitializeAsync()
     {
