@@ -29,7 +29,7 @@ namespace Surpass.Export.AdobeInDesign
         /// <returns>The item as an asynchronous operation.</returns>
         public async Task<Item> GetItemAsync(long itemId, CancellationToken cancellationToken = default)
         {
-            // A standalone item has no set, so its ItemSetId comes out null.
+            // A standalone item has no set, so its ItemSet comes out null.
             return await GetItemAsync(
                 _apisFactory.Create(),
                 itemId,
@@ -56,8 +56,8 @@ namespace Surpass.Export.AdobeInDesign
             // that order, so Items keeps the set's own ordering.
             var ids = apiItemSet.Items.Select(x => x.Id).ToArray();
 
-            // Items are loaded only after the set object exists because each one copies itemSet.Id
-            // into its ItemSetId.
+            // Items are loaded only after the set object exists because each one refers to itemSet
+            // as its ItemSet.
             var items = await GetItemsAsync(api, ids, itemSet, cancellationToken).ConfigureAwait(false);
 
             itemSet.Items.AddRange(items);
