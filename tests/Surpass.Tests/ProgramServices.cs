@@ -36,6 +36,7 @@ public static class ProgramServices
             });
 
             x.UseSpreadsheetExport();
+            x.UseInDesignDocumentExport();
             x.UseScriptExport();
             x.UseOpenCvVideoThumbnailGenerator();
             x.UseZipArchiver();
@@ -52,6 +53,7 @@ public static class ProgramServices
             .AddLoginFeature()
             .AddAutoUpdateFeature(config, AppInfo)
             .AddScriptsHtmlExportFeature()
+            .AddPublishFeature()
             .AddSpreadsheetImportFeature()
             .AddLogging();
 

@@ -92,7 +92,7 @@ public class SpreadsheetPublishTests(StandInServer server) : IDisposable
     /// </summary>
     private async Task<(ExportResult, Dictionary<string, byte[]>, XLWorkbook)> PublishAsync(SpreadsheetPublishSettings settings)
     {
-        await using var services = ProgramServices.Create().AddPublishFeature().BuildServiceProvider(validateScopes: true);
+        await using var services = ProgramServices.Create().BuildServiceProvider(validateScopes: true);
         await services.GetRequiredService<ILoginService>().LoginAsync(server.Address.ToString(), server.UserName, server.Password);
         using var scope = services.CreateScope();
 
