@@ -2,10 +2,12 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
+using Surpass.Export.DependencyInjection;
 using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Views._ExportExamsInternals;
 using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
 
@@ -25,15 +27,21 @@ public static class ProgramServices
         var services = new ServiceCollection();
         services.AddSingleton<IConfiguration>(config);
 
-        // Stands for services.AddItemPorting(x => x.UseSurpassApiContentProviders(...)), which
-        // registers the same API services, until the export packaging registrations compile here.
-        services.UseSurpassApi(d =>
+        services.AddItemPorting(x =>
         {
-            d.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
-            d.RequestsPerSecond = 5;
+            x.UseSurpassApiContentProviders(d =>
+            {
+                d.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
+                d.RequestsPerSecond = 5;
+            });
+
+            x.UseSpreadsheetExport();
+            x.UseInDesignDocumentExport();
+            x.UseScriptExport();
+            x.UseOpenCvVideoThumbnailGenerator();
+            x.UseZipArchiver();
+            x.Services.UseSpreadsheetImport();
         });
-        // As AddItemPorting's configuration calls x.Services.UseSpreadsheetImport().
-        services.UseSpreadsheetImport();
 
         services
             .AddSingleton(AppInfo)
@@ -44,8 +52,15 @@ public static class ProgramServices
             })
             .AddLoginFeature()
             .AddAutoUpdateFeature(config, AppInfo)
+            .AddScriptsHtmlExportFeature()
+            .AddPublishFeature()
             .AddSpreadsheetImportFeature()
             .AddLogging();
+
+        // The Core part of AddExportExamsUI (the exam session's lookups), whose file builds with the
+        // WPF project.
+        services.AddTransient<IExportExamsViewDataProvider, ExportExamsViewDataProvider>();
+        services.AddTransient<IExportExamsViewService, ExportExamsViewService>();
 
         // The Core part of AddImportItemsUI (subjects and the import report), whose file builds with
         // the WPF project.

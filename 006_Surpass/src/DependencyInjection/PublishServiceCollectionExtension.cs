@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Publisher.Features.Publish;
 using Surpass.Publisher.Features.Publish._Internals;
+using Surpass.Publisher.Features.Publish._Internals.Spreadsheet;
 
 namespace Surpass.DependencyInjection;
 

@@ -70,7 +70,7 @@ public static class EnumerableExtensions
         source.Select(selector).ToArray();
 
     /// <summary>
-    ///     Whether any two of the strings are equal under the given comparison.
+    ///     Tells whether any two strings of the source are equal under the given comparison.
     /// </summary>
     public static bool ContainsDuplicates(this IEnumerable<string> source, StringComparison comparison)
     {

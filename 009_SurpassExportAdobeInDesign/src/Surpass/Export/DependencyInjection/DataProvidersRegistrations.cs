@@ -1,11 +1,12 @@
 using Microsoft.Extensions.DependencyInjection;
+using Surpass.Api;
 using Surpass.Common.SurpassApi;
 using Surpass.Export;
 using Surpass.Export.AdobeInDesign;
 
 namespace Surpass.Export.DependencyInjection;
 
-public static class DataProvidersRegistrations
+public static partial class DataProvidersRegistrations
 {
     /// <summary>
     /// Uses the default API options by passing a no-op configure action.
