@@ -35,13 +35,13 @@ public abstract class PublishStepModelBase : StepModel
 
     protected virtual IEnumerable<Named<string>> GenerateSummary()
     {
-        yield return new Named<string>(value:
+        yield return new Named<string>(
                 Settings.Format.GetDescription(),
-            name: "Publishing Format");
+            "Publishing Format");
 
-        yield return new Named<string>(value:
+        yield return new Named<string>(
             Settings.PackageFilePath,
-            name: "Save Destination");
+            "Save Destination");
     }
 
     public bool IsProgressVisible

@@ -27,14 +27,14 @@ public class TagConfigurationStepModel : StepModel
 
         this.TagExportModeOptions =
         [
-            Named.FromDescription(TagExportMode.All),
-            Named.FromDescription(TagExportMode.Selected),
-            Named.FromDescription(TagExportMode.None),
+            Named.FromDescription(TagExportMode.IncludeAll),
+            Named.FromDescription(TagExportMode.Customise),
+            Named.FromDescription(TagExportMode.OmitAll),
         ];
 
         // Set through the field so the setter runs no load and settings stay untouched at
         // construction.
-        this._selectedTagExportMode = TagExportMode.All;
+        this._selectedTagExportMode = TagExportMode.IncludeAll;
 
         var selectedTagGroups = new ObservableCollection<TagGroupModel>();
         selectedTagGroups.CollectionChanged += this.OnSelectedTagGroupsCollectionChanged;
@@ -55,7 +55,7 @@ public class TagConfigurationStepModel : StepModel
 
             // Groups load once and only on first choosing Selected; the guards stop a second
             // concurrent load.
-            if (value == TagExportMode.Selected && !IsLoaded && !IsLoading)
+            if (value == TagExportMode.Customise && !IsLoaded && !IsLoading)
             {
                 // Fire-and-forget; LoadTagGroupsAsync handles its own failures.
                 _ = LoadTagGroupsAsync();
@@ -131,7 +131,7 @@ public class TagConfigurationStepModel : StepModel
     {
         // Selected mode needs groups loaded and at least one chosen; All and None can always
         // proceed.
-        CanStepNext = SelectedTagExportMode != TagExportMode.Selected ||
+        CanStepNext = SelectedTagExportMode != TagExportMode.Customise ||
                       IsLoaded && SelectedTagGroups.Any();
     }
 }

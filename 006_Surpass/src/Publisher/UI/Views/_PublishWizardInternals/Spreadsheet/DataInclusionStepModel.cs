@@ -13,9 +13,9 @@ public class DataInclusionStepModel : StepModel
     {
         IdentifierOptions =
         [
-            Named.FromDescription(ItemIdentifierType.ExternalId),
-            Named.FromDescription(ItemIdentifierType.IdentifierRef),
-            Named.From(ItemIdentifierType.Both, "Both"),
+            Named.FromDescription(ItemIdentifierType.Id),
+            Named.FromDescription(ItemIdentifierType.Name),
+            Named.From(ItemIdentifierType.Composite, "Both"),
         ];
         // First throws if the stored identifier is not one of the three listed options, so a new
         // enum value must be added here.

@@ -148,7 +148,7 @@ public class AdvancedSettingsStepModel : StepModel
     public bool IsImageZoomVisible
     {
         // Image zoom is offered only for Testnav7.
-        get { return this.Settings.TargetPlatform == TargetPlatform.Testnav7; }
+        get { return this.Settings.TargetPlatform == TargetPlatform.Desktop; }
     }
     
     public bool IsMediaHorizontallyAligned

@@ -27,8 +27,8 @@ public class ExportingOptionsStepModel : ExportingOptionsStepModelBase
         
         this.TargetPlatformOptions =
         [
-            Named.FromDescription(TargetPlatform.Testnav7),
-            Named.FromDescription(TargetPlatform.Testnav8)
+            Named.FromDescription(TargetPlatform.Desktop),
+            Named.FromDescription(TargetPlatform.Browser)
         ];
         // This goes through the setter, so its side effects run at construction. The media path is
         // cleared, and on a platform other than Testnav7 zoom and alignment are reset.
@@ -56,7 +56,7 @@ public class ExportingOptionsStepModel : ExportingOptionsStepModelBase
         : base(router, settings, [settings.Format])
     {
         this._viewOptions = viewOptions.Value;
-        this.TargetPlatformOptions = [Named.FromDescription(TargetPlatform.Testnav7)];
+        this.TargetPlatformOptions = [Named.FromDescription(TargetPlatform.Desktop)];
         this.SelectedTargetPlatform = settings.TargetPlatform;
 
         this.DisplayResolutionOptions =
@@ -133,7 +133,7 @@ public class ExportingOptionsStepModel : ExportingOptionsStepModelBase
             this.MediaDeployerPath = string.Empty;
             base.OnPropertyChanged(nameof(IsMediaDeployerPathVisible));
 
-            if (value != TargetPlatform.Testnav7)
+            if (value != TargetPlatform.Desktop)
             {
                 // Zoom and alignment are Testnav7-only, so they are reset on Settings when another
                 // platform is chosen.
@@ -145,7 +145,7 @@ public class ExportingOptionsStepModel : ExportingOptionsStepModelBase
 
     public bool IsMediaDeployerPathVisible
     {
-        get { return this.SelectedTargetPlatform == TargetPlatform.Testnav8; }
+        get { return this.SelectedTargetPlatform == TargetPlatform.Browser; }
     }
 
     [RelativePathValid]

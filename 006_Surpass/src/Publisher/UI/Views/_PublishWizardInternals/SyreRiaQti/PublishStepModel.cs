@@ -43,7 +43,7 @@ public class PublishStepModel : PublishStepModelBase
         );
 
         // the appropriate media resources is being deployed at runtime (content-creator's responsibility).
-        if (this.Settings.TargetPlatform == TargetPlatform.Testnav8
+        if (this.Settings.TargetPlatform == TargetPlatform.Browser
             && !string.IsNullOrWhiteSpace(this.Settings.MediaDeployerPath))
         {
             // Shown only for Testnav8, and only when a path was entered.
@@ -91,7 +91,7 @@ public class PublishStepModel : PublishStepModelBase
         }
 
         // Zoom rows appear only for Testnav7, and the alignment row only while zoom is enabled.
-        if (this.Settings.TargetPlatform == TargetPlatform.Testnav7)
+        if (this.Settings.TargetPlatform == TargetPlatform.Desktop)
         {
             string imageZoomInfo = this.Settings.IsImageZoom ? "Enabled" : "Disabled";
             yield return new Named<string>(imageZoomInfo, "Zoom Options");
