@@ -7,9 +7,12 @@ using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Components;
+using Surpass.Publisher.UI.Components._ItemListLiveSearchInternals;
 using Surpass.Publisher.UI.Views._ExportExamsInternals;
 using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
+using Surpass.Publisher.UI.Views._PublishItemsInternals;
 
 namespace Surpass.Tests;
 
@@ -68,6 +71,13 @@ public static class ProgramServices
         services.AddTransient<IImportItemsViewService, ImportItemsViewService>();
         services.AddTransient<IReportViewService<ItemImportReport>, ReportViewService<ItemImportReport>>();
         services.AddTransient<IReportSerializer<ItemImportReport>, ItemImportReportCsvSerializer>();
+
+        // The Core part of AddUiComponents and AddPublishItemsUI (the item list live search and the
+        // list's items), whose files build with the WPF project.
+        services.AddTransient<IItemListLiveSearchDataProvider, ItemListLiveSearchDataProvider>();
+        services.AddTransient<IItemListLiveSearchService, ItemListLiveSearchService>();
+        services.AddTransient<IPublishItemsViewService, PublishItemsViewService>();
+        services.AddTransient<IPublishItemsViewDataContext, PublishItemsViewDataContext>();
 
         services.SetupInterceptors();
         return services;
