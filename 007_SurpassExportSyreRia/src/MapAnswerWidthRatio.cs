@@ -5,6 +5,6 @@ namespace Surpass.Export.SyreRia
 		/// <summary>
 		/// Relies on an implicit conversion from the API enum to the export enum.
 		/// </summary>
-		public static AnswerWidthRatio FromKey(SurpassApiSdk.DataContracts.Item.Enums.AnswerWidthRatio ratioKey) => ratioKey;
+		public static AnswerWidthRatio FromKey(SurpassApiSdk.DataContracts.Item.Enums.AnswerWidthRatio ratioKey) => (AnswerWidthRatio)ratioKey;
 	}
 }

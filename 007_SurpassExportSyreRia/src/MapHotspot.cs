@@ -16,7 +16,7 @@ namespace Surpass.Export.SyreRia
 			{
 				HotspotType = MapHotspotType.FromKey(hotspot.Type),
 				HotspotZonePoints = hotspot.HotSpotZonePoints.Select(MapHotspotZonePoint.FromResource).ToArray(),
-				BackgroundImage = hotspot.BackgroundImage != null ? MapBackgroundImage.FromResource(hotspot.BackgroundImage, mediaMetadata[hotspot.BackgroundImage.MediaItem!.Id!.Value]) : null
+				BackgroundImage = hotspot.BackgroundImage != null ? MapBackgroundImage.FromResource(hotspot.BackgroundImage, mediaMetadata[hotspot.BackgroundImage.MediaItem!.Id]) : null
 			};
 		}
 	}

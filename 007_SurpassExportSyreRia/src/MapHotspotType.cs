@@ -7,6 +7,6 @@ namespace Surpass.Export.SyreRia
 		/// <summary>
 		/// Relies on an implicit conversion from the API key to the export enum.
 		/// </summary>
-		public static HotspotType FromKey(HotSpotType key) => key;
+		public static HotspotType FromKey(HotSpotType key) => (HotspotType)key;
 	}
 }

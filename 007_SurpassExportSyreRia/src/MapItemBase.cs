@@ -11,7 +11,7 @@ namespace Surpass.Export.SyreRia
 		public static Item FromResource(ItemHrefResourceBase resource)
 			=> new()
 			{
-				Id = resource.Id,
+				Id = resource.Id.GetValueOrDefault(),
 				PublishId = $"{resource.Id}"
 			};
 	}

@@ -8,6 +8,6 @@ namespace Surpass.Export.SyreRia
 		/// Relies on an implicit conversion from the API key to the export enum.
 		/// </summary>
 		public static ItemPurpose FromKey(ItemPurposeKey key)
-			=> key;
+			=> (ItemPurpose)key;
 	}
 }

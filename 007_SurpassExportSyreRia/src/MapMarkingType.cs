@@ -7,6 +7,6 @@ namespace Surpass.Export.SyreRia
 		/// <summary>
 		/// Relies on an implicit conversion from the API key to the export enum.
 		/// </summary>
-		public static MarkingType FromKey(MarkingTypeKey markingType) => markingType;
+		public static MarkingType FromKey(MarkingTypeKey markingType) => (MarkingType)markingType;
 	}
 }

@@ -18,8 +18,8 @@ namespace Surpass.Export.SyreRia
 				Options = qF.OptionList.Options.Select(x => MapItemOption.FromResource(x, mediaMetadata)).ToArray(),
 				AnswerWidthRatio = qF.AnswerWidthRatio != null ? MapAnswerWidthRatio.FromKey(qF.AnswerWidthRatio.Value) : null,
 				TableOptionsHtml = qF.TableOptionsHtml,
-				AddLabelsToOptions = qF.AddLabelsToOptions ?? false,
-				PartialMarks = qF.PartialMarks ?? false,
+				AddLabelsToOptions = qF.AddLabelsToOptions is true,
+				PartialMarks = qF.PartialMarks is true,
 				MaxSelections = qF.MaxSelections,
 				ExclusiveOptionEnabled = qF.ExclusiveOptionEnabled
 			};

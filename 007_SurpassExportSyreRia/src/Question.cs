@@ -8,27 +8,27 @@ namespace Surpass.Export.SyreRia;
 /// </summary>
 public abstract record Question : Item, IEquatable<Question>
 {
-    public required ItemPurpose ItemPurpose { get; init; }
-    public required int Mark { get; init; }
-    public required MarkingType MarkingType { get; init; }
+    public ItemPurpose ItemPurpose { get; init; }
+    public int Mark { get; init; }
+    public MarkingType MarkingType { get; init; }
 
     // The record diverts from the source document in that a null id is used rather than a zero value
     // This is to support recent commliits which allow the Marking Scheme to be updated even after an Export has been exported and imported into TestCMS
     // Updating ensures that in such instances the correct Id is used rather than Zero still
-    public required int? MarkingSchemeFileId { get; init; }
-    public required bool IsSurvey { get; init; }
-    public required ItemFeedback GeneralFeedback { get; init; }
+    public int? MarkingSchemeFileId { get; init; }
+    public bool IsSurvey { get; init; }
+    public ItemFeedback GeneralFeedback { get; init; }
 
     // This element has no impact (and is not exported) if NoFeedback = true (in stem element)
     // Also stem element needs Resource element defined
-    public required ItemFeedback CorrectFeedback { get; init; }
+    public ItemFeedback CorrectFeedback { get; init; }
 
     // This element has no impact (and is not exported) if NoFeedback = true (in stem element)
     // Also stem element needs Resource element defined
-    public required ItemFeedback IncorrectFeedback { get; init; }
+    public ItemFeedback IncorrectFeedback { get; init; }
 
     // All of the instances in CSharpCsv are NullObjects
-    public required AssistiveMedia AssistiveMedia { get; init; }
+    public AssistiveMedia AssistiveMedia { get; init; }
 
     /// <summary>
     /// Settable and part of equality, so changing it on a record already used as a hash key changes

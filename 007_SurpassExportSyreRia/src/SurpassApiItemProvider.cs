@@ -20,34 +20,28 @@ namespace Surpass.Export.SyreRia
         }
 
         /// <summary>
-        /// If the question belongs to at least one set, only the first set is used, and the set
-        /// model is returned instead of a question. Otherwise the list holds only itemId, and its
-        /// first element is returned.
+        /// An item set comes back as the set model holding its items, fetched in the set's order;
+        /// any other item as its own model.
         /// </summary>
         public async Task<Item?> GetItemAsync(long itemId, CancellationToken cancellationToken = default)
         {
             var api = _apisFactory.CreateApi();
             var item = await api.Oapi.GetItemAsync(itemId, cancellationToken).ConfigureAwait(false);
-            var subject = (Subject)item.Course.Id;
-            (ItemSetOapiResource? itemSet, ItemSet? itemSetModel) = item.ItemSets?.Count > 0
-                ? await GetItemSetAsync(api, item.ItemSets[0].Id, false, cancellationToken).ConfigureAwait(false)
-                : (null, null);
-            // Every question in the set is fetched, or just itemId when there is no set. All of
-            // them share a placeholder set that carries the set's id, name and subject but a
-            // default version.
+            var subject = MapSubject.FromResource(item.Subject);
+            if (item is not ItemSetOapiResource)
+            {
+                return await GetItemAsync(api, itemId, subject, null, cancellationToken).ConfigureAwait(false);
+            }
+
+            (ItemSetOapiResource itemSet, ItemSet itemSetModel) = await GetItemSetAsync(api, itemId, true, cancellationToken).ConfigureAwait(false);
             var items = await GetItemsAsync(
                 api,
-                itemSet?.ItemDescriptions?.Select(x => x.Id) ?? [itemId],
-                new ItemSet()
-                {
-                    Id = itemSet?.Id ?? default,
-                    Name = itemSet?.Name,
-                    SubjectRaw = subject,
-                    Version = default,
-                },
+                itemSet.Items.OrderBy(x => x.Position).Select(x => x.Id),
+                itemSetModel,
                 cancellationToken).ConfigureAwait(false);
+            itemSetModel.Items.AddRange(items);
 
-            return itemSetModel ?? items.FirstOrDefault();
+            return itemSetModel;
         }
 
         private static async Task<IEnumerable<Item>> GetItemsAsync(
@@ -80,16 +74,23 @@ namespace Surpass.Export.SyreRia
             ItemSet? itemSet,
             CancellationToken cancellationToken)
         {
-            var itemResource = await api.Item.GetItemAsync((int)id).ConfigureAwait(false);
+            var itemResource = await api.Item.GetItemAsync(id, cancellationToken).ConfigureAwait(false);
             var mediaMetadata = await GetMediaMetadataAsync(api, itemResource, cancellationToken).ConfigureAwait(false);
             // The enemy and tag lookups each fetch the question again through the Oapi client.
             var enemyItems = await GetEnemyItemsAsync(api, itemResource, cancellationToken).ConfigureAwait(false);
             var tagGroups = await GetTagGroupsAsync(api, itemResource, cancellationToken).ConfigureAwait(false);
             var isPacsimItem = GetIsPacsimItem(tagGroups, itemSet);
+            var keepTextStyles = GetKeepFontStylesFlag(tagGroups, false);
 
-            return isPacsimItem
-                ? itemResource.ToPacsimItem(subject, enemyItems, mediaMetadata)
-                : itemResource.ToWordLinc32Item(subject, enemyItems, mediaMetadata, itemSet);
+            // Basic pages carry no question; their kind and additional info come from the basic
+            // page resource.
+            if (itemResource.ItemType == ItemKind.Passive)
+            {
+                var basicPage = await api.BasicPage.GetBasicPageAsync(id, cancellationToken).ConfigureAwait(false);
+                return MapBasicPage.FromResource(itemResource, basicPage, mediaMetadata, subject, itemSet, tagGroups, isPacsimItem, keepTextStyles);
+            }
+
+            return MapQuestion.FromResource(itemResource, mediaMetadata, subject, itemSet, enemyItems, tagGroups, isPacsimItem, keepTextStyles);
         }
 
         /// <summary>
@@ -102,27 +103,13 @@ namespace Surpass.Export.SyreRia
             bool withEnemies,
             CancellationToken cancellationToken)
         {
-            var item = (ItemSetOapiResource)await api.Oapi.GetItemSetAsync(itemSetId, cancellationToken).ConfigureAwait(false);
-            var version = await api.Item.GetTestletVersionAsync((int)item.Id, false).ConfigureAwait(false);
+            var item = (ItemSetOapiResource)(await api.Oapi.GetItemAsync(itemSetId, cancellationToken).ConfigureAwait(false))!;
+            var version = await api.Oapi.GetItemVersionAsync(item.Id, cancellationToken).ConfigureAwait(false);
             var mediaMetadata = await GetMediaMetadataAsync(api, item, cancellationToken).ConfigureAwait(false);
-            var subject = (Subject)item.Course.Id;
-            var model = new ItemSet()
-            {
-                Id = item.Id,
-                Name = item.Name,
-                SubjectRaw = subject,
-                Version = version,
-            };
-
-            // The feedback models are built from the set's own media metadata.
-            model.CorrectFeedback = (CorrectFeedback)item.CorrectFeedback.ToModel(mediaMetadata);
-            model.IncorrectFeedback = (IncorrectFeedback)item.IncorrectFeedback.ToModel(mediaMetadata);
-            model.GeneralFeedback = (GeneralFeedback)item.GeneralFeedback.ToModel(mediaMetadata);
-
-            if (withEnemies)
-            {
-                model.EnemyItems = (await GetEnemyItemsAsync(api, item, cancellationToken).ConfigureAwait(false)).ToList();
-            }
+            var enemies = withEnemies
+                ? await GetEnemyItemsAsync(api, item, cancellationToken).ConfigureAwait(false)
+                : null;
+            var model = MapItemSet.FromResource(item, version ?? string.Empty, mediaMetadata, enemies, GetKeepFontStylesFlag(item.TagGroups, true));
 
             return (item, model);
         }
@@ -134,9 +121,9 @@ namespace Surpass.Export.SyreRia
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            var itemOapiResource = await api.Oapi.GetItemAsync((long)item.Id, cancellationToken).ConfigureAwait(false);
+            var itemOapiResource = await api.Oapi.GetItemAsync(item.Id!.Value, cancellationToken).ConfigureAwait(false);
 
-            return await GetEnemyItemsAsync(api, itemOapiResource, cancellationToken).ConfigureAwait(false);
+            return await GetEnemyItemsAsync(api, itemOapiResource!, cancellationToken).ConfigureAwait(false);
         }
 
         private static async Task<IEnumerable<EnemyItem>> GetEnemyItemsAsync(
@@ -155,11 +142,11 @@ namespace Surpass.Export.SyreRia
 
                 // An enemy of the Mst type is itself a set. It is resolved to its set resource,
                 // without that set's enemies, before it is mapped.
-                if (enemyItemResource.Item.Type == ItemTypeKey.Mst)
+                if (enemyItemResource.Item.Type == ItemTypeKey.ItemSet)
                 {
                     var (itemSetResource, _) = await GetItemSetAsync(api, enemyItemResource.Item.Id, false, cancellationToken).ConfigureAwait(false);
 
-                    enemyItems.Add((EnemyItem)MapEnemyItem.FromResource(enemyItemResource, itemSetResource));
+                    enemyItems.Add(MapEnemyItem.FromResource(enemyItemResource, itemSetResource));
                 }
                 else
                 {
@@ -175,9 +162,9 @@ namespace Surpass.Export.SyreRia
             ItemResource item,
             CancellationToken cancellationToken)
         {
-            var itemOapiResource = await api.Oapi.GetItemAsync((long)item.Id, cancellationToken).ConfigureAwait(false);
+            var itemOapiResource = await api.Oapi.GetItemAsync(item.Id!.Value, cancellationToken).ConfigureAwait(false);
 
-            return itemOapiResource.TagGroups;
+            return itemOapiResource!.TagGroups;
         }
 
         /// <summary>
@@ -242,8 +229,8 @@ namespace Surpass.Export.SyreRia
                 {
                     // External media gets empty metadata and makes no API call.
                     metadata[multimediaResource.Id] = multimediaResource.ExternalId is null
-                        ? await GetMediaMetadataAsync(api, (long)multimediaResource.Id, cancellationToken).ConfigureAwait(false)
-                        : new MediaMetadata();
+                        ? await GetMediaMetadataAsync(api, multimediaResource.Id, cancellationToken).ConfigureAwait(false)
+                        : new MediaMetadata { FileExtension = string.Empty, Name = string.Empty };
                 }
             }
 
@@ -269,7 +256,7 @@ namespace Surpass.Export.SyreRia
                 {
                     metadata[multimediaResource.Id] = multimediaResource.ExternalId is null
                         ? await GetMediaMetadataAsync(api, multimediaResource.Id, cancellationToken).ConfigureAwait(false)
-                        : new MediaMetadata();
+                        : new MediaMetadata { FileExtension = string.Empty, Name = string.Empty };
                 }
             }
 
@@ -281,20 +268,9 @@ namespace Surpass.Export.SyreRia
             long mediaId,
             CancellationToken cancellationToken)
         {
-            // The media id is narrowed to int for the media API.
-            var mediaResource = await api.Media.GetMediaAsync((int)mediaId).ConfigureAwait(false);
+            var mediaResource = await api.Media.GetMediaAsync(mediaId, cancellationToken).ConfigureAwait(false);
 
-            return new MediaMetadata()
-            {
-                Extension = mediaResource.Extension.ToLower(),
-                Filename = (mediaResource.Description ?? string.Empty)
-                    .BuildValidFileName()
-                    .Trim()
-                    .Limit(100)
-                    .Replace("\n", "-"),
-                MediaWidth = mediaResource.MediaWidth ?? 0,
-                MediaHeight = mediaResource.MediaHeight ?? 0,
-            };
+            return MapMediaMetadata.FromResource(mediaResource);
         }
 
         /// <summary>

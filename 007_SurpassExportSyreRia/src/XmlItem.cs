@@ -56,7 +56,7 @@ public record MultimediaComponent()
     /// Gets the image component to display, if any.
     /// </summary>
     [XmlElement("mediaObject")]
-    public required Media? Media { get; init; }
+    public Media? Media { get; init; }
 }
 
 /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
+using Surpass.Api;
 using Surpass.Common.SurpassApi;
 using Surpass.Export.Packaging;
 

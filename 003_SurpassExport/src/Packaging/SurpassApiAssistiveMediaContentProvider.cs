@@ -13,22 +13,14 @@ public class SurpassApiAssistiveMediaContentProvider : FileContentProvider<Assis
 
     public override async Task<Stream> GetContentAsync(AssistiveMediaFile file, CancellationToken cancellationToken = default)
     {
-        var assistiveResponse = await _apisFactory.CreateAssistiveMediaApi()
-            .GetFileAssists()
+        var api = _apisFactory.CreateAssistiveMediaApi();
+
+        // The item's assistive media entry names the media whose data is the file; it throws
+        // NotFoundException when the media is not the item's assistive media.
+        var assistiveMedia = await api.GetAssistiveMediaAsync(file.ItemId, file.MediaId, cancellationToken)
             .ConfigureAwait(false);
 
-        // First throws InvalidOperationException when no entry has this MediaId.
-        var media = assistiveResponse.ResponseData.First(a => a.MediaId == file.MediaId);
-        var filesInItem = from item in media.MediaItems
-                          where item.ItemId == file.ItemId
-                          from mediaFile in item.MediaArray
-                          from mediaArray in mediaFile.MediaFileArray
-                          select new { mediaFile.MediaContentType, mediaArray.Content };
-
-        // Index counts content entries across all media files of the item, in order. ElementAt
-        // throws ArgumentOutOfRangeException when Index is past the end.
-        var fileContentAndContentType = filesInItem.ElementAt(file.Index);
-
-        return new MemoryStream(Convert.FromBase64String(fileContentAndContentType.Content));
+        return await api.GetMediaDataAsync(assistiveMedia.Id ?? file.MediaId, cancellationToken)
+            .ConfigureAwait(false);
     }
 }

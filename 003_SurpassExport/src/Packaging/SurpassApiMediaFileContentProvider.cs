@@ -14,7 +14,7 @@ public class SurpassApiMediaFileContentProvider : FileContentProvider<MediaFile>
     public override async Task<Stream> GetContentAsync(MediaFile file, CancellationToken cancellationToken = default)
     {
         // The stream comes straight from the API, and the caller owns and disposes it.
-        return await _apisFactory.CreateGetMediaApiApi().GetMediaFile(file.MediaId, cancellationToken)
+        return await _apisFactory.CreateGetMediaApiApi().GetMediaDataAsync(file.MediaId, cancellationToken)
             .ConfigureAwait(false);
     }
 }

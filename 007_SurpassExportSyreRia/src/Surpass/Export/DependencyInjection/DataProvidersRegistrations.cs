@@ -1,10 +1,11 @@
 using Microsoft.Extensions.DependencyInjection;
+using Surpass.Api;
 using Surpass.Common.SurpassApi;
 using System;
 
 namespace Surpass.Export.DependencyInjection;
 
-public static class DataProvidersRegistrations
+public static partial class DataProvidersRegistrations
 {
     public static void UseSyreRiaSurpassApiDataProviders(this ItemPortingConfiguration configuration)
     {
