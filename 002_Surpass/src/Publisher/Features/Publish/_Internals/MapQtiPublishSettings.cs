@@ -39,12 +39,14 @@ public static class MapQtiPublishSettings
 
     /// <summary>
     /// Maps the shared QTI fields through the base overload first, then copies the result with the
-    /// four adaptive content lists set. Base fields therefore stay the same in both paths.
+    /// four adaptive content lists set and the package marked adaptive. Base fields therefore stay
+    /// the same in both paths.
     /// </summary>
     public static ExportSettings ToExportSettings(this QtiAdaptiveTestPublishSettings settings)
     {
         return ((QtiPublishSettings)settings).ToExportSettings() with
         {
+            IsAdaptiveTest = true,
             IntroContentSourceList = settings.IntroContentSourceList,
             ExperimentalContentSourceList = settings.ExperimentalContentSourceList,
             AdaptiveContentSourceList = settings.AdaptiveContentSourceList,
