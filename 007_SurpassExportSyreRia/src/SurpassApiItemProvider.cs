@@ -64,8 +64,8 @@ namespace Surpass.Export.SyreRia
         }
 
         /// <summary>
-        /// The tag groups decide the output format. Pacsim questions use the Pacsim mapping, and
-        /// all others use the WordLinc32 mapping with the set passed along.
+        /// The tag groups mark PACSIM questions and protected font styles. Basic pages and
+        /// questions each have their own mapping, with the set passed along.
         /// </summary>
         private static async Task<Item> GetItemAsync(
             SurpassApis api,
