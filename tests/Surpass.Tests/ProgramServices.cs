@@ -2,8 +2,12 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
+using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
+using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Views._ImportItemsInternals;
+using Surpass.Publisher.UI.Views._ImportReportInternals;
 
 namespace Surpass.Tests;
 
@@ -15,9 +19,9 @@ public static class ProgramServices
 {
     private static readonly AppInfo AppInfo = new("Surpass Publisher", "1.0.0");
 
-    public static ServiceCollection Create()
+    public static ServiceCollection Create(IConfiguration? config = null)
     {
-        var config = new ConfigurationBuilder().Build();
+        config ??= new ConfigurationBuilder().Build();
         var services = new ServiceCollection();
         services.AddSingleton<IConfiguration>(config);
 
@@ -28,6 +32,8 @@ public static class ProgramServices
             d.UserAgent = new(AppInfo.UserAgent.Product!.Name, AppInfo.Version);
             d.RequestsPerSecond = 5;
         });
+        // As AddItemPorting's configuration calls x.Services.UseSpreadsheetImport().
+        services.UseSpreadsheetImport();
 
         services
             .AddSingleton(AppInfo)
@@ -37,7 +43,16 @@ public static class ProgramServices
                 x.RequestsPerSecond = 5;
             })
             .AddLoginFeature()
+            .AddAutoUpdateFeature(config, AppInfo)
+            .AddSpreadsheetImportFeature()
             .AddLogging();
+
+        // The Core part of AddImportItemsUI (subjects and the import report), whose file builds with
+        // the WPF project.
+        services.AddTransient<IImportItemsViewDataProvider, ImportItemsViewDataProvider>();
+        services.AddTransient<IImportItemsViewService, ImportItemsViewService>();
+        services.AddTransient<IReportViewService<ItemImportReport>, ReportViewService<ItemImportReport>>();
+        services.AddTransient<IReportSerializer<ItemImportReport>, ItemImportReportCsvSerializer>();
 
         services.SetupInterceptors();
         return services;
