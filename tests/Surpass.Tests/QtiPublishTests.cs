@@ -3,14 +3,9 @@ using System.Xml.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Api;
 using Surpass.Domain;
-using Surpass.DependencyInjection;
 using Surpass.Export;
-using Surpass.Export.DependencyInjection;
-using Surpass.Publisher;
-using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.Features.Publish;
 using Surpass.Publisher.UI;
-using Surpass.Publisher.UI.Views._PublishReportInternals;
 
 namespace Surpass.Tests;
 
@@ -31,7 +26,7 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
     [Fact]
     public async Task Item_list_is_published_with_tags_reporting_groups_and_media_and_the_items_left_out_are_reported()
     {
-        await using var services = await PublishingServicesAsync();
+        await using var services = await ProgramServices.LoggedInAsync(server);
         using var scope = services.CreateScope();
         var settings = new QtiItemsPublishSettings
         {
@@ -95,7 +90,7 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
     [Fact]
     public async Task Adaptive_test_is_published_as_intro_adaptive_and_outro_sections()
     {
-        await using var services = await PublishingServicesAsync();
+        await using var services = await ProgramServices.LoggedInAsync(server);
         using var scope = services.CreateScope();
         var settings = AdaptiveSettings(
             intro: await ItemIdsAsync(services, "GEO-ADAPTIVE-INTRO"),
@@ -123,7 +118,7 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
     [Fact]
     public async Task Adaptive_test_item_in_both_the_experimental_list_and_the_pool_is_reported_and_left_out()
     {
-        await using var services = await PublishingServicesAsync();
+        await using var services = await ProgramServices.LoggedInAsync(server);
         using var scope = services.CreateScope();
         var settings = AdaptiveSettings(intro: [], experimental: [1007], pool: [1007, 1008], outro: []);
 
@@ -150,27 +145,6 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
         OutroContentSourceList = outro.Length > 0 ? "GEO-ADAPTIVE-OUTRO" : null,
         OutroContentItemIds = outro,
     };
-
-    /// <summary>
-    /// The program's services with publishing registered as PublisherApp.RegisterServices registers
-    /// it (and the publish report as AddPublishWizardUI does), logged in to the stand-in server.
-    /// </summary>
-    private async Task<ServiceProvider> PublishingServicesAsync()
-    {
-        var collection = ProgramServices.Create();
-        collection.AddItemPorting(x =>
-        {
-            x.UseSurpassApiContentProviders(d => d.RequestsPerSecond = 5);
-            x.UseSyreRiaExport();
-            x.UseZipArchiver();
-        });
-        collection.AddPublishFeature();
-        collection.AddTransient<IReportViewService<ItemExportReport>, ReportViewService<ItemExportReport>>();
-        collection.AddTransient<IReportSerializer<ItemExportReport>, ItemExportReportPlainTextSerializer>();
-        var services = collection.BuildServiceProvider(validateScopes: true);
-        await services.GetRequiredService<ILoginService>().LoginAsync(server.Address.ToString(), server.UserName, server.Password);
-        return services;
-    }
 
     private static async Task<Api.Version2.ItemLists.Item[]> ItemListAsync(IServiceProvider services, string reference)
         => (await services.GetRequiredService<ISurpassApiVersion2>().ItemLists.GetAsync(reference, default)).Response.Single().Items;

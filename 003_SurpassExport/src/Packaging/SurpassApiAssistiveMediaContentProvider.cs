@@ -13,14 +13,14 @@ public class SurpassApiAssistiveMediaContentProvider : FileContentProvider<Assis
 
     public override async Task<Stream> GetContentAsync(AssistiveMediaFile file, CancellationToken cancellationToken = default)
     {
-        var api = _apisFactory.CreateAssistiveMediaApi();
-
-        // The item's assistive media entry names the media whose data is the file; it throws
-        // NotFoundException when the media is not the item's assistive media.
-        var assistiveMedia = await api.GetAssistiveMediaAsync(file.ItemId, file.MediaId, cancellationToken)
+        // The media must be the item's assistive media (the lookup fails otherwise); its content
+        // is then read as any media's.
+        _ = await _apisFactory.CreateAssistiveMediaApi()
+            .GetAssistiveMediaAsync(file.ItemId, file.MediaId, cancellationToken)
             .ConfigureAwait(false);
 
-        return await api.GetMediaDataAsync(assistiveMedia.Id ?? file.MediaId, cancellationToken)
+        return await _apisFactory.CreateGetMediaApiApi()
+            .GetMediaDataAsync(file.MediaId, cancellationToken)
             .ConfigureAwait(false);
     }
 }

@@ -18,7 +18,7 @@ public static class AdobeInDesignRegistrations
         configuration.Services
             .AddTransient<IAdobeInDesignExporter, AdobeInDesignExporter>()
             
-            .AddTransient<IItemExporterFactory, ItemExporterFactory>()
+            .AddTransient<IItemExporterFactory, AdobeInDesign.DependencyInjection.ItemExporterFactory>()
             .AddTransient<IItemOptionsExporter, ItemOptionsExporter>()
             .AddTransient<IMediaStemExporter, MediaStemExporter>()
             .AddTransient<IStemExporter, StemExporter>()
