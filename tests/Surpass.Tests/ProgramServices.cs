@@ -2,6 +2,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
+using Surpass.Export;
 using Surpass.Export.DependencyInjection;
 using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
@@ -10,6 +11,7 @@ using Surpass.Publisher.UI;
 using Surpass.Publisher.UI.Views._ExportExamsInternals;
 using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
+using Surpass.Publisher.UI.Views._PublishReportInternals;
 
 namespace Surpass.Tests;
 
@@ -35,6 +37,7 @@ public static class ProgramServices
                 d.RequestsPerSecond = 5;
             });
 
+            x.UseSyreRiaExport();
             x.UseSpreadsheetExport();
             x.UseInDesignDocumentExport();
             x.UseScriptExport();
@@ -68,6 +71,11 @@ public static class ProgramServices
         services.AddTransient<IImportItemsViewService, ImportItemsViewService>();
         services.AddTransient<IReportViewService<ItemImportReport>, ReportViewService<ItemImportReport>>();
         services.AddTransient<IReportSerializer<ItemImportReport>, ItemImportReportCsvSerializer>();
+
+        // The Core part of AddPublishWizardUI (the publish report), whose file builds with the WPF
+        // project.
+        services.AddTransient<IReportViewService<ItemExportReport>, ReportViewService<ItemExportReport>>();
+        services.AddTransient<IReportSerializer<ItemExportReport>, ItemExportReportPlainTextSerializer>();
 
         services.SetupInterceptors();
         return services;

@@ -18,8 +18,8 @@ public static class SyreRiaRegistrations
 
         configuration.Services
             .AddTransient<ISyreRiaTestExporter, SyreRiaTestExporter>()
-            .AddTransient<IItemExporterFactory, ItemExporterFactory>()
-            .AddTransient<IItemValidatorFactory, ItemValidatorFactory>()
+            .AddTransient<IItemExporterFactory, SyreRia.DependencyInjection.ItemExporterFactory>()
+            .AddTransient<IItemValidatorFactory, SyreRia.DependencyInjection.ItemValidatorFactory>()
             .AddTransient<IAssessmentExporter, AssessmentExporter>()
             .AddTransient<IItemExporter<InformationPage>, BasicPageExporter<InformationPage>>()
             .AddTransient<IItemValidator<InformationPage>, BasicPageValidator<InformationPage>>()
