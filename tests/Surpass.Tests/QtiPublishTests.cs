@@ -55,7 +55,7 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
 
         using var zip = ZipFile.OpenRead(settings.PackageFilePath);
         Assert.Superset(
-            new HashSet<string> { "geo.cpf", "geo.DriverConfig.zip", "geo_items.xml", "geo_assessment.xml", "geo_assets/502.svg" },
+            new HashSet<string> { "geo.cpf", "geo.DriverConfig.zip", "geo_items.xml", "geo_assessment.xml", "geo_assets/501.png", "geo_assets/502.svg" },
             zip.Entries.Select(x => x.FullName).ToHashSet());
         Assert.All(zip.Entries.Where(x => x.FullName.StartsWith("geo_assets/")), x => Assert.True(x.Length > 0, x.FullName));
         var cpf = Read(zip, "geo.cpf");
@@ -66,7 +66,7 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
         var items = XDocument.Parse(Read(zip, "geo_items.xml")).Descendants(Qti + "item")
             .Where(x => ((string)x.Attribute("ident")!).StartsWith("10P"))
             .ToDictionary(x => (string)x.Attribute("ident")!);
-        Assert.Equal(["10P1009", "10P1010", "10P1007", "10P1008", "10P1011"], items.Keys);
+        Assert.Equal(["10P1009", "10P1010", "10P1001", "10P1003", "10P1007", "10P1008", "10P1011"], items.Keys);
         Assert.Equal(new Dictionary<string, string[]> { ["Topic"] = ["Rivers"], ["reporting_groups"] = ["RIVERS"] }, Fields(items["10P1007"]));
         Assert.Equal(["Pacsim", "Rivers"], Fields(items["10P1008"])["Topic"]);
         Assert.Equal(["true", "false"], new[] { "10P1007", "10P1008" }
@@ -105,9 +105,9 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
         var sections = XDocument.Parse(Read(zip, "adaptive_assessment.xml")).Descendants(Qti + "assessment").Single()
             .Elements(Qti + "section").ToArray();
         Assert.Equal(["Intro", null, "Outro"], sections.Select(x => (string?)x.Attribute("title")));
-        Assert.Equal([["10P1009", "10P1010"], ["10P1007", "10P1008"], ["10P1011"]],
+        Assert.Equal([["10P1009", "10P1010"], ["10P1001", "10P1003", "10P1007", "10P1008"], ["10P1011"]],
             sections.Select(x => x.Elements(Qti + "itemref").Select(r => (string)r.Attribute("linkrefid")!).ToArray()));
-        Assert.Equal(["10P1009", "10P1010", "10P1007", "10P1008", "10P1011"], ItemIdents(zip, "adaptive_items.xml"));
+        Assert.Equal(["10P1009", "10P1010", "10P1001", "10P1003", "10P1007", "10P1008", "10P1011"], ItemIdents(zip, "adaptive_items.xml"));
         // Pool items are checked for the adaptive test's tags, intro and outro items are not.
         Assert.Contains(result.Report.Single(x => x.PublishId == "10P1007").Errors, x => x.Message.StartsWith("IRT tags"));
         Assert.Empty(result.Report.Single(x => x.PublishId == "10P1009").Errors);
