@@ -2,6 +2,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Common.SurpassApi;
 using Surpass.DependencyInjection;
+using Surpass.Export;
 using Surpass.Export.DependencyInjection;
 using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
@@ -13,6 +14,7 @@ using Surpass.Publisher.UI.Views._ExportExamsInternals;
 using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
 using Surpass.Publisher.UI.Views._PublishItemsInternals;
+using Surpass.Publisher.UI.Views._PublishReportInternals;
 
 namespace Surpass.Tests;
 
@@ -38,6 +40,7 @@ public static class ProgramServices
                 d.RequestsPerSecond = 5;
             });
 
+            x.UseSyreRiaExport();
             x.UseSpreadsheetExport();
             x.UseInDesignDocumentExport();
             x.UseScriptExport();
@@ -78,6 +81,11 @@ public static class ProgramServices
         services.AddTransient<IItemListLiveSearchService, ItemListLiveSearchService>();
         services.AddTransient<IPublishItemsViewService, PublishItemsViewService>();
         services.AddTransient<IPublishItemsViewDataContext, PublishItemsViewDataContext>();
+
+        // The Core part of AddPublishWizardUI (the publish report), whose file builds with the WPF
+        // project.
+        services.AddTransient<IReportViewService<ItemExportReport>, ReportViewService<ItemExportReport>>();
+        services.AddTransient<IReportSerializer<ItemExportReport>, ItemExportReportPlainTextSerializer>();
 
         services.SetupInterceptors();
         return services;
