@@ -8,9 +8,12 @@ using Surpass.Import.DependencyInjection;
 using Surpass.Publisher;
 using Surpass.Publisher.Features.Login;
 using Surpass.Publisher.UI;
+using Surpass.Publisher.UI.Components;
+using Surpass.Publisher.UI.Components._ItemListLiveSearchInternals;
 using Surpass.Publisher.UI.Views._ExportExamsInternals;
 using Surpass.Publisher.UI.Views._ImportItemsInternals;
 using Surpass.Publisher.UI.Views._ImportReportInternals;
+using Surpass.Publisher.UI.Views._PublishItemsInternals;
 using Surpass.Publisher.UI.Views._PublishReportInternals;
 
 namespace Surpass.Tests;
@@ -71,6 +74,13 @@ public static class ProgramServices
         services.AddTransient<IImportItemsViewService, ImportItemsViewService>();
         services.AddTransient<IReportViewService<ItemImportReport>, ReportViewService<ItemImportReport>>();
         services.AddTransient<IReportSerializer<ItemImportReport>, ItemImportReportCsvSerializer>();
+
+        // The Core part of AddUiComponents and AddPublishItemsUI (the item list live search and the
+        // list's items), whose files build with the WPF project.
+        services.AddTransient<IItemListLiveSearchDataProvider, ItemListLiveSearchDataProvider>();
+        services.AddTransient<IItemListLiveSearchService, ItemListLiveSearchService>();
+        services.AddTransient<IPublishItemsViewService, PublishItemsViewService>();
+        services.AddTransient<IPublishItemsViewDataContext, PublishItemsViewDataContext>();
 
         // The Core part of AddPublishWizardUI (the publish report), whose file builds with the WPF
         // project.

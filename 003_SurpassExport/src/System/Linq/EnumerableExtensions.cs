@@ -64,6 +64,12 @@ public static class EnumerableExtensions
         source.GroupAdjacent((x, y) => condition(x) && condition(y));
 
     /// <summary>
+    ///     Projects each element and puts the results into an array.
+    /// </summary>
+    public static TResult[] ToArray<T, TResult>(this IEnumerable<T> source, Func<T, TResult> selector) =>
+        source.Select(selector).ToArray();
+
+    /// <summary>
     ///     Tells whether any two strings of the source are equal under the given comparison.
     /// </summary>
     public static bool ContainsDuplicates(this IEnumerable<string> source, StringComparison comparison)
