@@ -1,11 +1,10 @@
-using Surpass.ItemPorting.PackageGenerator;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Data;
 using System.ComponentModel;
 
-namespace Surpass.Publisher.App.UI.MainView.PublishItemsTab
+namespace Surpass.Publisher.UI.Views._PublishItemsInternals
 {
     /// <summary>
     /// Lógica de interacción para ItemListView.control.xaml
