@@ -14,7 +14,7 @@ namespace Surpass.Tests;
 public class FilePackageArchiverTests
 {
     /// <summary>
-    /// Serves media by id in place of UseSurpassApiContentProviders, which is not built yet.
+    /// Serves generated media by id in place of UseSurpassApiContentProviders, so the package needs no server.
     /// </summary>
     private class MediaStore(Dictionary<long, byte[]> media) : FileContentProvider<MediaFile>
     {
