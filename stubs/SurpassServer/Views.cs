@@ -143,6 +143,7 @@ public sealed class Views(Store store)
             ["sourceMaterials"] = SdkMedia(item["sourceMaterials"]),
             ["mediaItems"] = SdkMedia(item["mediaItems"]),
             ["stemComponents"] = Store.Array(Objects(item["stem"]).Select(SdkComponent)),
+            ["supportingContentComponents"] = Store.Array(Objects(item["supportingContent"]).Select(SdkSupportingComponent)),
             ["tools"] = item["tools"]?.DeepClone() ?? new JsonArray(),
             ["assistiveMedia"] = item["assistiveMediaId"] is { } assistive ? new JsonObject { ["id"] = (long)assistive } : null,
         };
@@ -196,6 +197,16 @@ public sealed class Views(Store store)
         ["mathMl"] = (string?)component["mathMl"],
         ["media"] = component["mediaId"] is { } mediaId ? new JsonObject { ["id"] = (long)mediaId } : null,
     };
+
+    /// <summary>
+    /// A component with its content type: media when it names a media file, else MathML or text.
+    /// </summary>
+    private static JsonObject SdkSupportingComponent(JsonObject component)
+    {
+        var view = SdkComponent(component);
+        view["contentType"] = component["mediaId"] is not null ? "Media" : component["mathMl"] is not null ? "MathMl" : "RichText";
+        return view;
+    }
 
     public static JsonObject SdkBasicPage(JsonObject item) => new()
     {

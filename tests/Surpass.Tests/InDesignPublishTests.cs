@@ -47,6 +47,7 @@ public class InDesignPublishTests(StandInServer server)
                 ["10P1009", "10P1010", "10P1001", "10P1002", "10P1003", "10P1004", "10P1005", "10P1006", "10P1011"],
                 root.Elements().Select(x => (string)x.Attribute("id")!));
             Assert.Equal(["10P1007", "10P1008"], root.Element("itemSet")!.Elements("item").Select(x => (string)x.Attribute("id")!));
+            Assert.Equal(["The Nile ends in a delta north of Cairo.\r"], root.Element("itemSet")!.Element("sharedContent")!.Elements("sharedStemText").Select(x => x.Value));
             Assert.Equal(["1. ", "2. ", "3. ", "4. ", "5. ", "6. ", "7. "], root.Descendants("questionNumber").Select(x => x.Value));
 
             Assert.Equal(["Welcome to the geography test.\r", "You have 30 minutes.\r"], Texts(Item("10P1009"), "stemText"));

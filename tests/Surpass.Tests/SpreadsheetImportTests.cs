@@ -212,6 +212,28 @@ public sealed class SpreadsheetImportTests(StandInServer server) : IDisposable
         Assert.Equal(before, Counts());
     }
 
+    [Fact]
+    public async Task A_zip_without_a_spreadsheet_and_a_file_in_use_are_refused_with_their_own_messages()
+    {
+        await using var services = await ProgramServices.LoggedInAsync(server);
+        var import = services.GetRequiredService<ISpreadsheetImportService>();
+        var zip = Path.Combine(_folder, "media-only.zip");
+        using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+        {
+            archive.CreateEntry("delta.png");
+        }
+
+        var noXlsx = await Assert.ThrowsAsync<AppException>(() => import.ValidatePackageAsync(zip, Geography, default));
+        AppException inUse;
+        using (File.Open(zip, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        {
+            inUse = await Assert.ThrowsAsync<AppException>(() => import.ValidatePackageAsync(zip, Geography, default));
+        }
+
+        Assert.Equal("No .XLSX file found in the ZIP archive.", noXlsx.Message);
+        Assert.StartsWith("There is an issue importing the file.", inUse.Message);
+    }
+
     /// <summary>
     /// The downloaded template, with more columns after its header row.
     /// </summary>

@@ -21,6 +21,5 @@ public enum AppErrorCode
     ItemListNotFound,
     Forbidden,
     Unauthorized,
-    UnathorizedAccess,
     SchoolHtmlExport_MissingAnonymisationCode
 }

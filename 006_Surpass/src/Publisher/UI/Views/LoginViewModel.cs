@@ -103,6 +103,8 @@ public partial class LoginViewModel : ObservableValidator
 			return;
 		}
 
+		await _settingsStorage.SaveSettingAsync(new SettingModel { LastUsedUrl = SurpassUrl });
+
 		// Sent only after a successful login.
 		WeakReferenceMessenger.Default.Send(new UserLoggedInMessage
 		{

@@ -59,9 +59,14 @@ public class SpreadsheetImportService : ISpreadsheetImportService
 
             return session;
         }
+        catch(FileNotFoundException ex)
+        {
+            // Such as a ZIP archive that holds no XLSX file: its message is the user's message.
+            throw new AppException(AppErrorCode.CommonError, ex.Message, ex);
+        }
         catch(IOException)
         {
-            // An IOException, such as a file locked by another program, becomes a user message.
+            // Any other IOException, such as a file locked by another program, becomes a user message.
             // Other exceptions propagate unchanged.
             throw new AppException(AppErrorCode.CommonError, "There is an issue importing the file. It may be that the file is already open or in use by another application");
         }

@@ -115,7 +115,7 @@ namespace Surpass.Publisher.UI.Views._ExportExamsInternals
             {
                 // Escape
             }
-            catch (AppException ex) when (ex.ErrorCode == AppErrorCode.UnathorizedAccess)
+            catch (AppException ex) when (ex.ErrorCode == AppErrorCode.Forbidden)
             {
                 // No property change is raised here. The IsLoading update in finally re-announces
                 // IsEnabled and Watermark, which picks up this flag.
