@@ -169,6 +169,11 @@ internal class EssayQuestionResponseExporter : HtmlExporter<EssayQuestionResult>
 
     private static void SanitizeAttributes(HtmlDocument htmlDoc)
     {
+        foreach (var scriptNode in htmlDoc.SelectNodesOrEmpty("//script").ToArray())
+        {
+            scriptNode.Remove();
+        }
+
         var nodesWithAttributes = htmlDoc.SelectNodesOrEmpty("//*");
         foreach (var nodeWithAttributes in nodesWithAttributes)
         {
@@ -176,6 +181,7 @@ internal class EssayQuestionResponseExporter : HtmlExporter<EssayQuestionResult>
                 x => x.Name
                     is "contenteditable"
                     or "data-cke-filler"
+                    || x.Name.StartsWith("on", StringComparison.OrdinalIgnoreCase)
             );
         }
     }

@@ -155,12 +155,17 @@ namespace Surpass.Export.ExamsHtml
 
         private static void SanitizeAttributes(HtmlDocument htmlDoc)
         {
+            foreach (var script in htmlDoc.SelectNodesOrEmpty("//script").ToArray())
+            {
+                script.Remove();
+            }
+
             var attributesToRemove = new[] { "contenteditable", "data-cke-filler" };
             var elements = htmlDoc.SelectNodesOrEmpty("//*");
 
             foreach (var element in elements)
             {
-                element.Attributes.Remove((x) => attributesToRemove.Contains(x.Name));
+                element.Attributes.Remove((x) => attributesToRemove.Contains(x.Name) || x.Name.StartsWith("on", StringComparison.OrdinalIgnoreCase));
             }
         }
     }
