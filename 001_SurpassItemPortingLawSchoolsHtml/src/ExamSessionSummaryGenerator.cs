@@ -47,7 +47,17 @@ namespace Surpass.Export.ExamsHtml
 
         private static void AppendRow(StringBuilder builder, params string[] cells)
         {
-            builder.AppendLine(string.Join(_separator, cells));
+            builder.AppendLine(string.Join(_separator, Array.ConvertAll(cells, EscapeCell)));
+        }
+
+        private static string EscapeCell(string cell)
+        {
+            if (cell == null || cell.IndexOfAny(new[] { _separator, '"', '\r', '\n' }) < 0)
+            {
+                return cell;
+            }
+
+            return "\"" + cell.Replace("\"", "\"\"") + "\"";
         }
     }
 }
