@@ -1,7 +1,7 @@
 // Stand-in for the remote Surpass server: its operations API under "oapi/", as Surpass.Api's Oapi
 // clients and Surpass.Common.SurpassApi's ExtendedSurpassApi call it. Single resources answer
 // {response}, lists {count, totalPages, skip, top, results}; the filters are read in the forms these
-// clients send ("VersionOriginalId=1||VersionOriginalId=2&&IsDeleted=false", "Id == 5",
+// clients send ("(VersionOriginalId=1||VersionOriginalId=2)&&IsDeleted=false", "Id == 5",
 // "ItemListItems.Any(x => x.ItemListId == 7) && IsDeleted = false", "subject.reference = GEO",
 // "SubjectTagValues.Count()>0").
 using System.Text.Json.Nodes;

@@ -115,13 +115,13 @@ internal class ItemApi(
 
     /// <summary>
     /// For IDs 5 and 7 this gives
-    /// "VersionOriginalId=5||VersionOriginalId=7&amp;&amp;IsDeleted=false".
+    /// "(VersionOriginalId=5||VersionOriginalId=7)&amp;&amp;IsDeleted=false".
     /// </summary>
     private static string GetItemsFilter(IEnumerable<long> ids)
     {
         var filters = ids.Select(id => $"VersionOriginalId={id}");
 
-        return $"{string.Join("||", filters)}&&IsDeleted=false";
+        return $"({string.Join("||", filters)})&&IsDeleted=false";
     }
 
     /// <summary>
