@@ -37,8 +37,8 @@ internal abstract class ApiBase
         using var client = await _clientFactory.CreateApiClientAsync();
         using var response = await requestAsync(client);
 
-        // Only 401 and 400 become exceptions here; every other status falls through to body
-        // parsing.
+        // 401 and 400 get specific exceptions here; any other non-success status is rejected
+        // before body parsing.
         switch (response.StatusCode)
         {
             // 401
@@ -64,6 +64,16 @@ internal abstract class ApiBase
 
                 throw badRequestException;
         }
+
+        if (!response.IsSuccessStatusCode)
+            throw new ApiException(
+                new HttpRequestException(
+                    "The API returned an error status.",
+                    null,
+                    response.StatusCode
+                ),
+                "API request failed"
+            );
 
         // The body must be read before the response is disposed at method exit.
         var content = await response.Content.ReadFromJsonAsync<ApiV2Response<T>>(
