@@ -38,7 +38,7 @@ public abstract class Publisher<TSettings, TItem> : IPublisher<TSettings>
         // Settings and Reporter are per-call state. A single instance must not run two publishes
         // at once.
         Settings = settings;
-        Reporter = new(progress);
+        Reporter = new(progress ?? new System.Progress<PublishProgress>());
 
         LoggerExtensions.StartingToPublish(Logger, settings.Format);
 
