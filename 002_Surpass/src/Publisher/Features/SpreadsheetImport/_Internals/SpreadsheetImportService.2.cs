@@ -77,7 +77,7 @@ public class SpreadsheetImportService : ISpreadsheetImportService
     return new SpreadsheetImportSettings()
     {
       AddImportedItemsToList = settings.AddImportedItemsToList,
-      Subject = new Subject()
+      Subject = new()
       {
         Id = settings.Subject.Id,
         Name = settings.Subject.Name,
