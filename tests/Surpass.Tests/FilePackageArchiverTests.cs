@@ -87,7 +87,9 @@ public class FilePackageArchiverTests
         var drawing = new ResizedMediaFile(new MediaFile("media/drawing.svg", 2), new MediaScaling(150));
         var sound = new MediaFile("media/sound.wav", 3);
         var clip = new ResizedMediaFile(new MediaFile("media/clip.mp4", 4), new MediaScaling(24));
+        // A thumbnail may name its original by another entry of the same path.
         var package = new FilePackage(photo, drawing, sound, clip,
+            new ThumbnailFile("thumbs/photo_small.jpg", new MediaFile("media/photo.png", 1), new(20)),
             new ThumbnailFile("thumbs/photo.jpg", photo, new(50)),
             new ThumbnailFile("thumbs/drawing.svg", drawing, new(50)),
             new ThumbnailFile("thumbs/sound.jpg", sound, new(50)),
@@ -100,7 +102,7 @@ public class FilePackageArchiverTests
         Assert.Equal(
             new[] { "media/clip.mp4", "media/clip_orig.mp4", "media/drawing.svg", "media/drawing_orig.svg",
                 "media/photo.png", "media/photo_orig.png", "media/sound.wav",
-                "thumbs/clip.jpg", "thumbs/drawing.svg", "thumbs/photo.jpg", "thumbs/sound.jpg" },
+                "thumbs/clip.jpg", "thumbs/drawing.svg", "thumbs/photo.jpg", "thumbs/photo_small.jpg", "thumbs/sound.jpg" },
             zip.Entries.Select(x => x.FullName).Order(StringComparer.Ordinal));
         Assert.Equal(800, ImageWidth(zip, "media/photo_orig.png"));
         Assert.Equal(400, ImageWidth(zip, "media/photo.png"));

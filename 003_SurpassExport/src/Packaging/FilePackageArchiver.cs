@@ -101,9 +101,10 @@ public class FilePackageArchiver : IFilePackageArchiver
         var originals = filesByType[0].ToHashSet(new RelativePathEquilityComparer());
         var otherFiles = filesByType[1].Cast<ThumbnailFile>().ToLookup(
             x => originals.Contains(x.Source) ? (byte)2 : (byte)3);
-        // Lookup keys use FileEntry's own equality, so indexing with an original only finds
-        // thumbnails whose Source compares equal by that equality, not by path.
-        ILookup<FileEntry, ThumbnailFile> originalThumbnails = otherFiles[2].ToLookup(x => x.Source);
+        // Thumbnails of originals are keyed by relative path, so indexing with an original finds
+        // every thumbnail whose Source shares its path.
+        ILookup<FileEntry, ThumbnailFile> originalThumbnails =
+            otherFiles[2].ToLookup(x => x.Source, new RelativePathEquilityComparer());
         ILookup<FileEntry, ThumbnailFile> thumbnailsOnly = otherFiles[3].ToLookup(x => x.Source);
         return new FilesSortResult(originals, originalThumbnails, thumbnailsOnly);
     }
