@@ -14,7 +14,7 @@ public class ResizedFileContentProvider : FileContentProvider<ResizedMediaFile>
         // The provider is chosen by the runtime type of Source, not by ResizedMediaFile itself.
         var sourceType = file.Source.GetType();
         var provider = _contentProviderResolver.GetContentProvider(sourceType);
-        return await provider.GetContentAsync(file, cancellationToken)
+        return await provider.GetContentAsync(file.Source, cancellationToken)
             .ConfigureAwait(false);
     }
 }
