@@ -45,7 +45,7 @@ namespace Surpass.Export.Packaging
             HttpContentHeaders contentHeaders = response.ContentHeaders;
             string filename = contentHeaders.ContentDisposition.FileName;
             string mediaType = contentHeaders.ContentType.MediaType;
-            string fileName = await response.Content.ReadAsStringAsync();
+            string fileName = filename;
 
             // The extension comes from the Content-Disposition file name, not from the media type.
             string extension = FileUtility.NormalizeExtension(Path.GetExtension(filename));
