@@ -49,15 +49,15 @@ public class SvgResizer : IFileResizer
 			return false;
 		}
 
-		SetAttributeValue(svgNode, _widthName, $"{newWidth:0.##}");
-		SetAttributeValue(svgNode, _heightName, $"{newHeight:0.##}");
+		SetAttributeValue(svgNode, _widthName, FormattableString.Invariant($"{newWidth:0.##}"));
+		SetAttributeValue(svgNode, _heightName, FormattableString.Invariant($"{newHeight:0.##}"));
 
 		// Without a viewBox, one is added with the original size so the drawing is scaled to the
 		// new width and height rather than cropped; e.g. 400x200 shrunk to 200x100 gets viewBox "0
 		// 0 400 200".
 		if (!viewBoxSize.HasValue)
 		{
-			SetAttributeValue(svgNode, _viewBoxName, $"0 0 {width} {height}");
+			SetAttributeValue(svgNode, _viewBoxName, FormattableString.Invariant($"0 0 {width} {height}"));
 		}
 
 		return true;
