@@ -222,6 +222,7 @@ public class MultiSelection
     {
         var selectorInternalAccessor = new SelectorInternalApi(selector);
         selectorInternalAccessor.CanSelectMultiple = _defaultCanSelectMultiple[selector];
+        _defaultCanSelectMultiple.Remove(selector);
     }
 
     private static void SubscribeToSourceCollectionChanged(Selector selector, INotifyCollectionChanged source)
