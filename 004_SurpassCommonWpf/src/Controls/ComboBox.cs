@@ -215,6 +215,8 @@ public class ComboBox : System.Windows.Controls.ComboBox
 
     public override void OnApplyTemplate()
     {
+        base.OnApplyTemplate();
+
         PART_ScrollViewer = GetTemplateChild("PART_ScrollViewer") as ScrollViewer;
 
         // Handlers are detached from the previous template's parts first so that re-templating
