@@ -18,7 +18,7 @@ public class WizardAutomationPeer : TabControlAutomationPeer
     protected override List<AutomationPeer> GetChildrenCore()
     {
         Wizard wizard = (Wizard)base.Owner;
-        List<AutomationPeer> core = base.GetChildrenCore();
+        List<AutomationPeer> core = base.GetChildrenCore() ?? new List<AutomationPeer>();
 
         // Template parts may be missing from a custom template; absent buttons are skipped rather
         // than added.
