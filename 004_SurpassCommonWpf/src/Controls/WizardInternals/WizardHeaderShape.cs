@@ -27,6 +27,7 @@ internal class WizardHeaderShape : Shape
             context.LineTo(new(19, 6), true, true);
             context.LineTo(new(0, 6), true, true);
             context.LineTo(new(16, 3), true, true);
+            context.Close();
             geometry.Freeze();
             return geometry;
         }
@@ -54,6 +55,7 @@ internal class WizardHeaderShape : Shape
         context.LineTo(point2, true, true);
         context.LineTo(point3, true, true);
         context.LineTo(point4, true, true);
+        context.Close();
         geometry.Freeze();
 
         drawingContext.DrawGeometry(Fill, new Pen(Stroke, StrokeThickness), geometry);
