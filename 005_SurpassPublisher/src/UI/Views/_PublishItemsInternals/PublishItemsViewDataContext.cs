@@ -24,12 +24,13 @@ public class PublishItemsViewDataContext : IPublishItemsViewDataContext
         // order the API returns them in; a duplicate id in the input is fetched again and
         // overwrites its entry.
         var items = new Dictionary<long, Item>(itemIds.Count());
-        // Batches of 50 are skipped by how many distinct ids have come back so far, so if a batch
-        // returns fewer items than requested the loop asks for an overlapping batch and may never
-        // finish.
-        while (items.Count < itemIds.Count())
+        // Batches of 50 are taken by position in the requested list, so each batch is asked for
+        // once whatever number of items it returns.
+        var offset = 0;
+        while (offset < itemIds.Count())
         {
-            var ct = itemIds.Skip(items.Count).Take(50);
+            var ct = itemIds.Skip(offset).Take(50);
+            offset += 50;
             var response = await _oapi.Items.GetAsync(ct, cancellationToken).ConfigureAwait(false);
             foreach (var item in response.Results)
             {

@@ -27,8 +27,8 @@ public class PublishItemsViewDataContext : IPublishItemsViewDataContext
 
     private async Task<IEnumerable<Api.Oapi.Items.Item>> GetOapiItemsAsync(IEnumerable<long> itemIds, CancellationToken cancellationToken)
     {
-        // Keyed by id, so an id returned twice is stored once; the loop ends only when every
-        // requested id has an entry.
+        // Keyed by id, so an id returned twice is stored once; each block of requested ids is
+        // asked for once.
         var items = new Dictionary<long, Api.Oapi.Items.Item>(itemIds.Count());
 
         // We need this "while" loop because 'GetAsync' only returns
@@ -38,11 +38,13 @@ public class PublishItemsViewDataContext : IPublishItemsViewDataContext
         // in pages of 50 (e.g. `/api/items?ids=1,2,3...48,49&page=1`) and, on each page (50 items additional),
         // if we find any item set, we need to ask the items from that item set; so that we
         // (basically) increase the amount of items we've (at least) asked for additional 50 items in total.
-        while (items.Count < itemIds.Count())
+        var offset = 0;
+        while (offset < itemIds.Count())
         {
-            // Skip by the count already loaded, so each pass asks for the next block of at most 50
-            // ids, e.g. 120 ids take three calls of 50, 50 and 20.
-            var requestIds = itemIds.Skip(items.Count).Take(50);
+            // Skip by position in the requested list, so each pass asks for the next block of at
+            // most 50 ids, e.g. 120 ids take three calls of 50, 50 and 20.
+            var requestIds = itemIds.Skip(offset).Take(50);
+            offset += 50;
             var results = await _oapi.Items.GetAsync(requestIds, cancellationToken).ConfigureAwait(false);
             
             foreach (var item in results.Results)
