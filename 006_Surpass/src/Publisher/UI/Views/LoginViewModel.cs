@@ -72,16 +72,25 @@ public partial class LoginViewModel : ObservableValidator
 	{
 		IsSurpassUrlLoading = true;
 
-		var setting = await _settingsStorage.GetSettingAsync();
-
-		if (setting is not null)
+		try
 		{
-			// A null stored URL becomes empty so the Required check reports it.
-			SurpassUrl = setting.LastUsedUrl ?? string.Empty;
-			OnPropertyChanged(nameof(IsUsernameFocused));
-		}
+			var setting = await _settingsStorage.GetSettingAsync();
 
-		IsSurpassUrlLoading = false;
+			if (setting is not null)
+			{
+				// A null stored URL becomes empty so the Required check reports it.
+				SurpassUrl = setting.LastUsedUrl ?? string.Empty;
+				OnPropertyChanged(nameof(IsUsernameFocused));
+			}
+		}
+		catch (Exception ex)
+		{
+			_router.ShowErrorDialog(ex.Message);
+		}
+		finally
+		{
+			IsSurpassUrlLoading = false;
+		}
 	}
 
 	public IAsyncRelayCommand LoginCommand { get; }
