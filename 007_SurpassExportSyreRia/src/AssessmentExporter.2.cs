@@ -66,9 +66,9 @@ public class AssessmentExporter : IAssessmentExporter
         medias = medias.Union(medias1);
         validationErrors = validationErrors.Concat(expItemReports);
 
-        // This is the mirror of the experimental filter: items shared with the experimental list
-        // are excluded here and appear only in the adaptive set.
-        var (adaptiveItems, sourceMaterials2, medias2, adaptiveItemReports) = ProceedItemsExport(test.Items.ExceptBy(test.ExperimentalItems.Select(x => x.PublishId), item => item.PublishId).ToArray(), settings);
+        // Unlike the experimental filter, items shared with the experimental list are kept here
+        // and appear only in the adaptive set.
+        var (adaptiveItems, sourceMaterials2, medias2, adaptiveItemReports) = ProceedItemsExport(test.Items.ToArray(), settings);
         sourceMaterials = sourceMaterials.Union(sourceMaterials2);
         medias = medias.Union(medias2);
         validationErrors = validationErrors.Concat(adaptiveItemReports);
