@@ -6,8 +6,8 @@ namespace Surpass.Export.SyreRia;
 internal static class AdaptiveTestPoolsValidator
 {
     /// <summary>
-    /// An item in both the experimental list and the adaptive pool is reported as an error: the
-    /// export leaves it out of both.
+    /// An item in both the experimental list and the adaptive pool is reported as a warning: the
+    /// export keeps it in the experimental set only.
     /// </summary>
     public static IEnumerable<ItemExportReport> Validate(AdaptiveTest test)
     {
@@ -17,7 +17,7 @@ internal static class AdaptiveTestPoolsValidator
             .Where(item => adaptiveIds.Contains(item.PublishId))
             .DistinctBy(item => item.PublishId)
             .Select(item => new ItemExportReport(item.PublishId,
-                [new ErrorMessage(ErrorLevel.Error, "Item is in both the experimental and the adaptive content lists")]))
+                [new ErrorMessage(ErrorLevel.Warning, "Item is in both the experimental and the adaptive content lists; it is exported as experimental only")]))
             .ToArray();
     }
 }

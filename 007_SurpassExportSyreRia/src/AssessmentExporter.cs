@@ -49,7 +49,7 @@ public class AssessmentExporter : IAssessmentExporter
         report = report.Concat(introItemExportsReports);
 
         var (experimentalItems, experimentalSourceMaterials, experimentalFileEntries, experimentalItemExportsReports) =
-            ProceedItemsExport(test.ExperimentalItems.ExceptBy(test.Items.Select(x => x.PublishId), item => item.PublishId).ToArray(),
+            ProceedItemsExport(test.ExperimentalItems.ToArray(),
                 settings);
         experimentalSourceMaterials = introSourceMaterials.Union(experimentalSourceMaterials);
         experimentalFileEntries = introFileEntries.Union(experimentalFileEntries);

@@ -116,7 +116,7 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
     }
 
     [Fact]
-    public async Task Adaptive_test_item_in_both_the_experimental_list_and_the_pool_is_reported_and_left_out()
+    public async Task Adaptive_test_item_in_both_the_experimental_list_and_the_pool_is_exported_once_with_a_warning()
     {
         await using var services = await ProgramServices.LoggedInAsync(server);
         using var scope = services.CreateScope();
@@ -126,8 +126,9 @@ public sealed class QtiPublishTests(StandInServer server) : IDisposable
             .PublishAsync(settings, new SyncProgress([]), default);
 
         using var zip = ZipFile.OpenRead(settings.PackageFilePath);
-        Assert.False(result.Report.Single(x => x.PublishId == "10P1007").IsSuccess);
-        Assert.Equal(["10P1008"], ItemIdents(zip, "adaptive_items.xml"));
+        Assert.All(result.Report.Where(x => x.PublishId == "10P1007"), x => Assert.True(x.IsSuccess));
+        Assert.Contains(result.Report.SelectMany(x => x.Errors), x => x.Level == ErrorLevel.Warning && x.Message.StartsWith("Item is in both"));
+        Assert.Equal(["10P1007", "10P1008"], ItemIdents(zip, "adaptive_items.xml"));
     }
 
     private QtiAdaptiveTestPublishSettings AdaptiveSettings(long[] intro, long[] experimental, long[] pool, long[] outro) => new()
