@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Serialization = Surpass.Export.SyreRia.Serialization;
@@ -72,7 +73,7 @@ namespace Surpass.Export.SyreRia
             }
 
             // Only point values are read. Other units fail to parse and leave the margin at 0.
-            return double.TryParse(PtSizePattern().Match(marginStr).Groups[1].Value.Trim(), out marginValue);
+            return double.TryParse(PtSizePattern().Match(marginStr).Groups[1].Value.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out marginValue);
         }
 
         private static bool IsAllowedHalignValue(string value) =>

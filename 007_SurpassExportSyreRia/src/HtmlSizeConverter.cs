@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace Surpass.Export.SyreRia;
@@ -9,7 +10,7 @@ public static partial class HtmlSizeConverter
         var match = SizePattern().Match(size);
         // Group 1 is the number and group 2 the unit. Text with no digits, or a malformed number
         // such as "1.2.3", fails.
-        if (!match.Success || !double.TryParse(match.Groups[1].Value, out var num))
+        if (!match.Success || !double.TryParse(match.Groups[1].Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var num))
         {
             sizePt = 0.0;
             return false;
@@ -40,7 +41,7 @@ public static partial class HtmlSizeConverter
     public static bool TryConvertToCharacters(string size, out int sizeChr)
     {
         var match = SizePattern().Match(size);
-        if (!match.Success || !double.TryParse(match.Groups[1].Value, out var num))
+        if (!match.Success || !double.TryParse(match.Groups[1].Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var num))
         {
             sizeChr = 0;
             return false;
