@@ -118,7 +118,12 @@ namespace Surpass.Export.SyreRia
                 }
                 else if (htmlItem.First().IsImage())
                 {
-                    yield return htmlItem.Single().ToHostedMatimage(hostinBaseUrl);
+                    // Adjacent images, or an image next to a table, share a group; each becomes its
+                    // own entry.
+                    foreach (var node in htmlItem)
+                    {
+                        yield return node.IsImage() ? node.ToHostedMatimage(hostinBaseUrl) : node.ToMatextension();
+                    }
                 }
                 else
                 {

@@ -82,9 +82,19 @@ namespace Surpass.Export.SyreRia
             foreach (var group in groups)
             {
                 var isImage = group.First().IsImage();
-                // Each image forms its own group, so Single holds; the image is yielded without
-                // the surrounding formatting tag.
-                yield return isImage ? group.Single() : sourceTag.Clone(group);
+                // Adjacent images share a group; each image is yielded without the surrounding
+                // formatting tag.
+                if (isImage)
+                {
+                    foreach (var image in group)
+                    {
+                        yield return image;
+                    }
+                }
+                else
+                {
+                    yield return sourceTag.Clone(group);
+                }
             }
         }
 
