@@ -57,7 +57,7 @@ namespace Surpass.Export.SyreRia
             {
                 // Order is top, left, bottom, right, and a missing side is 0. For example,
                 // "margin-left: 12pt" gives "0, 12, 0, 0".
-                var inset = $"{marginPtTop}, {marginPtLeft}, {marginPtBottom}, {marginPtRight}";
+                var inset = FormattableString.Invariant($"{marginPtTop}, {marginPtLeft}, {marginPtBottom}, {marginPtRight}");
                 flow.AsFlow_MatType.Inset = inset;
                 flow.AsFlowType.Inset = inset;
             }

@@ -43,7 +43,7 @@ public static class FontExtensions
         {
             if (HtmlSizeConverter.TryConvertToPoints(sizeAttribute.Value, out var sizePt))
             {
-                sizeAttribute.Value = $"{sizePt}";
+                sizeAttribute.Value = FormattableString.Invariant($"{sizePt}");
                 return;
             }
 

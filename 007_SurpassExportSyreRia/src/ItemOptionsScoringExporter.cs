@@ -1,3 +1,4 @@
+using System.Globalization;
 using Surpass.Export.SyreRia.Serialization;
 
 namespace Surpass.Export.SyreRia;
@@ -118,7 +119,7 @@ public class ItemOptionsScoringExporter : IItemOptionsScoringExporter
                             // Add, not Set, so the shares of the selected correct options
                             // accumulate.
                             Action = SetvarTypeAction.Add,
-                            Value = correctOptionWeight.ToString()
+                            Value = correctOptionWeight.ToString(CultureInfo.InvariantCulture)
                         }
                     }
                 })

@@ -135,7 +135,7 @@ namespace Surpass.Export.SyreRia
                 }
                 else if (HtmlSizeConverter.TryConvertToPoints(value, out var points))
                 {
-                    newStyle.Add(getKeyValueStr(key, $"{points}pt"));
+                    newStyle.Add(getKeyValueStr(key, FormattableString.Invariant($"{points}pt")));
                 }
             }
 
