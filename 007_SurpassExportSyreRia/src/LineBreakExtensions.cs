@@ -93,11 +93,11 @@ namespace Surpass.Export.SyreRia
             var paragraph = htmlDoc.CreateElement("p");
 
             // When the walk reaches the document root, the root is left out and the top-level
-            // ancestor is moved into the new paragraph, which is appended at the end of the root.
+            // ancestor is moved into the new paragraph, which takes its place in the root.
             if (node.Name == "#document")
             {
                 parentLine.Remove(node);
-                node.AppendChild(paragraph);
+                node.InsertBefore(paragraph, parentLine.Last());
                 node.RemoveChild(parentLine.Last());
                 node = parentLine.Last();
             }
