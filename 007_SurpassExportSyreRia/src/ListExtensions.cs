@@ -11,9 +11,9 @@ namespace Surpass.Export.SyreRia
     {
         public static void TransformLists(this HtmlDocument htmlDoc)
         {
-            // Lists are collected first; for nested lists the outer one is processed with a clone
-            // of its inner list.
-            var lists = htmlDoc.SelectNodesOrEmpty("//ul|//ol|//dl").ToArray();
+            // Lists are collected first and processed innermost first, so an outer list is
+            // processed after its inner lists have been flattened.
+            var lists = htmlDoc.SelectNodesOrEmpty("//ul|//ol|//dl").Reverse().ToArray();
             foreach (var list in lists)
             {
                 var listItems = list.ChildNodes.Where(IsListItem).ToArray();
@@ -67,7 +67,7 @@ namespace Surpass.Export.SyreRia
             {
                 // Nested paragraphs are unwrapped and their content is kept, because paragraphs
                 // cannot nest inside the new paragraph.
-                listItem.RemoveChild(paragraph, keepGrandChildren: true);
+                paragraph.ParentNode.RemoveChild(paragraph, keepGrandChildren: true);
             }
         }
 
