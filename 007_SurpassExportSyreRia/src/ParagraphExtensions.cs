@@ -247,7 +247,7 @@ namespace Surpass.Export.SyreRia
         /// The repeated group captures each margin value, so Captures.Count is the number of values
         /// given.
         /// </summary>
-        [GeneratedRegex(@"(?:margin):\s?(?:(\d+\%?\w*)\s?)+")]
+        [GeneratedRegex(@"(?:margin):\s?(?:(\d*\.?\d+\%?\w*)\s?)+")]
         private static partial Regex MarginKeyValueRegex();
 
         [GeneratedRegex(@"\s*margin(-(top|bottom|left|right))?\s*:\s*[^;]*;?\s*")]
