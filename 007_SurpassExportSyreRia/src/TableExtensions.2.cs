@@ -138,7 +138,7 @@ public static partial class TableExtensions
 
     private static void ProcessCells(this HtmlNode table)
     {
-        foreach (var thNode in table.SelectNodesOrEmpty(".//th"))
+        foreach (var thNode in table.SelectNodesOrEmpty(".//th").Where(x => x.Ancestors("table").First() == table))
         {
             ProcessCell(thNode);
             // Attributes are pruned only after ProcessCell has read the style, because style
@@ -146,13 +146,13 @@ public static partial class TableExtensions
             thNode.Attributes.Remove(x => !_thAllowedAttributes.Contains(x.Name));
         }
 
-        foreach (var tdNode in table.SelectNodesOrEmpty(".//td"))
+        foreach (var tdNode in table.SelectNodesOrEmpty(".//td").Where(x => x.Ancestors("table").First() == table))
         {
             ProcessCell(tdNode);
             tdNode.Attributes.Remove(x => !_tdAllowedAttributes.Contains(x.Name));
         }
 
-        foreach (var trNode in table.SelectNodesOrEmpty(".//tr"))
+        foreach (var trNode in table.SelectNodesOrEmpty(".//tr").Where(x => x.Ancestors("table").First() == table))
         {
             ProcessRowBackground(trNode);
             trNode.Attributes.Remove(x => !_trAllowedAttributes.Contains(x.Name));

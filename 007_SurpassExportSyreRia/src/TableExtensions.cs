@@ -157,19 +157,19 @@ public static partial class TableExtensions
     {
         // Each cell's style is converted to attributes before the filter removes it. A th keeps no
         // rowspan.
-        foreach (var th in table.SelectNodesOrEmpty(".//th"))
+        foreach (var th in table.SelectNodesOrEmpty(".//th").Where(x => x.Ancestors("table").First() == table))
         {
             ProcessCell(th);
             th.Attributes.Remove(x => !_thAllowedAttributes.Contains(x.Name));
         }
 
-        foreach (var td in table.SelectNodesOrEmpty(".//td"))
+        foreach (var td in table.SelectNodesOrEmpty(".//td").Where(x => x.Ancestors("table").First() == table))
         {
             ProcessCell(td);
             td.Attributes.Remove(x => !_tdAllowedAttributes.Contains(x.Name));
         }
 
-        foreach (var tr in table.SelectNodesOrEmpty(".//tr"))
+        foreach (var tr in table.SelectNodesOrEmpty(".//tr").Where(x => x.Ancestors("table").First() == table))
         {
             ProcessRowBackground(tr);
             tr.Attributes.Remove(x => !_trAllowedAttributes.Contains(x.Name));
