@@ -12,7 +12,9 @@ internal static class RowsExportResultExtension
         var concatedErrors = source.Report.Concat(rowsExportResult.Report)
             .GroupBy(x => x.PublishId)
             .Select(group => new ItemExportReport(group.Key, group.SelectMany(report => report.Errors).Distinct()));
-        var concatedAssets = source.Assets.Concat(rowsExportResult.Assets);
+        var concatedAssets = source.Assets == null ? rowsExportResult.Assets
+            : rowsExportResult.Assets == null ? source.Assets
+            : source.Assets.Concat(rowsExportResult.Assets);
         return new RowsExportResult(concatedRows, concatedErrors, concatedAssets);
     }
 }
