@@ -19,9 +19,9 @@ public class StringSanitizer
         for (var i = 0; i < input.Length;)
         {
             // Walks by code point so that a surrogate pair is tested and kept or dropped as a
-            // whole. A lone surrogate makes ConvertToUtf32 throw.
-            var codePoint = char.ConvertToUtf32(input, i);
+            // whole. A lone surrogate is given the code point -1 and so is dropped.
             var charCount = char.IsSurrogatePair(input, i) ? 2 : 1;
+            var codePoint = char.IsSurrogate(input, i) && charCount == 1 ? -1 : char.ConvertToUtf32(input, i);
             if (IsSupportedCharacter(codePoint)) result.Append(char.ConvertFromUtf32(codePoint));
             i += charCount;
         }
@@ -40,8 +40,8 @@ public class StringSanitizer
         // string that passes this check the removal leaves it unchanged.
         for (var i = 0; i < input.Length;)
         {
-            var codePoint = char.ConvertToUtf32(input, i);
             var charCount = char.IsSurrogatePair(input, i) ? 2 : 1;
+            var codePoint = char.IsSurrogate(input, i) && charCount == 1 ? -1 : char.ConvertToUtf32(input, i);
             if (!IsSupportedCharacter(codePoint)) return true;
             i += charCount;
         }
