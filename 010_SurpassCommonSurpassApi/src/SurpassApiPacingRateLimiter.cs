@@ -42,7 +42,15 @@ public class SurpassApiPacingRateLimiter : ISurpassApiRateLimiter
             // using up a delay.
             if (!nextTask.IsCompleted)
             {
-                nextTask.Start();
+                try
+                {
+                    nextTask.Start();
+                }
+                catch (InvalidOperationException)
+                {
+                    // Cancelled between the check and the start; skip it without a delay.
+                    continue;
+                }
                 await Task.Delay(_millisecondsDelay);
             }
         }
