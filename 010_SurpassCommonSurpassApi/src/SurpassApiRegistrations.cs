@@ -16,7 +16,7 @@ namespace Surpass.Common.SurpassApi
             services.TryAddTransient<IPrimarySurpassApi, PrimarySurpassApi>();
             services.TryAddTransient<IExtendedSurpassApi, ExtendedSurpassApi>();
             services.TryAddTransient<ISurpassApisFactory, SurpassApisFactory>();
-            services.TryAddTransient<ISurpassApiRateLimiter, SurpassApiPacingRateLimiter>();
+            services.TryAddSingleton<ISurpassApiRateLimiter, SurpassApiPacingRateLimiter>();
             services.AddMemoryCache();
             return services;
         }
