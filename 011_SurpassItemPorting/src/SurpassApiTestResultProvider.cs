@@ -26,9 +26,9 @@ public class SurpassApiTestResultProvider : ISurpassApiTestResultProvider
         // Single throws unless the keycode yields exactly one result.
         var first = apiResult.Results.Single();
         var apiCandidate = await _api.Candidate.GetAsync(first.CandidateId, false, ct).ConfigureAwait(false);
-        // Only items whose MarkingType is not "0" are fetched, so each one below counts as scored.
+        // All items are fetched, scored and unscored alike.
         var oapiItems = await GetOapiItemsAsync(
-            first.Sections.SelectMany(x => x.Items).Where(x => x.MarkingType != "0"),
+            first.Sections.SelectMany(x => x.Items),
             ct).ConfigureAwait(false);
 
         return TestResult.FromApiResources(first, apiCandidate, oapiItems);
