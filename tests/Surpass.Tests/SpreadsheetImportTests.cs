@@ -152,6 +152,7 @@ public sealed class SpreadsheetImportTests(StandInServer server) : IDisposable
 
     [Theory]
     [InlineData("missing required column", "columns Error: Unrecognised or missing column headers")]
+    [InlineData("empty sheet", "columns Error: Unrecognised or missing column headers")]
     [InlineData("bad correct answer", "row 2 Error: One or more fields have incorrect value type")]
     [InlineData("unknown tag group", "tag group Colour Warning: Tag Group doesn't exist: 'Colour'")]
     public async Task A_faulty_sheet_comes_back_as_its_validation_error_with_nothing_imported(string fault, string expected)
@@ -170,6 +171,10 @@ public sealed class SpreadsheetImportTests(StandInServer server) : IDisposable
             if (fault == "missing required column")
             {
                 workbook.Worksheet("MCQ").Column(Headers(workbook).IndexOf("Total Mark") + 1).Delete();
+            }
+            else if (fault == "empty sheet")
+            {
+                workbook.Worksheet("MCQ").Clear();
             }
 
             workbook.SaveAs(xlsx);

@@ -55,11 +55,11 @@ public class McqWorksheetHandler : IWorksheetHandler
     {
         var rows = worksheet.RowsUsed().ToList();
 
-        // The first used row is taken as the header row. A sheet with no used rows would make this
-        // index fail.
-        var headerRow = rows[0];
+        // The first used row is taken as the header row. A sheet with no used rows yields no
+        // headers and fails the column check.
+        var headerRow = rows.FirstOrDefault();
         // Headers are trimmed before they are compared, but the comparison stays case-sensitive.
-        var headers = headerRow.Cells().Select(c => c.GetString().Trim()).ToList();
+        var headers = headerRow?.Cells().Select(c => c.GetString().Trim()).ToList() ?? new List<string>();
 
         if (!IsValidColumnsStructure(headers))
         {
