@@ -107,7 +107,7 @@ public class FilePackageArchiver : IFilePackageArchiver
             .Cast<ThumbnailFile>()
             .ToLookup(x => !originals.Contains(x.Source) ? (byte)3 : (byte)2);
 
-        var originalThumbnails = additionalThumbs[(byte)2].ToLookup(x => x.Source);
+        var originalThumbnails = additionalThumbs[(byte)2].ToLookup(x => x.Source, new RelativePathEquilityComparer());
         // For these, the source content is read only to render thumbnails and is never stored
         // itself.
         var thumbnailsOnly = additionalThumbs[(byte)3].ToLookup(x => x.Source);
