@@ -51,8 +51,8 @@ public class SvgResizer : IFileResizer
         }
 
         // Keeps at most two decimals, e.g. 333.3333 is written as "333.33".
-        SetAttributeValue(svgNode, _widthName, newWidth.ToString("0.##"));
-        SetAttributeValue(svgNode, _heightName, newHeight.ToString("0.##"));
+        SetAttributeValue(svgNode, _widthName, newWidth.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
+        SetAttributeValue(svgNode, _heightName, newHeight.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
 
         // Without a viewBox the drawing would not scale to the new size. The old size becomes the
         // viewBox, e.g. 800x1200 with max 600 gets width 400, height 600, viewBox "0 0 800 1200".
