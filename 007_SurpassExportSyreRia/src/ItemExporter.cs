@@ -313,7 +313,7 @@ public class ItemExporter<TItem, TTarget> : IItemExporter<TItem>, IItemExporter
             {
                 Allowadjustment = "true",
                 Ratio =
-                    $"{CalculateSplitViewRatio(context.ExportSettings.TargetViewWidth, context.ExportSettings.ThumbnailWidth)}",
+                    FormattableString.Invariant($"{CalculateSplitViewRatio(context.ExportSettings.TargetViewWidth, context.ExportSettings.ThumbnailWidth)}"),
                 Orientation = Render_SliderTypeOrientation.vertical,
             },
             ItemReference = context.Target.PacsimMedia.ToList(),

@@ -310,7 +310,7 @@ namespace Surpass.ItemPorting.SyreRia
                 SplitPresentation = new SyreriaSplitPresentationType
                 {
                     Allowadjustment = "true",
-                    Ratio = $"{CalculateSplitViewRatio(context.ExportSettings.TargetViewWidth, context.ExportSettings.ThumbnailWidth)}",
+                    Ratio = CalculateSplitViewRatio(context.ExportSettings.TargetViewWidth, context.ExportSettings.ThumbnailWidth).ToString(System.Globalization.CultureInfo.InvariantCulture),
                     Orientation = Render_SliderTypeOrientation.vertical,
                 },
                 ItemReference = context.Target.PacsimMedia.ToList(),
