@@ -2,6 +2,7 @@ namespace Surpass.ItemPorting.SyreRia
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using Surpass.ItemPorting.SyreRia.Serialization;
 
@@ -116,7 +117,7 @@ namespace Surpass.ItemPorting.SyreRia
                             // options have no conditions, so selecting them neither adds nor
                             // subtracts.
                             Action = SetvarTypeAction.Add,
-                            Value = correctOptionWeight.ToString(),
+                            Value = correctOptionWeight.ToString(CultureInfo.InvariantCulture),
                         },
                     },
                 }).ToList(),
