@@ -125,7 +125,7 @@ public class ItemValidator<T> : IItemValidator<T> where T : Item
                 // A tag of exactly 256 characters is allowed; 257 or more is warned about and
                 // suppressed. A whitespace-only tag longer than 256 characters raises both
                 // warnings.
-                if (tag.Value.Length > 256)
+                if (tag.Value?.Length > 256)
                 {
                     yield return new ErrorMessage(ErrorLevel.Warning, $"Tags: tag group '{group.Name}' has tag value which exceeds 256 characters. It will be suppressed");
                 }

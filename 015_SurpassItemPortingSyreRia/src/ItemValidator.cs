@@ -97,11 +97,11 @@ namespace Surpass.ItemPorting.SyreRia
                 {
                     // A value over 256 characters is reported as suppressed, so the export still
                     // goes ahead without it.
-                    if (tag.Value.Length > 256)
+                    if (tag.Value?.Length > 256)
                         yield return new ErrorMessage(ErrorLevel.Warning, $"Tags: tag group '{group.Name}' has tag value which exceeds 256 characters. It will be suppressed");
 
-                    // tag.Value is read before this test, so a null value throws on the length
-                    // check above rather than reaching here.
+                    // A null value skips the length check above and is reported here as
+                    // blank.
                     if (string.IsNullOrWhiteSpace(tag.Value))
                         yield return new ErrorMessage(ErrorLevel.Warning, $"Tags: tag value for group '{group.Name}' is blank or contains whitespace");
                 }
