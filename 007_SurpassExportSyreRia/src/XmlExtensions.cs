@@ -31,9 +31,9 @@ namespace Surpass.Export.SyreRia
         public static Serialization.MatimageType ToHostedMatimage(this XmlNode image, string hostingBaseUrl)
         {
             // Only the file name is kept. For example, base "assets" and src "img/123.png" give
-            // "assets/123.png", with the platform's separator.
+            // "assets/123.png", with forward slashes on every platform.
             var srcFileName = Path.GetFileName(image.Attributes!["src"]!.Value);
-            var uri = Path.Combine(hostingBaseUrl, srcFileName);
+            var uri = Path.Combine(hostingBaseUrl, srcFileName).Replace('\\', '/');
 
             return new() { Uri = uri, IsEmbedURI = false };
         }

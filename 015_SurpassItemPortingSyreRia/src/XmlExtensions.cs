@@ -35,7 +35,9 @@ internal static class XmlExtensions
         // Only the file name of src is kept, so any source folder is dropped and the image must be
         // hosted directly under the base URL; a missing src throws.
         var filename = Path.GetFileName(image.Attributes["src"]!.Value);
-        var uri = Path.Combine(hostingBaseUrl, filename);
+        var uri = hostingBaseUrl.Length == 0 || hostingBaseUrl.EndsWith('/')
+            ? hostingBaseUrl + filename
+            : hostingBaseUrl + "/" + filename;
         return new MatimageType
         {
             Uri = uri,
