@@ -50,7 +50,7 @@ public class EmbeddedMediaNormalizer : IEmbeddedMediaNormalizer
                 // For "a/b.png" this yields "png"; a src with no extension gives an empty string
                 // and a path ending in a dot.
                 string fileExtension = Path.GetExtension(src).Replace(".", "");
-                node.SetAttributeValue("src", Path.Combine(prefix, $"{mediaId}.{fileExtension}"));
+                node.SetAttributeValue("src", Path.Combine(prefix, $"{mediaId}.{fileExtension}").Replace('\\', '/'));
 
                 // Falls back to the media id as the name when the image has no alt text.
                 MediaMetadata metadata = new() { FileExtension = fileExtension, Name = alt ?? mediaId.Value.ToString() };

@@ -58,7 +58,7 @@ public class EmbeddedMediaNormalizer : IEmbeddedMediaNormalizer
 					name: "src",
 					value: Path.Combine(
 						path1: prefix,
-						path2: $"{embeddedMediaId}.{extension}"));
+						path2: $"{embeddedMediaId}.{extension}").Replace(oldChar: '\\', newChar: '/'));
 
 				// Falls back to the numeric id as the name when alt is absent.
 				var mediaMetadata = new MediaMetadata
