@@ -71,10 +71,11 @@ public class SpreadsheetItemContentExporter : SpreadsheetExporter, ISpreadsheetI
         }
 
         // Validation warnings do not block export; only an Error-level entry skips the item. Those
-        // validation messages are not copied into the report, so its error list stays empty.
+        // validation messages are copied into the report for the skipped item.
         if (validator.Validate(item).ToList() is { } validationErrors
             && validationErrors.Any(x => x.Level == ErrorLevel.Error))
         {
+            errors = validationErrors;
             return false;
         }
 
