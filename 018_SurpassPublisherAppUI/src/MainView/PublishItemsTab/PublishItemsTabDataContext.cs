@@ -21,13 +21,14 @@ public class PublishItemsTabDataContext : IPublishItemsTabDataContext
 
     private async Task<IEnumerable<Surpass.Api.Oapi.Items.Item>> GetOapiItemsAsync(IEnumerable<long> itemIds, CancellationToken cancellationToken)
     {
-        // Ids are taken in batches of 50, and the loop runs until every requested id has an entry.
-        var items = new Dictionary<long, Surpass.Api.Oapi.Items.Item>(itemIds.Count());
-        while (items.Count < itemIds.Count())
+        // Ids are taken in batches of 50, and the loop requests each distinct id once.
+        var distinctIds = itemIds.Distinct().ToList();
+        var items = new Dictionary<long, Surpass.Api.Oapi.Items.Item>(distinctIds.Count);
+        for (var offset = 0; offset < distinctIds.Count; offset += 50)
         {
-            // Skip uses the dictionary count, so repeated ids or an id missing from a batch shift
-            // or stall the paging.
-            var batchIds = itemIds.Skip(items.Count).Take(50);
+            // Skip uses the batch offset, so repeated ids or an id missing from a batch do not
+            // shift or stall the paging.
+            var batchIds = distinctIds.Skip(offset).Take(50);
             var batch = await _oapi.Items.GetAsync(batchIds, cancellationToken).ConfigureAwait(false);
             foreach (var item in batch.Results)
             {
