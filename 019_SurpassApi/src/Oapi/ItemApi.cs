@@ -85,8 +85,8 @@ internal class ItemApi(ISurpassHttpClientFactory clientFactory, ISurpassApiRateL
     private static string GetItemsFilter(IEnumerable<long> ids)
     {
         var ps = ids.Select(id => $"VersionOriginalId={id}");
-        // For ids 3 and 7 this gives "VersionOriginalId=3||VersionOriginalId=7&&IsDeleted=false".
-        return $"{string.Join("||", ps)}&&IsDeleted=false";
+        // For ids 3 and 7 this gives "(VersionOriginalId=3||VersionOriginalId=7)&&IsDeleted=false".
+        return $"({string.Join("||", ps)})&&IsDeleted=false";
     }
 
     private static string[] GetOrderByExpressions(Items.ItemSorting property)
