@@ -31,9 +31,8 @@ namespace Surpass.Publisher.App.UI.MainView.ExportExamsTab
 
             SelectPackageFilePathCommand = new RelayCommand(SelectPackageFilePath);
             ExportCommand = new AsyncRelayCommand(ExportAsync, CanExport);
-            // Cancels the running ExportAsync, but the export uses _examExportCTS, whose token is
-            // a different one.
-            StopExportCommand = ExportCommand.CreateCancelCommand();
+            // Cancels the running export through _examExportCTS, whose token the export uses.
+            StopExportCommand = new RelayCommand(() => _examExportCTS?.Cancel());
 
             DateRange = new DateRangeFilterModel();
 
@@ -50,7 +49,18 @@ namespace Surpass.Publisher.App.UI.MainView.ExportExamsTab
         /// <summary>
         /// 0 means filter by keycode and 1 by exam session, as in FilteringModes.
         /// </summary>
-        public int SelectedFilteringModeIndex => _selectedFilteringModeIndex;
+        public int SelectedFilteringModeIndex
+        {
+            get => _selectedFilteringModeIndex;
+            set
+            {
+                if (SetProperty(ref _selectedFilteringModeIndex, value))
+                {
+                    OnPropertyChanged(nameof(IsKeycodesFiltersVisible));
+                    OnPropertyChanged(nameof(IsDateRangeFiltersVisible));
+                }
+            }
+        }
         public string[] FilteringModes { get; } = new[] { "Keycode", "Exam Session" };
 
 
@@ -239,6 +249,7 @@ namespace Surpass.Publisher.App.UI.MainView.ExportExamsTab
         {
             // Cancels any running export when the tab is disposed.
             ExportCommand.Cancel();
+            _examExportCTS?.Cancel();
             GC.SuppressFinalize(this);
         }
     }
