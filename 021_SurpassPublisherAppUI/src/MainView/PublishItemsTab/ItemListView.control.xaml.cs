@@ -33,6 +33,10 @@ namespace Surpass.Publisher.UI.Views._PublishItemsInternals
             // replacing them.
             var expandSorting = Keyboard.IsKeyDown(Key.LeftShift)
                                 || Keyboard.IsKeyDown(Key.RightShift);
+            if (!expandSorting)
+                foreach (var column in dataGrid.Columns)
+                    if (column != e.Column)
+                        column.SortDirection = null;
             var sortSucceeded = TrySetUpItemSortComparer(e.Column, expandSorting);
             if(!sortSucceeded)
             {
