@@ -112,7 +112,7 @@ namespace Surpass.Publisher.Features.Publish {
             if(HelpPageUri is null) {
                 throw new AppException(AppErrorCode.InvalidArgument, "The help page URL is not specified");
             }
-            if(HelpPageUri.IsLoopback || !HelpPageUri.IsAbsoluteUri) {
+            if(!HelpPageUri.IsAbsoluteUri || HelpPageUri.IsLoopback) {
                 throw new AppException(AppErrorCode.InvalidArgument, "The help page URL must be public");
             }
             ReportingGroups.Validate();
