@@ -61,12 +61,12 @@ internal static class MapTagGroupsSettings
 	{
 		if (tagGroupOptions.ExportMode == TagExportMode.Customise)
 		{
-			AddTagGroupsAliases(tagGroupOptions.GroupsNames);
+			tagGroupOptions.GroupsNames = AddTagGroupsAliases(tagGroupOptions.GroupsNames);
 		}
 
 		return createSetting.Invoke(tagGroupOptions);
 
-		static void AddTagGroupsAliases(IEnumerable<string> tagGroups)
+		static string[] AddTagGroupsAliases(IEnumerable<string> tagGroups)
 		{
 			// Check if the tag groups contain a keyword tag group.  If so, add the keyword tag group aliases.
 			if (tagGroups.Any(x => _keywordTagGroupAliases.Contains(x)))
@@ -86,7 +86,7 @@ internal static class MapTagGroupsSettings
 				tagGroups = tagGroups.Concat(_unitTagGroupAliases);
 			}
 
-			tagGroups = tagGroups.Distinct();
+			return tagGroups.Distinct().ToArray();
 		}
 	}
 }
