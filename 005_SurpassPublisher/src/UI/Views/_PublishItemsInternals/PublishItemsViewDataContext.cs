@@ -29,9 +29,9 @@ public class PublishItemsViewDataContext : IPublishItemsViewDataContext
         var offset = 0;
         while (offset < itemIds.Count())
         {
-            var ct = itemIds.Skip(offset).Take(50);
+            var batchIds = itemIds.Skip(offset).Take(50);
             offset += 50;
-            var response = await _oapi.Items.GetAsync(ct, cancellationToken).ConfigureAwait(false);
+            var response = await _oapi.Items.GetAsync(batchIds, cancellationToken).ConfigureAwait(false);
             foreach (var item in response.Results)
             {
                 // Item sets come back from the batch call without their children, so each one is
