@@ -45,7 +45,6 @@ namespace Surpass.Export.Packaging
             HttpContentHeaders contentHeaders = response.ContentHeaders;
             string filename = contentHeaders.ContentDisposition.FileName;
             string mediaType = contentHeaders.ContentType.MediaType;
-            string fileName = filename;
 
             // The extension comes from the Content-Disposition file name, not from the media type.
             string extension = FileUtility.NormalizeExtension(Path.GetExtension(filename));
@@ -57,7 +56,7 @@ namespace Surpass.Export.Packaging
             return new MediaFile
             {
                 Id = id,
-                Filename = fileName,
+                Filename = filename,
                 ContentType = response.ContentType,
                 ContentAsFunc = (token) => response.Content.ReadAsStreamAsync()
             };
