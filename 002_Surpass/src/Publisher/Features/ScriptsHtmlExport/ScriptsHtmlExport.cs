@@ -1,116 +1,219 @@
+using System.ComponentModel;
+
 using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Options;
-using Surpass.Common.SurpassApi;
-using Surpass.Export.AdobeInDesign;
+
+using Surpass.Export;
 using Surpass.Export.ExamsHtml;
-using Surpass.Export.SyreRia;
+using Surpass.Export.Packaging;
+using Surpass.Logging;
 using Surpass.Publisher.Features.ScriptsHtmlExport._Internals;
-using SurpassApiSdk;
+using Surpass.Publisher.UI;
+
+using ExamsExportSettings = Surpass.Export.ExamsHtml.ExportSettings;
 
 namespace Surpass.Publisher.Features.ScriptsHtmlExport;
 
-/// <summary>
-/// Immutable progress snapshot; report a change by creating a copy with `with`.
-/// </summary>
-public record ExportProgress
+[ViewService]
+public class ScriptsHtmlExport : IScriptsHtmlExport
 {
-    public ProcessStatus Exporting { get; init; }
+    private readonly IScriptsHtmlExportDataProvider _dataProvider;
+    private readonly ExamExporter _examExporter;
+    private readonly IFilePackageArchiver _archiver;
+    private readonly TimeProvider _timeProvider;
+    private readonly ILogger _logger;
 
-    public ProcessStatus Fetching { get; init; }
-
-    public int FetchingPercent { get; init; }
-
-    public ProcessStatus Packaging { get; init; }
-
-    public int PackagingPercent { get; init; }
-
-    public bool ExportFailed { get; init; }
-}
-
-public class MissingAnonymisationCodeException : AppException
-{
-    /// <summary>
-    /// Carries the candidate refs that have no code so the caller can list them.
-    /// </summary>
-    public MissingAnonymisationCodeException(IEnumerable<string> missingCandidateRefs)
-        : base(AppErrorCode.CommonError, "Missing candidates")
+    public ScriptsHtmlExport(
+        IScriptsHtmlExportDataProvider dataProvider,
+        IFilePackageArchiver archiver,
+        TimeProvider timeProvider,
+        ILogger<ScriptsHtmlExport> logger)
     {
-        MissingCandidateRefs = missingCandidateRefs;
+        _dataProvider = dataProvider;
+        _examExporter = new ExamExporter();
+        _archiver = archiver;
+        _timeProvider = timeProvider;
+        _logger = logger;
     }
 
-    public IEnumerable<string> MissingCandidateRefs { get; }
-}
-
-public record ExportExamsSettings
-{
-    public ExportExamsSettings(
-        CandidateDetailsStyle candidateDetailsStyle,
-        string anonymisationCodesFilePath,
-        bool showCorrectAnswers,
-        bool showAwardedMarks,
-        bool hideComputerMarkedItems,
-        bool hideItemGeneralInfo,
-        string packageFilePath,
-        bool isExamsGrouping = true)
+    [Description("Downloading anonymisation CSV template")]
+    public async Task DownloadAnonymisationCodesFileTemplateAsync(string path, CancellationToken ct)
     {
-        CandidateDetailsStyle = candidateDetailsStyle;
-        AnonymisationCodesFilePath = anonymisationCodesFilePath;
-        ShowCorrectAnswers = showCorrectAnswers;
-        ShowAwardedMarks = showAwardedMarks;
-        PackageFilePath = packageFilePath;
-        HideComputerMarkedItems = hideComputerMarkedItems;
-        HideItemGeneralInfo = hideItemGeneralInfo;
-        IsExamsGrouping = isExamsGrouping;
+        using var resourceStream = AnonymisationCodeCsvService.GenerateTemplate();
+        using var fileStream = new FileStream(path, FileMode.Create, FileAccess.Write);
+        await resourceStream.CopyToAsync(fileStream, ct).ConfigureAwait(false);
     }
 
-    public CandidateDetailsStyle CandidateDetailsStyle { get; }
-        
-    public string AnonymisationCodesFilePath { get; }
-        
-    public bool ShowCorrectAnswers { get; }
-        
-    public bool ShowAwardedMarks { get; }
+    [Description("Exporting scripts (keycodes)")]
+    public async Task ExportExamsAsync(
+        IEnumerable<string> keycodes,
+        ExportExamsSettings settings,
+        [SkipLogging] IProgress<ExportProgress> progress,
+        CancellationToken ct)
+    {
+        await ExportExamsAsync(
+            (loadContent, reporter) => FetchExamsByKeycodeAsync(keycodes, loadContent, settings, reporter, ct),
+            settings,
+            progress,
+            ct)
+            .ConfigureAwait(false);
+    }
 
-    public string PackageFilePath { get; }
-
-    public bool HideComputerMarkedItems { get; }
-
-    public bool HideItemGeneralInfo { get; }
-
-    public bool IsExamsGrouping { get; }
+    [Description("Exporting scripts (date range)")]
+    public async Task ExportExamsAsync(
+        DateOnly submittedFromLocal,
+        DateOnly submittedToLocal,
+        long testFormId,
+        ExportExamsSettings settings,
+        [SkipLogging] IProgress<ExportProgress> progress,
+        CancellationToken ct)
+    {
+        await ExportExamsAsync(
+            (loadContent, reporter) => FetchExamsByDataRangeAsync(submittedFromLocal, submittedToLocal, testFormId, loadContent, settings, reporter, ct),
+            settings,
+            progress,
+            ct)
+            .ConfigureAwait(false);
+    }
 
     /// <summary>
-    /// Checks run in order; the first failure throws an AppException with the Validation code.
+    /// Shared flow for both selection modes. Any exception marks the report as failed and is
+    /// rethrown, so the caller sees both the failure state and the error.
     /// </summary>
-    public void Validate()
+    private async Task ExportExamsAsync(
+        Func<bool, ExportProgressReporter, Task<TestResult[]>> fetchExamsAsync,
+        ExportExamsSettings settings,
+        IProgress<ExportProgress> progress,
+        CancellationToken ct)
     {
-        if (string.IsNullOrWhiteSpace(PackageFilePath))
+        var reporter = new ExportProgressReporter(progress);
+
+        try
         {
-            throw new AppException(AppErrorCode.Validation, "The path of saving the publication package is not specified");
+            settings.Validate();
+
+            reporter.StartFetching();
+
+            ExamsExportSettings exportSettings;
+            TestResult[] exams;
+
+            // In fully anonymous mode, the codes are checked in two stages. First a cheap pass
+            // without content finds which candidates exist, so missing codes fail before the heavy
+            // content fetch. Then the full pass runs.
+            if(settings.CandidateDetailsStyle == CandidateDetailsStyle.FullyAnonymous)
+            {
+                // This must come before the first fetch so the per-test percent is split across
+                // both passes.
+                reporter.MarkAsDoubleFetching();
+                var codes = await AnonymisationCodeCsvService.ParseAsync(settings.AnonymisationCodesFilePath).ConfigureAwait(false);
+                ScriptsHtmlsExportValidator.ValidateAnonymisationCodes(codes);
+                // The result of this pass is used only for validation. It is replaced by the full
+                // fetch below.
+                exams = await fetchExamsAsync(false, reporter).ConfigureAwait(false);
+                ScriptsHtmlsExportValidator.EnsureExamsNotEmpty(exams);
+                ScriptsHtmlsExportValidator.ValidateAnonymisationCodes(codes, exams);
+                exportSettings = MapExportSettings.From(settings, codes);
+            }
+            else
+                exportSettings = MapExportSettings.From(settings, []);
+
+            exams = await fetchExamsAsync(true, reporter).ConfigureAwait(false);
+            ScriptsHtmlsExportValidator.EnsureExamsNotEmpty(exams);
+
+            reporter.CompleteFetching();
+            // Cancellation is checked here because the export step itself takes no token.
+            ct.ThrowIfCancellationRequested();
+
+            var result = ExportExams(exams, exportSettings, reporter);
+            await SaveAsync(result.Package, settings, reporter, ct).ConfigureAwait(false);
+        }
+        catch (Exception)
+        {
+            reporter.FailedExporting();
+            throw;
+        }
+    }
+
+    private ExportResult ExportExams(IEnumerable<TestResult> exams, ExamsExportSettings settings, ExportProgressReporter reporter)
+    {
+        reporter.StartExporting();
+        _logger.StartingToExportExams(settings);
+        var result = _examExporter.ExportExams(exams, settings);
+        _logger.ExamsExported(result.Report);
+        reporter.CompleteExporting();
+        return result;
+    }
+
+    private async Task SaveAsync(FilePackage package, ExportExamsSettings settings, ExportProgressReporter reporter, CancellationToken ct)
+    {
+        reporter.StartPackaging();
+        _logger.StartingToSaveExportPackage(settings.PackageFilePath);
+        await _archiver.SaveToFileAsync(package, settings.PackageFilePath, reporter, ct).ConfigureAwait(false);
+        _logger.ExportPackageSaved();
+        reporter.CompletePackaging();
+    }
+
+    /// <summary>
+    /// Fetches one exam per keycode in sequence and advances progress once per exam. Enumerating
+    /// keycodes several times assumes the sequence stays the same each time.
+    /// </summary>
+    private async Task<TestResult[]> FetchExamsByKeycodeAsync(
+        IEnumerable<string> keycodes,
+        bool loadContent,
+        ExportExamsSettings settings,
+        ExportProgressReporter reporter,
+        CancellationToken ct)
+    {
+        _logger.StartingToFetchExams(keycodes);
+        reporter.CalculatePercentPerFetch(keycodes.Count());
+        var exams = new List<TestResult>(keycodes.Count());
+
+        foreach (var keycode in keycodes)
+        {
+            var filter = new ExamKeycodeFilter(keycode, loadContent, settings.HideComputerMarkedItems);
+            var exam = await _dataProvider.GetTestResultAsync(filter, ct).ConfigureAwait(false);
+            exams.Add(exam);
+            reporter.TestFetched();
         }
 
-        // Only fully anonymous export requires a codes file. Other styles may still supply one,
-        // and it is then checked below.
-        if (CandidateDetailsStyle == CandidateDetailsStyle.FullyAnonymous && string.IsNullOrWhiteSpace(AnonymisationCodesFilePath))
-        {
-            throw new AppException(AppErrorCode.Validation, "The anonymisation CSV file is not specified for fully anonymized script export");
-        }
+        _logger.ExamsFetched(exams.Count);
+        return exams.ToArray();
+    }
 
-        if (!string.IsNullOrWhiteSpace(AnonymisationCodesFilePath))
-        {
-            // The comparison is case-insensitive, so "codes.CSV" passes. A path without an
-            // extension gives "" and is rejected.
-            if (Path.GetExtension(AnonymisationCodesFilePath)?.ToLower() != ".csv")
-            {
-                throw new AppException(AppErrorCode.Validation, "File type must be CSV");
-            }
-            var fileInfo = new FileInfo(AnonymisationCodesFilePath);
-            // The limit is 3 * 1024 * 1024 = 3,145,728 bytes. FileInfo.Length throws
-            // FileNotFoundException if the path does not exist.
-            if (fileInfo.Length > 3 * 1024 * 1024)
-            {
-                throw new AppException(AppErrorCode.Validation, "File size must be smaller than 3MB");
-            }
-        }
+    private async Task<TestResult[]> FetchExamsByDataRangeAsync(
+        DateOnly submittedFromLocal,
+        DateOnly submittedToLocal,
+        long testFormId,
+        bool loadContent,
+        ExportExamsSettings settings,
+        ExportProgressReporter reporter,
+        CancellationToken ct)
+    {
+        _logger.StartingToFetchKeycodes(submittedFromLocal, submittedToLocal, testFormId);
+        // The start date becomes midnight and the end date the last tick of that day, so both days
+        // are covered in full.
+        var submittedFromDateTime = submittedFromLocal.ToDateTime(TimeOnly.MinValue);
+        var submittedToDateTime = submittedToLocal.ToDateTime(TimeOnly.MaxValue);
+
+        var filter = new ExamsDateRangeFilter(submittedFromDateTime, submittedToDateTime, testFormId, loadContent, settings.HideComputerMarkedItems);
+        var testsKeycodes = await _dataProvider.GetTestsKeycodesAsync(filter, ct).ConfigureAwait(false);
+        // The server's keycode filter is not relied on alone. The fetched results are filtered
+        // again below against exact local-day bounds converted to UTC.
+        TestResult[] exams = await FetchExamsByKeycodeAsync(testsKeycodes, loadContent, settings, reporter, ct).ConfigureAwait(false);
+
+        exams = FilterTestsResultsByDate(exams, submittedFromDateTime, submittedToDateTime);
+
+        _logger.ExamsFetchedAfterFiltering(exams);
+        return exams;
+    }
+
+    /// <summary>
+    /// Both bounds are inclusive. They are treated as local times in the provider's zone and
+    /// converted to UTC before comparing with SubmittedDateUtc.
+    /// </summary>
+    private TestResult[] FilterTestsResultsByDate(IEnumerable<TestResult> results, DateTime submittedFrom, DateTime submittedTo)
+    {
+        var submittedFromUtc = TimeZoneInfo.ConvertTimeToUtc(submittedFrom, _timeProvider.LocalTimeZone);
+        var submittedToUtc = TimeZoneInfo.ConvertTimeToUtc(submittedTo, _timeProvider.LocalTimeZone);
+        return results.Where(result => result.SubmittedDateUtc >= submittedFromUtc && result.SubmittedDateUtc <= submittedToUtc).ToArray();
     }
 }
