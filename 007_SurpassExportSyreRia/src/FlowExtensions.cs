@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Serialization = Surpass.Export.SyreRia.Serialization;
@@ -56,7 +57,7 @@ namespace Surpass.Export.SyreRia
             {
                 // Order is top, left, bottom, right, and a missing side is 0. For example,
                 // "margin-left: 12pt" gives "0, 12, 0, 0".
-                var inset = $"{marginPtTop}, {marginPtLeft}, {marginPtBottom}, {marginPtRight}";
+                var inset = FormattableString.Invariant($"{marginPtTop}, {marginPtLeft}, {marginPtBottom}, {marginPtRight}");
                 flow.AsFlow_MatType.Inset = inset;
                 flow.AsFlowType.Inset = inset;
             }
@@ -72,7 +73,7 @@ namespace Surpass.Export.SyreRia
             }
 
             // Only point values are read. Other units fail to parse and leave the margin at 0.
-            return double.TryParse(PtSizePattern().Match(marginStr).Groups[1].Value.Trim(), out marginValue);
+            return double.TryParse(PtSizePattern().Match(marginStr).Groups[1].Value.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out marginValue);
         }
 
         private static bool IsAllowedHalignValue(string value) =>
