@@ -21,7 +21,7 @@ public class StringSanitizer
             // Walks by code point so that a surrogate pair is tested and kept or dropped as a
             // whole. A lone surrogate is given the code point -1 and so is dropped.
             var charCount = char.IsSurrogatePair(input, i) ? 2 : 1;
-            var codePoint = char.IsSurrogate(input, i) && charCount == 1 ? -1 : char.ConvertToUtf32(input, i);
+            var codePoint = CodePointAt(input, i, charCount);
             if (IsSupportedCharacter(codePoint)) result.Append(char.ConvertFromUtf32(codePoint));
             i += charCount;
         }
@@ -41,13 +41,19 @@ public class StringSanitizer
         for (var i = 0; i < input.Length;)
         {
             var charCount = char.IsSurrogatePair(input, i) ? 2 : 1;
-            var codePoint = char.IsSurrogate(input, i) && charCount == 1 ? -1 : char.ConvertToUtf32(input, i);
+            var codePoint = CodePointAt(input, i, charCount);
             if (!IsSupportedCharacter(codePoint)) return true;
             i += charCount;
         }
 
         return false;
     }
+
+    /// <summary>
+    /// The code point at index i; a lone surrogate gives -1, which no rule supports.
+    /// </summary>
+    private static int CodePointAt(string input, int i, int charCount) =>
+        char.IsSurrogate(input, i) && charCount == 1 ? -1 : char.ConvertToUtf32(input, i);
 
     /// <summary>
     /// Determines if the given Unicode code point is considered a supported character.
