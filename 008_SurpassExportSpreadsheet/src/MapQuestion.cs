@@ -107,6 +107,7 @@ public static class MapQuestion
             : resource.LikertQuestions is not null ? ItemTypeKey.Likert
             : resource.FileAttachQuestions is not null ? ItemTypeKey.FileAttach
             : resource.MatchingBoxesQuestions is not null ? ItemTypeKey.MatchingBoxes
+            : resource.TbsQuestions is not null ? ItemTypeKey.TbsItem
             : resource.ItemType == ItemKind.Question ? ItemTypeKey.CustomItem
             : ItemTypeKey.None;
     }

@@ -1,4 +1,5 @@
 using System.IO.Compression;
+using System.Text.Json.Nodes;
 using ClosedXML.Excel;
 using Microsoft.Extensions.DependencyInjection;
 using Surpass.Api;
@@ -72,6 +73,20 @@ public class SpreadsheetPublishTests(StandInServer server) : IDisposable
         Assert.DoesNotContain("ID", mcq.Keys);
         Assert.DoesNotContain("Item Set ID", mcq.Keys);
         Assert.DoesNotContain("Correct Answer", mcq.Keys);
+    }
+
+    [Fact]
+    public async Task A_tbs_item_is_published_under_its_own_type()
+    {
+        var item = server.Store.Add("items", new JsonObject
+        {
+            ["subjectId"] = 10, ["name"] = "Delta case study", ["type"] = "TbsItem", ["kind"] = "Question", ["mark"] = 2,
+            ["stem"] = new JsonArray(new JsonObject { ["text"] = "<p>Read the case.</p>" }),
+        });
+
+        var (_, _, workbook) = await PublishAsync(new SpreadsheetPublishSettings { ItemIds = [SurpassServer.Store.Id(item)], PackageFilePath = _packagePath });
+
+        Assert.Equal("Tbs", Rows(workbook, "Other Types").Single()["Type"]);
     }
 
     /// <summary>
