@@ -29,7 +29,7 @@ public record AnswerOptionOapiResource
 
 public record EnemyItemOapiResource
 {
-    public ItemDescriptionOapiResource Child { get; init; } = new();
+    public ItemDescriptionOapiResource? Child { get; init; }
     public ItemDescriptionOapiResource Item { get; init; } = new();
     public bool IsSectionOnly { get; init; } = false;
 }
